@@ -1,0 +1,7 @@
+namespace VELTALIX.Shop.AgentS.Pay
+{
+    public partial class AliPay
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

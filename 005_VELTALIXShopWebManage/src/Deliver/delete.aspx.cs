@@ -1,0 +1,34 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace VELTALIX.Shop.Web.Manage.Deliver
+{
+	public partial class delete : System.Web.UI.Page
+	{
+		#region Method - Page_Load
+
+		/// <summary>
+		/// Page_Load
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		protected void Page_Load(object sender, EventArgs e)
+		{
+			if (!Page.IsPostBack)
+			{
+
+				VELTALIX.Shop.BLL.Deliver bll = new VELTALIX.Shop.BLL.Deliver();
+				if ((Request.Params["id"] != null) && (Request.Params["id"].Trim() != ""))
+				{
+					int ST_ID = Convert.ToInt32(Request.Params["id"]);
+					bll.Delete(ST_ID);
+					Response.Redirect("list.aspx");
+				}
+			}
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using VELTALIX.Shop.BLL;
+using VELTALIX.Shop.Model;
+using VELTALIX.Shop.Common;
+
+namespace VELTALIX.Shop.Web.Manage
+{
+    public class ManagePage : System.Web.UI.Page
+    {
+        protected override void OnLoad(EventArgs e)
+        {
+            this.Load += new EventHandler(ManagePage_Load);
+            base.OnLoad(e);
+        }
+
+        private void ManagePage_Load(object sender, EventArgs e)
+        {
+            if (Session["AdminId"] == null)
+            {
+               Response.Redirect("../login.aspx");
+            }
+        }
+        protected void CheckPower(string Rname,string Oper)
+        {
+            if (Session["AdminID"] != null)
+            {
+                int adminId = int.Parse(Session["AdminID"].ToString());
+                BLL.Admin admin = new BLL.Admin();
+                Model.Admin Ent_admin = new Model.Admin();
+
+                BLL.Privileges BLL_privileges = new BLL.Privileges();
+                Model.Privileges Ent_privileges = new Model.Privileges();
+                if (Ent_admin != null)
+                {
+                    Ent_admin = admin.GetModel(adminId);
+                    int roleid = Ent_admin.RoleID;
+                    if (!BLL_privileges.ChaeckPower(roleid,Rname, Oper))
+                    {
+                        throw new Exception("权限不足");
+                    }
+                }
+            }
+            else
+            {
+                throw new Exception("登录超时！");
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace VELTALIX.Shop.Web.Manage.ProductBrand
+{
+    public partial class List
+    {
+        protected global::System.Web.UI.WebControls.TextBox txKeyword;
+        protected global::System.Web.UI.WebControls.Button btnSearch;
+        protected global::System.Web.UI.WebControls.Repeater rptpb;
+        protected global::System.Web.UI.WebControls.LinkButton lnkDeleteSelecteds;
+        protected global::Wuqi.Webdiyer.AspNetPager pager;
+    }
+}

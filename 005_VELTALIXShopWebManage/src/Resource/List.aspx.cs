@@ -1,0 +1,92 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+
+using VELTALIX.Shop.Common;
+using VELTALIX.Shop.BLL;
+namespace VELTALIX.Shop.Web.Manage.Resource
+{
+    public partial class TypeList : ManagePage
+    {
+        protected TextBox txKeyword;
+        protected Button btnSearch;
+        protected Repeater rptResources;
+        protected Button btnDeleteSelecteds;
+        protected Wuqi.Webdiyer.AspNetPager pager;
+
+        VELTALIX.Shop.BLL.Resource re = new VELTALIX.Shop.BLL.Resource();
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                CheckPower("资源管理", "浏览");
+                if (!Page.IsPostBack)
+                {
+                    bind("1=1");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "../AdminMain.aspx");
+            }
+        }
+
+        private void bind(string where)
+        {
+            string wheres = where + " and ParentId=0";
+            string orderBy = "ID asc";
+           
+            int recordIndexStart = (pager.CurrentPageIndex - 1) * pager.PageSize + 1;
+            int recordIndexEnd = pager.CurrentPageIndex * pager.PageSize;
+            pager.RecordCount = re.GetRecordCount(wheres);
+            rptResources.DataSource = re.GetListByPage(wheres, orderBy, recordIndexStart, recordIndexEnd); ;
+            rptResources.DataBind();
+        }
+
+        protected void btnSearch_Click(object sender, EventArgs e)
+        {
+        }
+
+        protected void btnDeleteSelecteds_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                CheckPower("资源管理","删除");
+                string selectedIds ="0";
+                for (int i = 0; i < rptResources.Items.Count; i++)
+                {
+                    CheckBox _chkSelected = (CheckBox)rptResources.Items[i].FindControl("chkSelected");
+                    Label lblId = (Label)rptResources.Items[i].FindControl("Label1");
+                    if (_chkSelected != null && _chkSelected.Checked == true)
+                    {
+                        selectedIds = selectedIds + "," + lblId.Text.Trim();
+                    }
+                }
+                if (re.DeleteList(selectedIds))
+                {
+                    MessageBox.Show(this, "删除成功！");
+                    bind("1=1");
+                }
+                else
+                {
+                    MessageBox.Show(this, "删除失败！");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "../AdminMain.aspx");
+            }
+        }
+        protected void pager_PageChanged(object sender, EventArgs e)
+        {
+            bind("1=1");
+        }
+
+
+    }
+}

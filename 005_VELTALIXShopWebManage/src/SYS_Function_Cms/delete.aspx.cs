@@ -1,0 +1,27 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+namespace VELTALIX.Shop.Web.Manage.SYS_Function_Cms
+{
+	public partial class delete : System.Web.UI.Page
+	{
+	
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+			if (!this.Page.IsPostBack)
+            {
+                VELTALIX.Shop.BLL.SYS_Function_Cms bll = new VELTALIX.Shop.BLL.SYS_Function_Cms();
+               if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
+               {                 
+                    int ID = Convert.ToInt32(Request.Params["id"]);
+                    bll.Delete(ID);                    
+               }               
+            }
+		}
+
+	}
+}

@@ -1,0 +1,16 @@
+namespace Web.Shop
+{
+    public partial class AllProducts
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::Web.Shop.UserControls.PageTop PageTop;
+        protected global::System.Web.UI.WebControls.Literal LiteralNowTitle;
+        protected global::System.Web.UI.WebControls.Literal LiteralMove;
+        protected global::System.Web.UI.WebControls.Repeater rptProList;
+        protected global::System.Web.UI.WebControls.Literal LiteralTips;
+        protected global::Wuqi.Webdiyer.AspNetPager Pager;
+        protected global::System.Web.UI.WebControls.Literal LiteralNav;
+        protected global::Web.Shop.UserControls.PageFoot PageFoot;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Web.Shop.Pay
+{
+    public partial class Ali_notify_url
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

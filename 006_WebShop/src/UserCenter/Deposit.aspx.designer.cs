@@ -1,0 +1,11 @@
+namespace Web.Shop.UserCenter
+{
+    public partial class Deposit
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::Web.Shop.UserControls.PageTop PageTop;
+        protected global::System.Web.UI.WebControls.Literal LitealYuE;
+        protected global::System.Web.UI.WebControls.ImageButton imgPay;
+        protected global::Web.Shop.UserControls.PageFoot PageFoot;
+    }
+}
