@@ -57,14 +57,14 @@ namespace VELTALIX.Shop.Agents
 
             if (Ent_ag.ID > 0)
             {
-                if (!Ent_ag.Password.Equals(Encryption.StringToMD5Hash(pwd)))
+                if (!Ent_ag.Password.Equals(Common.DEncrypt.DEncrypt.StringToMD5Hash(pwd)))
                 {
                     MessageHelper.Show(this, "原登录密码不正确！");
                     return;
                 }
 
 
-                Ent_ag.Password = Encryption.StringToMD5Hash(newpwd);
+                Ent_ag.Password = Common.DEncrypt.DEncrypt.StringToMD5Hash(newpwd);
                 if (ag.Update(Ent_ag))
                 {
                     MessageHelper.Show(this, "登录密码修改成功！", "Information.aspx");

@@ -95,7 +95,7 @@ namespace VELTALIX.Shop.Web.Manage.Admin
                     Ent_admin.Account = name;
                     if (pass != "")
                     {
-                        Ent_admin.PassWord = DEncrypt.DEncrypt.StringToMD5Hash(pass);
+                        Ent_admin.PassWord = Common.DEncrypt.DEncrypt.StringToMD5Hash(pass);
                     }
                     Ent_admin.RoleID = role; 
 

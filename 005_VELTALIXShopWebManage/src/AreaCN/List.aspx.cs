@@ -9,7 +9,6 @@ using VELTALIX.Shop.BLL;
 using System.Text;
 using System.Drawing;
 using System.Data.OleDb;
-using Excel = Microsoft.Office.Interop.Excel;
 using VELTALIX.Shop.Common;
 
 

@@ -12,9 +12,9 @@ namespace VELTALIX.Shop.Web.Manage.Privileges
     {
         BLL.Privileges Privileges = new BLL.Privileges();
         Model.Privileges Ent_Privileges = new Model.Privileges();
-        Resource re = new Resource();
+        BLL.Resource re = new BLL.Resource();
         Model.Resource Ent_Re = new Model.Resource();
-        Operation oper = new BLL.Operation();
+        BLL.Operation oper = new BLL.Operation();
 
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -9,7 +9,6 @@ using VELTALIX.Shop.Model;
 using VELTALIX.Shop.BLL;
 using Web.Shop.Data;
 using VELTALIX.Shop.Common;
-using LTP.Accounts.Bus;
 
 
 namespace VELTALIX.Shop.Web.Manage.ProductUnit

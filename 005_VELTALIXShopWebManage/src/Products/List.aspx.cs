@@ -11,7 +11,6 @@ using VELTALIX.Shop.Model;
 using VELTALIX.Shop.Common;
 using Wuqi.Webdiyer;
 using Web.Shop.Data;
-using LTP.Accounts.Bus;
 
 namespace VELTALIX.Shop.Web.Manage.Products
 {

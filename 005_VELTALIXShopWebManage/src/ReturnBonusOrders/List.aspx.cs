@@ -11,7 +11,6 @@ using VELTALIX.Shop.Common;
 using VELTALIX.Shop.BLL;
 using VELTALIX.Shop.Model;
 using Wuqi.Webdiyer;
-using LTP.Accounts.Bus;
 
 
 namespace VELTALIX.Shop.Web.Manage.ReturnBonusOrders

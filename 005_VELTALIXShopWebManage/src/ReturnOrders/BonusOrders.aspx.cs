@@ -13,9 +13,9 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
 {
     public partial class BonusOrders : ManagePage
     {
-        private Members mb = new Members();
+        private BLL.Members mb = new BLL.Members();
         private Model.Members mmb = new Model.Members();
-        private Admin admin = new Admin();
+        private BLL.Admin admin = new BLL.Admin();
         private Model.Admin Ent_admin = new Model.Admin();
           private const string vsKey = "1=1";
         private ReturnFromBonus rb = new ReturnFromBonus();

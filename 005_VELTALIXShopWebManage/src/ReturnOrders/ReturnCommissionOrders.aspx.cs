@@ -12,7 +12,6 @@ using VELTALIX.Shop.Common;
 using DeathWebControls;
 using System.IO;
 using System.Data.OleDb;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace VELTALIX.Shop.Web.Manage.ReturnOrders
 {

@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using VELTALIX.Shop.Common;
 using System.Data;
 using System.IO;
-using Microsoft.Office.Interop.Excel;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;

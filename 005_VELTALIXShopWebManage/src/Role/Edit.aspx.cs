@@ -10,7 +10,6 @@ using VELTALIX.Shop.Model;
 using VELTALIX.Shop.BLL;
 using Web.Shop.Data;
 using VELTALIX.Shop.Common;
-using LTP.Accounts.Bus;
 
 
 namespace VELTALIX.Shop.Web.Manage.Role

@@ -41,7 +41,7 @@ namespace Web.Shop.UserCenter
             }
             try
             {
-                string UserID = User_BaseInfo.User_BaseInfo_Login(inputName, DEncrypt.DEncrypt.StringToMD5Hash(inputPwd));
+                string UserID = User_BaseInfo.User_BaseInfo_Login(inputName, VELTALIX.Shop.Common.DEncrypt.DEncrypt.StringToMD5Hash(inputPwd));
                 if (!string.IsNullOrEmpty(UserID))
                 {
                     string isremember = Request["isRemember"];

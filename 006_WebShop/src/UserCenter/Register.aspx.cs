@@ -82,8 +82,8 @@ namespace Web.Shop.UserCenter
                     model.UserType = 0;
                     model.UserGroup = 0;
                     model.Account = strUserName;
-                    model.PassWord = DEncrypt.DEncrypt.StringToMD5Hash(strPwd);
-                    model.SecPassWord = DEncrypt.DEncrypt.StringToMD5Hash(strPwd);
+                    model.PassWord = VELTALIX.Shop.Common.DEncrypt.DEncrypt.StringToMD5Hash(strPwd);
+                    model.SecPassWord = VELTALIX.Shop.Common.DEncrypt.DEncrypt.StringToMD5Hash(strPwd);
                     model.RegisterDate = System.DateTime.Now;
                     model.RegisterIP = HttpContext.Current.Request.UserHostAddress;
                     model.State = 1;

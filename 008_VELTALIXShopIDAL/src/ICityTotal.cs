@@ -1,0 +1,9 @@
+namespace VELTALIX.Shop.IDAL
+{
+    /// <summary>
+    /// 接口层 CityTotal
+    /// </summary>
+    public interface ICityTotal
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace VELTALIX.Shop.IDAL
+{
+    /// <summary>
+    /// 接口层 DeliveryMode
+    /// </summary>
+    public interface IDeliveryMode
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace VELTALIX.Shop.IDAL
+{
+    /// <summary>
+    /// 接口层 SYS_OrderDetails
+    /// </summary>
+    public interface ISYS_OrderDetails
+    {
+    }
+}
