@@ -31,7 +31,7 @@ start_db() {
     local sql="mariadb --no-defaults --socket=$RUN/mariadb.sock -uroot"
     for _ in $(seq 1 60); do $sql -e "select 1" > /dev/null 2>&1 && break; sleep 0.5; done
     $sql -e "DROP DATABASE IF EXISTS $DB_NAME; CREATE DATABASE $DB_NAME CHARACTER SET utf8mb4;" || return 1
-    for f in "$ROOT"/db/*.sql; do
+    for f in "$ROOT"/db/schema/*.sql "$ROOT"/db/procs/*.sql "$ROOT"/db/seed/*.sql; do
         [ -e "$f" ] || continue
         $sql --default-character-set=utf8mb4 $DB_NAME < "$f" || { log "loading $f failed"; return 1; }
     done
