@@ -1,0 +1,148 @@
+using System;
+using System.Globalization;
+using System.Security.Cryptography;
+using System.Text;
+using System.Web;
+
+namespace VELTALIX.Shop.Common
+{
+    /// <summary>
+    /// The storefront member's login, the shopping cart number, and new order and product numbers.
+    /// </summary>
+    public static class Utils
+    {
+        /// <summary>
+        /// Login cookie; its subkey UserID holds the member's UID (Logout.aspx expires it).
+        /// </summary>
+        private const string UserCookieName = "dravivan";
+
+        /// <summary>
+        /// Session key holding the member's UID.
+        /// </summary>
+        private const string UserSessionKey = "dravivanUserID";
+
+        /// <summary>
+        /// Cookie holding the cart number (SYS_ShoppingCart.SC_Number).
+        /// </summary>
+        private const string CartCookieName = "dravivanShopCart";
+
+        /// <summary>
+        /// Records the member as logged in: Session["dravivanUserID"] and cookie dravivan, subkey UserID.
+        /// </summary>
+        public static void SetUserLoginInfo(string UserID)
+        {
+            HttpContext context = HttpContext.Current;
+            if (context.Session != null)
+            {
+                context.Session[UserSessionKey] = UserID;
+            }
+            HttpCookie cookie = new HttpCookie(UserCookieName);
+            cookie.Values["UserID"] = UserID;
+            context.Response.Cookies.Set(cookie);
+        }
+
+        /// <summary>
+        /// The logged-in member's UID from the session, else from the login cookie; "" when nobody is logged in.
+        /// </summary>
+        public static string GetUserIdentity()
+        {
+            HttpContext context = HttpContext.Current;
+            if (context == null)
+            {
+                return string.Empty;
+            }
+            if (context.Session != null && context.Session[UserSessionKey] != null)
+            {
+                string sessionValue = context.Session[UserSessionKey].ToString();
+                if (sessionValue.Length > 0)
+                {
+                    return sessionValue;
+                }
+            }
+            HttpCookie cookie = context.Request.Cookies[UserCookieName];
+            if (cookie != null && !string.IsNullOrEmpty(cookie.Values["UserID"]))
+            {
+                return cookie.Values["UserID"];
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// Makes sure the browser has a cart number, giving it a new one when it has none.
+        /// </summary>
+        public static void SetShopCortCode()
+        {
+            HttpContext context = HttpContext.Current;
+            if (ReadShopCortCode(context).Length > 0)
+            {
+                return;
+            }
+            string code = NewNumber();
+            context.Response.Cookies.Set(new HttpCookie(CartCookieName, code));
+            context.Items[CartCookieName] = code;
+        }
+
+        /// <summary>
+        /// The browser's cart number (SYS_ShoppingCart.SC_Number), made first when it has none.
+        /// </summary>
+        public static string GetShopCortCode()
+        {
+            SetShopCortCode();
+            return ReadShopCortCode(HttpContext.Current);
+        }
+
+        /// <summary>
+        /// A new order number (SYS_Order.O_ID): 20 digits, yyyyMMddHHmmss and 6 random digits.
+        /// </summary>
+        public static string GetOrderNumber()
+        {
+            return NewNumber();
+        }
+
+        /// <summary>
+        /// A new product number (Products.NO): 20 digits, yyyyMMddHHmmss and 6 random digits.
+        /// </summary>
+        public static string GetNumber()
+        {
+            return NewNumber();
+        }
+
+        /// <summary>
+        /// The cart number made in this request or sent by the browser; "" when there is none.
+        /// Only digits are accepted, since the number is put into SQL text.
+        /// </summary>
+        private static string ReadShopCortCode(HttpContext context)
+        {
+            string code = context.Items[CartCookieName] as string;
+            if (code != null)
+            {
+                return code;
+            }
+            HttpCookie cookie = context.Request.Cookies[CartCookieName];
+            if (cookie != null && PageValidate.IsNumber(cookie.Value))
+            {
+                context.Items[CartCookieName] = cookie.Value;
+                return cookie.Value;
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// The current time as yyyyMMddHHmmss followed by 6 random digits.
+        /// </summary>
+        private static string NewNumber()
+        {
+            byte[] random = new byte[6];
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(random);
+            }
+            StringBuilder number = new StringBuilder(DateTime.Now.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
+            foreach (byte b in random)
+            {
+                number.Append((char)('0' + b % 10));
+            }
+            return number.ToString();
+        }
+    }
+}
