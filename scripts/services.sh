@@ -3,9 +3,9 @@
 # scripts/test. Run-time data goes to .run/ (git-ignored).
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 RUN="$ROOT/.run"
-DB_PORT=13306
+DB_PORT=${DB_PORT:-13306}
 DB_NAME=veltalix
-TDS_PORT=11433
+TDS_PORT=${TDS_PORT:-11433}
 # site folder, nginx port, fastcgi port
 SITES=""
 
