@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,9 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IDailyDividend
     {
+        bool Update(Model.DailyDividend model);
+        Model.DailyDividend GetModel(int ID);
+        int GetRecordCount(string strWhere);
+        DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex);
     }
 }

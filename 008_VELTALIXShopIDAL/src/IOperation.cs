@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,11 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IOperation
     {
+        int Add(Model.Operation model);
+        bool Update(Model.Operation model);
+        bool Delete(int id);
+        bool DeleteList(string idlist);
+        Model.Operation GetModel(int id);
+        DataSet GetList(string strWhere);
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,12 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IPowerToRoles
     {
+        int Add(Model.PowerToRoles model);
+        bool Update(Model.PowerToRoles model);
+        bool Delete(long ID);
+        bool DeleteList(string idlist);
+        Model.PowerToRoles GetModel(long ID);
+        DataSet GetList(string strWhere);
+        long SelectId(Model.PowerToRoles model);
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,13 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IPrivileges
     {
+        int Add(Model.Privileges model);
+        bool Update(Model.Privileges model);
+        bool DeleteList(string idlist);
+        Model.Privileges GetModel(int ID);
+        DataSet GetList(string strWhere);
+        int GetPowerRecordCount(string strWhere);
+        DataSet GetPowerListByPage(string strWhere, string orderby, int startIndex, int endIndex);
+        bool ChaeckPower(int roleId, string resourceName, string operationName);
     }
 }

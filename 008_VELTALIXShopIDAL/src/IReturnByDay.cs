@@ -1,3 +1,5 @@
+using System;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,8 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IReturnByDay
     {
+        void UpDayMoney(decimal bonus, DateTime date);
+        void UpStauts();
+        void UpStars();
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,11 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IRole
     {
+        int Add(Model.Role model);
+        bool DeleteList(string idlist);
+        Model.Role GetModel(int ID);
+        DataSet GetList(string strWhere);
+        int GetRecordCount(string strWhere);
+        DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex);
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface ISYS_OrderDetails
     {
+        DataSet GetList(string strWhere);
     }
 }
