@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,11 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IArticle
     {
+        int Add(Model.Article model);
+        bool Update(Model.Article model);
+        bool DeleteList(string idlist);
+        Model.Article GetModel(int ID);
+        int GetRecordCount(string strWhere);
+        DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex);
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,11 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IDeliveryUserAddress
     {
+        int Add(Model.DeliveryUserAddress model);
+        bool Update(Model.DeliveryUserAddress model);
+        bool Delete(int ID);
+        bool DeleteList(string idlist);
+        Model.DeliveryUserAddress GetModel(int ID);
+        DataSet GetList(string strWhere);
     }
 }

@@ -5,5 +5,8 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IMembersInfo
     {
+        int Add(Model.MembersInfo model);
+        bool Update(Model.MembersInfo model);
+        Model.MembersInfo GetModel(int UID);
     }
 }

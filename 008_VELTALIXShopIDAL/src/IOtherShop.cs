@@ -5,5 +5,6 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IOtherShop
     {
+        string GetName(int ID);
     }
 }

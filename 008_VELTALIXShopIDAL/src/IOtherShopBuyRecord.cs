@@ -5,5 +5,6 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IOtherShopBuyRecord
     {
+        int Add(Model.OtherShopBuyRecord model);
     }
 }

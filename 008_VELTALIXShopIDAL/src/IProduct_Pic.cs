@@ -5,5 +5,8 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IProduct_Pic
     {
+        int Add(Model.Product_Pic model);
+        bool Update(Model.Product_Pic model);
+        Model.Product_Pic GetModelByProcdutID(int ProductID);
     }
 }

@@ -5,5 +5,7 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IRebatesBySpread
     {
+        bool Update(Model.RebatesBySpread model);
+        Model.RebatesBySpread GetModelByUserID(int UserID, int sType);
     }
 }

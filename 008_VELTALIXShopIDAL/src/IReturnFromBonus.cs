@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,11 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IReturnFromBonus
     {
+        int Add(Model.ReturnFromBonus model);
+        bool Update(Model.ReturnFromBonus model);
+        Model.ReturnFromBonus GetModel(int ID);
+        int GetRecordCount(string strWhere);
+        DataSet GetOrderList(string strWhere);
+        DataSet GetOrderList(string strWhere, string orderby, int startIndex, int endIndex);
     }
 }

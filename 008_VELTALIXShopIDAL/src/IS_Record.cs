@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,8 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IS_Record
     {
+        bool DeleteList(string idlist);
+        int GetRecordCount(string strWhere);
+        DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex);
     }
 }

@@ -5,5 +5,8 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface ISiteConfig
     {
+        int GetMaxId();
+        bool Update(Model.SiteConfig model);
+        Model.SiteConfig GetModel(int ID);
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IUserConsumption
     {
+        DataSet GetList(int Top, string strWhere, string filedOrder);
     }
 }

@@ -1,0 +1,6 @@
+CREATE TABLE OtherShop (
+    ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    sName varchar(100) NULL,
+    isUsed int NULL DEFAULT 1,
+    SortNum int NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
