@@ -7,7 +7,9 @@ DB_PORT=${DB_PORT:-13306}
 DB_NAME=veltalix
 TDS_PORT=${TDS_PORT:-11433}
 # site folder, nginx port, fastcgi port
-SITES=""
+SITES="006_WebShop 8081 9081
+005_VELTALIXShopWebManage 8082 9082
+002_VELTALIXShopAgentS 8083 9083"
 
 log() { echo "[services] $*"; }
 

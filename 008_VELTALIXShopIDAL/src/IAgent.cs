@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,13 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IAgent
     {
+        int Add(Model.Agent model);
+        bool Update(Model.Agent model);
+        bool DeleteList(string IDlist);
+        void UpdateSh(int district);
+        Model.Agent GetModel(int ID);
+        DataSet GetList(string strWhere);
+        int GetRecordCount(string strWhere);
+        DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex);
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,7 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IArea
     {
+        Model.Area GetModel(int code);
+        DataSet GetList(string strWhere);
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,13 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IBank
     {
+        int Add(Model.Bank model);
+        bool Update(Model.Bank model);
+        bool DeleteList(string Idlist);
+        Model.Bank GetModel(int Id);
+        Model.Bank GetModel(string sysName);
+        DataSet GetList(string strWhere);
+        int GetRecordCount(string strWhere);
+        DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex);
     }
 }

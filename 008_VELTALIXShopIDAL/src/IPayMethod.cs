@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,11 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IPayMethod
     {
+        int Add(Model.PayMethod model);
+        bool Update(Model.PayMethod model);
+        Model.PayMethod GetModel(int ID);
+        int GetPayMethodIDByName(string sysName);
+        int GetRecordCount(string strWhere);
+        DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex);
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,12 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IProducts
     {
+        int Add(Model.Products model);
+        bool Update(Model.Products model);
+        bool DeleteList(string IDlist);
+        Model.Products GetModel(int ID);
+        int GetStock(int ID);
+        int GetRecordCount(string strWhere);
+        DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex);
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,10 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IReturnCommission
     {
+        bool Update(Model.ReturnCommission model);
+        Model.ReturnCommission GetModel(int ID);
+        DataSet GetOrderList(string strWhere);
+        DataSet GetOrderList(string strWhere, string orderby, int startIndex, int endIndex);
+        int GetRecordCount(string strWhere);
     }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,11 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface IReturnFromSpread
     {
+        int Add(Model.ReturnFromSpread model);
+        bool Update(Model.ReturnFromSpread model);
+        Model.ReturnFromSpread GetModel(int ID);
+        DataSet GetOrderList(string strWhere);
+        DataSet GetOrderList(string strWhere, string orderby, int startIndex, int endIndex);
+        int GetRecordCount(string strWhere);
     }
 }

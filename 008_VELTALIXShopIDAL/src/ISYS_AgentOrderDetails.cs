@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace VELTALIX.Shop.IDAL
 {
     /// <summary>
@@ -5,5 +7,7 @@ namespace VELTALIX.Shop.IDAL
     /// </summary>
     public interface ISYS_AgentOrderDetails
     {
+        Model.SYS_AgentOrderDetails GetModel(string O_ID);
+        DataSet GetList(string strWhere);
     }
 }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="VELTALIX.Shop.AgentS.PaymentKQpay.PayReceive" %><result><%=rtnOk%></result><redirecturl><%=rtnUrl%></redirecturl>

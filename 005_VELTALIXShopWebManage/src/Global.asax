@@ -1,0 +1,1 @@
+<%@ Application Inherits="VELTALIX.Shop.Web.Manage.Global" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Web.Shop.Global" Language="C#" %>
