@@ -32,6 +32,8 @@ start_db() {
     wait_port $DB_PORT || return 1
     local sql="mariadb --no-defaults --socket=$RUN/mariadb.sock -uroot"
     for _ in $(seq 1 60); do $sql -e "select 1" > /dev/null 2>&1 && break; sleep 0.5; done
+    # the stand-in logs in over TCP as root, without a password
+    $sql -e "ALTER USER root@localhost IDENTIFIED VIA mysql_native_password USING PASSWORD('') OR unix_socket;" || return 1
     $sql -e "DROP DATABASE IF EXISTS $DB_NAME; CREATE DATABASE $DB_NAME CHARACTER SET utf8mb4;" || return 1
     for f in "$ROOT"/db/schema/*.sql "$ROOT"/db/procs/*.sql "$ROOT"/db/seed/*.sql; do
         [ -e "$f" ] || continue
@@ -41,9 +43,9 @@ start_db() {
 }
 
 start_tds() {
-    local exe="$ROOT/stubs/SqlServer/bin/SqlServer.exe"
-    [ -e "$exe" ] || return 0
-    mono "$exe" > "$RUN/sqlserver.log" 2>&1 &
+    mono "$ROOT/stubs/SqlServer/bin/Debug/SqlServer.exe" --ListenPort=$TDS_PORT \
+        "--MariaDb=Server=127.0.0.1;Port=$DB_PORT;User ID=root;Database=$DB_NAME;SslMode=None;AllowUserVariables=True;CharacterSet=utf8mb4;ConvertZeroDateTime=True" \
+        > "$RUN/sqlserver.log" 2>&1 &
     echo $! > "$RUN/sqlserver.pid"
     wait_port $TDS_PORT || return 1
     log "SQL Server stand-in on 127.0.0.1:$TDS_PORT"
