@@ -81,6 +81,7 @@ start_sites() {
     done <<< "$SITES"
     cat > "$RUN/nginx/nginx.conf" <<CONF
 load_module /usr/lib/nginx/modules/ngx_http_perl_module.so;
+user root;
 pid $RUN/nginx/nginx.pid;
 error_log $RUN/nginx/logs/error.log;
 events { worker_connections 256; }

@@ -49,6 +49,23 @@ namespace VELTALIX.Shop.Tests
             return Keep(client.PostAsync(target, new FormUrlEncodedContent(form)).Result);
         }
 
+        /// <summary>Posts the page's form back as multipart/form-data with one file, as a file input does.</summary>
+        public string Post(IDictionary<string, string> fields, string fileField, string fileName, byte[] file)
+        {
+            var form = new MultipartFormDataContent();
+            var values = Inputs(Html);
+            foreach (var field in fields)
+            {
+                values[field.Key] = field.Value;
+            }
+            foreach (var value in values)
+            {
+                form.Add(new StringContent(value.Value), "\"" + value.Key + "\"");
+            }
+            form.Add(new ByteArrayContent(file), "\"" + fileField + "\"", "\"" + fileName + "\"");
+            return Keep(client.PostAsync(Url, form).Result);
+        }
+
         /// <summary>Posts a named LinkButton or pager link back, as __doPostBack does.</summary>
         public string PostBack(string target, string argument)
         {
@@ -57,7 +74,7 @@ namespace VELTALIX.Shop.Tests
 
         /// <summary>
         /// The named inputs of a page: hidden and text boxes, checked boxes, selected options.
-        /// Submit buttons are left out; a test names the one it clicks.
+        /// Submit buttons and disabled inputs are left out; a test names the button it clicks.
         /// </summary>
         public static Dictionary<string, string> Inputs(string html)
         {
@@ -66,7 +83,7 @@ namespace VELTALIX.Shop.Tests
             {
                 string type = Attr(input.Value, "type") ?? "text";
                 string name = Attr(input.Value, "name");
-                if (name == null || type == "submit" || type == "button" || type == "image" || type == "file"
+                if (name == null || Regex.IsMatch(input.Value, "\\sdisabled", RegexOptions.IgnoreCase) || type == "submit" || type == "button" || type == "image" || type == "file"
                     || ((type == "checkbox" || type == "radio") && input.Value.IndexOf("checked", StringComparison.OrdinalIgnoreCase) < 0))
                 {
                     continue;

@@ -38,7 +38,7 @@ namespace VELTALIX.Shop.Agents
                 int qid = int.Parse(Session["AgentID"].ToString());
                 mag = ag.GetModel(int.Parse(Session["AgentID"].ToString()));
                 if (mag.AgentLevel == 1 || mag.AgentLevel == 2)
-                    str = string.Format(" and (ToAgent={0} or ToAgent in (select ID from dbo.Agent where ToAgent={0} or ToAgent= (select ID from dbo.Agent where ToAgent={0})))   ", qid);
+                    str = string.Format(" and (ToAgent={0} or ToAgent in (select ID from dbo.Agent where ToAgent={0} or ToAgent in (select ID from dbo.Agent where ToAgent={0})))   ", qid);
 
                 if (mag.AgentLevel == 3)
                     str = " and ToAgent = " + qid + "";

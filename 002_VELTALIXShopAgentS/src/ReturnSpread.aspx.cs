@@ -49,7 +49,7 @@ namespace VELTALIX.Shop.Agents
         }
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            BindRecord((this.ViewState[vsKey] == null ? "" : (string)this.ViewState[vsKey]));
+            BindRecord((this.ViewState[vsKey] == null ? vsKey : (string)this.ViewState[vsKey]));
         }
         public string GetUserName(int id, int type)
         {
