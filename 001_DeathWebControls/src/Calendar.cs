@@ -24,9 +24,6 @@ namespace DeathWebControls
             set { ViewState["Text"] = Normalize(value); }
         }
 
-        /// <summary>Raised on postback when the posted date differs from the previous one.</summary>
-        public event EventHandler TextChanged;
-
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Type, "date");
@@ -42,17 +39,12 @@ namespace DeathWebControls
             {
                 return false;
             }
-            string old = Text;
             Text = posted;
-            return old != Text;
+            return false;
         }
 
         void IPostBackDataHandler.RaisePostDataChangedEvent()
         {
-            if (TextChanged != null)
-            {
-                TextChanged(this, EventArgs.Empty);
-            }
         }
 
         /// <summary>Turns any readable date into yyyy-MM-dd; anything else into "".</summary>

@@ -50,30 +50,6 @@ namespace Wuqi.Webdiyer
             get { return Math.Max(1, (RecordCount + PageSize - 1) / PageSize); }
         }
 
-        public string FirstPageText
-        {
-            get { return (string)ViewState["FirstPageText"] ?? "首页"; }
-            set { ViewState["FirstPageText"] = value; }
-        }
-
-        public string PrevPageText
-        {
-            get { return (string)ViewState["PrevPageText"] ?? "上一页"; }
-            set { ViewState["PrevPageText"] = value; }
-        }
-
-        public string NextPageText
-        {
-            get { return (string)ViewState["NextPageText"] ?? "下一页"; }
-            set { ViewState["NextPageText"] = value; }
-        }
-
-        public string LastPageText
-        {
-            get { return (string)ViewState["LastPageText"] ?? "尾页"; }
-            set { ViewState["LastPageText"] = value; }
-        }
-
         /// <summary>Handles a click: the argument is the page number asked for.</summary>
         public void RaisePostBackEvent(string eventArgument)
         {
@@ -101,14 +77,14 @@ namespace Wuqi.Webdiyer
             int first = Math.Max(1, Math.Min(current - NumberCount / 2, count - NumberCount + 1));
             int last = Math.Min(count, first + NumberCount - 1);
 
-            RenderLink(writer, FirstPageText, 1, current > 1, "disabled");
-            RenderLink(writer, PrevPageText, current - 1, current > 1, "disabled");
+            RenderLink(writer, "首页", 1, current > 1, "disabled");
+            RenderLink(writer, "上一页", current - 1, current > 1, "disabled");
             for (int i = first; i <= last; i++)
             {
                 RenderLink(writer, i.ToString(CultureInfo.InvariantCulture), i, i != current, "current");
             }
-            RenderLink(writer, NextPageText, current + 1, current < count, "disabled");
-            RenderLink(writer, LastPageText, count, current < count, "disabled");
+            RenderLink(writer, "下一页", current + 1, current < count, "disabled");
+            RenderLink(writer, "尾页", count, current < count, "disabled");
             writer.Write(" <span class=\"pager-info\">" + current + "/" + count + "</span>");
         }
 
