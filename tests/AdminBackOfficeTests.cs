@@ -10,7 +10,7 @@ namespace VELTALIX.Shop.Tests
     {
         private const string Site = "http://127.0.0.1:8082/";
 
-        private static Browser LogIn(string account, string password)
+        internal static Browser LogIn(string account, string password)
         {
             var browser = new Browser(Site);
             browser.Get("Login.aspx");
