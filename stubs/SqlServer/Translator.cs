@@ -717,6 +717,11 @@ namespace SqlServerStandIn
                     kind = TokKind.Op;
                 }
                 tokens.Add(new Node { Kind = kind, Text = text ?? sql.Substring(start, i - start) });
+                if (kind == TokKind.Num && i < sql.Length && char.IsLetter(sql[i]))
+                {
+                    // T-SQL ends a number at a letter ("1=1and"); MariaDB would read "1and" as one name
+                    tokens.Add(new Node { Kind = TokKind.Space, Text = " " });
+                }
             }
             return tokens;
         }

@@ -106,7 +106,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
             }
             catch (Exception ex)
             {
-                MessageBox.ShowAndRedirect(this, ex.Message, "List.aspxs");
+                MessageBox.ShowAndRedirect(this, ex.Message, "ClassList.aspx");
             }
         }
         protected void pager_PageChanged(object sender, EventArgs e)

@@ -73,7 +73,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
             }
             catch (Exception excep)
             {
-                MessageBox.ShowAndRedirect(this, excep.Message, "List.aspxs");
+                MessageBox.ShowAndRedirect(this, excep.Message, "ClassNodeList.aspx?id=" + this.id);
             }
         }
 

@@ -1,0 +1,41 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="VELTALIX.Shop.Web.Manage.Products.List" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title>平台商品</title>
+    <link href="/css/manage.css" rel="stylesheet" type="text/css" />
+</head>
+<body>
+    <form id="form1" runat="server">
+        <div class="toolbar">
+            商品名称：<asp:TextBox ID="txKeyword" runat="server"></asp:TextBox>
+            <asp:Button ID="btnSearch" runat="server" Text="搜索" OnClick="btnSearch_Click" />
+            <a href="Edit.aspx">添加商品</a>
+        </div>
+        <table class="list">
+            <tr><th>选择</th><th>编号</th><th>图片</th><th>商品名称</th><th>分类</th><th>品牌</th><th>售价</th><th>库存</th><th>操作</th></tr>
+            <asp:Repeater ID="rptProducts" runat="server">
+                <ItemTemplate>
+                    <tr>
+                        <td><asp:CheckBox ID="chkSelected" runat="server" /></td>
+                        <td><asp:Label ID="Label1" runat="server" Text='<%# Eval("ID") %>'></asp:Label></td>
+                        <td><img src='<%# GetPicUrl(Eval("ID").ToString()) %>' width="40" height="40" alt="" /></td>
+                        <td><%# Eval("Name") %></td>
+                        <td><%# GetClass(Eval("cid").ToString()) %></td>
+                        <td><%# GetBrand(Eval("BrandID").ToString()) %></td>
+                        <td><%# Eval("ShopPrice") %></td>
+                        <td><%# GetStock(Convert.ToInt32(Eval("ID"))) %></td>
+                        <td><a href='Edit.aspx?id=<%# Eval("ID") %>'>编辑</a></td>
+                    </tr>
+                </ItemTemplate>
+            </asp:Repeater>
+        </table>
+        <div class="toolbar">
+            <asp:LinkButton ID="lnkDeleteSelecteds" runat="server" OnClick="lnkDeleteSelecteds_Click" OnClientClick="return confirm('确认删除所选商品？')">删除所选</asp:LinkButton>
+        </div>
+        <webdiyer:AspNetPager ID="pager" runat="server" PageSize="10" OnPageChanged="pager_PageChanged" />
+    </form>
+</body>
+</html>
