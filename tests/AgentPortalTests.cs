@@ -312,7 +312,7 @@ namespace VELTALIX.Shop.Tests
             return Regex.Match(html, "window.open\\('([^']+)'\\)").Groups[1].Value;
         }
 
-        private static Dictionary<string, string> Fields(params string[] pairs)
+        internal static Dictionary<string, string> Fields(params string[] pairs)
         {
             var fields = new Dictionary<string, string>();
             for (int i = 0; i < pairs.Length; i += 2)

@@ -21,6 +21,9 @@ namespace VELTALIX.Shop.Tests
         /// <summary>The HTML of the page last opened.</summary>
         public string Html { get; private set; }
 
+        /// <summary>The bytes of the page or file last opened (a download).</summary>
+        public byte[] Body { get; private set; }
+
         public Browser(string site)
         {
             var handler = new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true };
@@ -115,6 +118,7 @@ namespace VELTALIX.Shop.Tests
         private string Keep(HttpResponseMessage response)
         {
             Url = response.RequestMessage.RequestUri;
+            Body = response.Content.ReadAsByteArrayAsync().Result;
             Html = response.Content.ReadAsStringAsync().Result;
             return Html;
         }

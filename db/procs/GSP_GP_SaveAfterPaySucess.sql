@@ -11,8 +11,8 @@
 -- Effect: the payer's RebatesByBonus gets TotalSpend += Money and Stars/TotalStars += Score, and a
 -- UserConsumption row records the purchase (RebatesByDay NULL: it is no daily rebate). When the referrer
 -- can be found, Money*Score/100 is credited to its RebatesBySpread account (TotalRebates and Rebated;
--- account type 1 member, 0 agent, 2 salesman) and an S_Record row records it. result = 1; on an error
--- nothing is written and result = 0.
+-- account type 1 member, 0 agent, 2 salesman) and an S_Record row records it. result = 0 (done,
+-- as the callers read it); on an error nothing is written and result = 1.
 DELIMITER //
 CREATE PROCEDURE GSP_GP_SaveAfterPaySucess(
     IN UserID int,
@@ -31,7 +31,7 @@ BEGIN
     DECLARE EXIT HANDLER FOR SQLEXCEPTION
     BEGIN
         ROLLBACK;
-        SET result = 0;
+        SET result = 1;
     END;
 
     SET result = 0;
@@ -84,6 +84,6 @@ BEGIN
     END IF;
 
     COMMIT;
-    SET result = 1;
+    SET result = 0;
 END //
 DELIMITER ;

@@ -112,7 +112,7 @@ namespace VELTALIX.Shop.Web.Manage.Orders
             }
             else
             {
-                MessageBox.ShowAndRedirect(this, "登录超时", "Login.aspx");
+                MessageBox.ShowAndRedirect(this, "登录超时", "../Login.aspx");
             }
         }
     }

@@ -36,7 +36,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnBonusOrders
             }
             catch (Exception ex)
             {
-                MessageBox.ShowAndRedirect(this, ex.Message, "ReturnBonus.aspx");
+                MessageBox.ShowAndRedirect(this, ex.Message, "List.aspx");
             }
         }
 

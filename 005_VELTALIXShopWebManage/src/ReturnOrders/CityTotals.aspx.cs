@@ -130,7 +130,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
         public string GetProvinceAgent(int code)
         {
             string s = "";
-            DataTable dt = ag.GetList("City=" + code + " and ToAgent=2").Tables[0];
+            DataTable dt = ag.GetList("City=" + code + " and AgentLevel=2").Tables[0];
             if (dt.Rows.Count > 0)
             {
                 s = dt.Rows[0]["McName"].ToString() ;

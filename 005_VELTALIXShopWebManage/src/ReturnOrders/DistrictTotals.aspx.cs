@@ -136,7 +136,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
         public string GetProvinceAgent(int code)
         {
             string str_Agent = "";
-            DataTable tAgent = ag.GetList("District=" + code + " and ToAgent=3").Tables[0];
+            DataTable tAgent = ag.GetList("District=" + code + " and AgentLevel=3").Tables[0];
             if (tAgent.Rows.Count > 0)
             {
                 str_Agent = tAgent.Rows[0]["McName"].ToString();

@@ -180,7 +180,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
                                 {
                                     if (ds.Tables[0].Columns[j].ColumnName == "UserID")
                                     {
-                                        eh.SetCells((i + 2).ToString(), rows[j], mb.GetModel(int.Parse( Convert.ToString(ds.Tables[0].Rows[i][j]))).Account);
+                                        eh.SetCells((i + 2).ToString(), rows[j], GetUserName(int.Parse(Convert.ToString(ds.Tables[0].Rows[i][j])), Convert.ToInt32(ds.Tables[0].Rows[i]["sType"])));
                                     }
                                     else if(ds.Tables[0].Columns[j].ColumnName == "Status")
                                     {
