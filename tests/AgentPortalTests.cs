@@ -252,7 +252,7 @@ namespace VELTALIX.Shop.Tests
             return Tuple.Create(id, oid);
         }
 
-        private static Browser LogIn(string login, string password = "123456")
+        internal static Browser LogIn(string login, string password = "123456")
         {
             var browser = new Browser(Site);
             browser.Get("login.aspx");
@@ -299,7 +299,7 @@ namespace VELTALIX.Shop.Tests
             return Md5(string.Join("&", fields.Where(f => f.Item2 != "").Select(f => f.Item1 + "=" + f.Item2)) + "&key=" + KqKey);
         }
 
-        private static string Md5(string text)
+        internal static string Md5(string text)
         {
             using (var md5 = MD5.Create())
             {
@@ -312,7 +312,7 @@ namespace VELTALIX.Shop.Tests
             return Regex.Match(html, "window.open\\('([^']+)'\\)").Groups[1].Value;
         }
 
-        private static Dictionary<string, string> Fields(params string[] pairs)
+        internal static Dictionary<string, string> Fields(params string[] pairs)
         {
             var fields = new Dictionary<string, string>();
             for (int i = 0; i < pairs.Length; i += 2)

@@ -786,7 +786,7 @@ namespace SqlServerStandIn
                 else if (n.Kind == TokKind.Str)
                     sb.Append('\'').Append(NormalizeDate(n.Text).Replace("'", "''")).Append('\'');
                 else
-                    sb.Append(n.Text);
+                    sb.Append(n.Text).Append(n.Kind == TokKind.Num && i + 1 < nodes.Count && nodes[i + 1].Kind == TokKind.Word ? " " : "");
             }
             return sb.ToString();
         }

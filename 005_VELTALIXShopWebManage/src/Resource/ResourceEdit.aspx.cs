@@ -81,7 +81,7 @@ namespace VELTALIX.Shop.Web.Manage.Resource
                     CheckPower("资源管理", "修改");
                     if (re.Update(mre))
                     {
-                        MessageBox.ShowAndRedirect(this, "修改成功！", "TypeList.aspx");
+                        MessageBox.ShowAndRedirect(this, "修改成功！", "List.aspx");
                     }
                     else
                     {
@@ -99,7 +99,7 @@ namespace VELTALIX.Shop.Web.Manage.Resource
                     }
                     if (re.Add(mre) > 0)
                     {
-                        MessageBox.ShowAndRedirect(this, "添加成功！", "TypeList.aspx");
+                        MessageBox.ShowAndRedirect(this, "添加成功！", "List.aspx");
                     }
                     else
                     {

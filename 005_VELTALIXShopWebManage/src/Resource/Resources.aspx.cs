@@ -89,7 +89,7 @@ namespace VELTALIX.Shop.Web.Manage.Resource
         }
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            
+            BindRptResources("1=1");
         }
     }
 }

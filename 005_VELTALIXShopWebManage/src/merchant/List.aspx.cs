@@ -148,7 +148,7 @@ namespace VELTALIX.Shop.Web.Manage.merchant
             }
             catch (Exception ex)
             {
-                MessageBox.ShowAndRedirect(this, ex.Message, "List.aspxs");
+                MessageBox.ShowAndRedirect(this, ex.Message, "List.aspx?dls=" + Request.QueryString["dls"]);
             }
         }
 
