@@ -791,7 +791,7 @@ namespace SqlServerStandIn
                 else if (n.Kind == TokKind.Str)
                     sb.Append('\'').Append(NormalizeDate(n.Text).Replace("'", "''")).Append('\'');
                 else
-                    sb.Append(n.Text).Append(n.Kind == TokKind.Num && i + 1 < nodes.Count && nodes[i + 1].Kind == TokKind.Word ? " " : "");
+                    sb.Append(n.Text);
             }
             return sb.ToString();
         }
