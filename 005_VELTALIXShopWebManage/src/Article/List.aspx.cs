@@ -118,7 +118,7 @@ namespace VELTALIX.Shop.Web.Manage.Article
             }
             catch (Exception ex)
             {
-                MessageBox.ShowAndRedirect(this, ex.Message, "News.aspx?Type=" + TypeID);
+                MessageBox.ShowAndRedirect(this, ex.Message, "List.aspx?Type=" + TypeID);
             }
         }
 

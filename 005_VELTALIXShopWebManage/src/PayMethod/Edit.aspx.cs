@@ -88,7 +88,7 @@ namespace VELTALIX.Shop.Web.Manage.PayMethod
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.ShowAndRedirect(this, ex.Message, "../List.aspx");
+                        MessageBox.ShowAndRedirect(this, ex.Message, "List.aspx");
                     }
                 }
                 else

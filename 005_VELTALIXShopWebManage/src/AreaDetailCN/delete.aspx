@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="VELTALIX.Shop.Web.Manage.AreaDetailCN.delete" %>
