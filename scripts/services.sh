@@ -64,6 +64,11 @@ start_sites() {
     server {
         listen 127.0.0.1:$port;
         root $ROOT/$dir/src;
+        # the storefront's rewritten addresses (product, class menu, hot search key, notice) go on to their page
+        rewrite ^/product/(\d+)\.\w+\$ /Productshow.aspx?d=\$1 redirect;
+        rewrite ^/products/\w+/0/0/0/0/0/0/0/\d+\.\w+\$ /Productlist.aspx redirect;
+        rewrite ^/products/0/0/0/0/0/0/0/(\w+)/\d+\.\w+\$ /Productlist.aspx?t=\$1 redirect;
+        rewrite ^/note/(\d+)\.\w+\$ /News.aspx?t=\$1 redirect;
         location ~* \.(cs|csproj|config|dll|pdb)\$ { return 404; }
         location ~* \.(aspx|ashx|asax|asmx|axd)\$ {
             fastcgi_pass 127.0.0.1:$fport;
@@ -75,7 +80,8 @@ start_sites() {
             fastcgi_param DOCUMENT_URI \$real_uri;
         }
         location / {
-            try_files \$real_uri \$real_uri/default.aspx \$real_uri/Default.aspx =404;
+            try_files \$real_uri \$real_uri/ =404;
+            index Default.aspx default.aspx;
         }
     }"
     done <<< "$SITES"

@@ -33,6 +33,12 @@ namespace VELTALIX.Shop.Tests
             return Keep(client.GetAsync(path).Result);
         }
 
+        /// <summary>Fetches a file, such as an image, as bytes; the page last opened stays.</summary>
+        public byte[] GetBytes(string path)
+        {
+            return client.GetByteArrayAsync(path).Result;
+        }
+
         /// <summary>
         /// Posts the page's form back: its hidden fields and the inputs it carries, with the given
         /// fields laid over them (a button's name and value among them).

@@ -96,7 +96,7 @@ namespace Web.Shop
             {               
                return Products.GetSearchStr_Type(m_ProTCID, 3, sm);
             }
-            else 
+            else if (m_ProMCID != null)
             {
              string[] ss =   m_ProMCID.Split(',');
              if (ss.Length > 0)
@@ -110,7 +110,7 @@ namespace Web.Shop
              }
              else return "<span>分类-暂无其他类别</span>";
             }
-           
+            else return "<span>分类-暂无其他类别</span>";
         }
 
         /// <summary>

@@ -46,10 +46,11 @@ namespace Web.Shop
             VELTALIX.Shop.BLL.Agent aBll = new VELTALIX.Shop.BLL.Agent();
             string _strWhere = "IsEnable=1 and IsEnLm=" + int.Parse(type) + "";
             string _order = "sortNum desc";
-            int indexPage = (Pager.CurrentPageIndex - 1) * Pager.PageSize + 1;
-            int toPage = Pager.CurrentPageIndex * Pager.PageSize;
+            Wuqi.Webdiyer.AspNetPager pager = type == "1" ? Pager1 : Pager;
+            int indexPage = (pager.CurrentPageIndex - 1) * pager.PageSize + 1;
+            int toPage = pager.CurrentPageIndex * pager.PageSize;
 
-            Pager.RecordCount = aBll.GetRecordCount(_strWhere);
+            pager.RecordCount = aBll.GetRecordCount(_strWhere);
 
             if (type == "0")
             {

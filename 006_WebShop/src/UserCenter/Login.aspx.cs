@@ -56,7 +56,7 @@ namespace Web.Shop.UserCenter
                     }
                     else
                     {
-                        Response.Redirect("UserCenter.aspx",false);
+                        Response.Redirect("Home.aspx",false);
                     }
                 }
                 else

@@ -1,0 +1,82 @@
+// The storefront's script. GetInnerData posts FuncNo and oID to the Ajax endpoint and hands its answer on.
+function GetInnerData(funcNo, oID, done) {
+    var xhr = new XMLHttpRequest();
+    xhr.open('POST', '/UserControls/GetInnerData.aspx', true);
+    xhr.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
+    xhr.onreadystatechange = function () {
+        if (xhr.readyState == 4 && xhr.status == 200) done(xhr.responseText);
+    };
+    xhr.send('FuncNo=' + funcNo + '&oID=' + encodeURIComponent(oID));
+}
+
+function Val(id) {
+    return document.getElementById(id).value.replace(/^\s+|\s+$/g, '');
+}
+
+// 0.0.1: a type's classes, fetched once into its flyout
+function GetAjaxProductCat(id) {
+    var div = document.getElementById('ProDiv' + id);
+    if (div.innerHTML == '') GetInnerData('0.0.1', id, function (html) { div.innerHTML = html; });
+}
+
+// 1.3.7: the list address of a keyword
+function SearchPro() {
+    if (Val('txtSearchKey') == '') { alert('请输入搜索关键字'); return; }
+    GetInnerData('1.3.7', Val('txtSearchKey'), function (url) { location.href = url; });
+}
+
+function userLogin() {
+    location.href = '/UserCenter/Login.aspx?returl=' + encodeURIComponent(location.pathname + location.search);
+}
+
+function userRegister() {
+    location.href = '/UserCenter/Register.aspx';
+}
+
+// 1.1.1: "0" free, "1" taken, "2" empty
+function CheckUserAcc() {
+    GetInnerData('1.1.1', Val('txtUserName'), function (r) {
+        document.getElementById('accMsg').innerHTML = r == '0' ? '该用户名可以注册' : r == '1' ? '该用户名已经存在' : '请输入用户名';
+    });
+}
+
+// 1.5.3: "1" a member's number, "0" no such member, "2" empty
+function CheckSpreader() {
+    GetInnerData('1.5.3', Val('txtSpreader'), function (r) {
+        document.getElementById('spMsg').innerHTML = r == '1' ? '推荐人正确' : r == '0' ? '该会员号不存在' : '请输入推荐人会员号';
+    });
+}
+
+function CehckInput() {
+    if (Val('txtUserName') == '' || Val('txtUserPwd') == '' || Val('txtSpreader') == '' || Val('txtCode') == '') {
+        alert('请填写用户名、密码、推荐人和验证码');
+        return false;
+    }
+    if (Val('txtUserPwd') != Val('txtUserPwdQ')) {
+        alert('两次密码不一致');
+        return false;
+    }
+    return true;
+}
+
+function CehckInputLogin() {
+    if (Val('txtUserName') == '' || Val('txtUserPwd') == '' || Val('txtCode') == '') {
+        alert('请输入用户名、密码和验证码');
+        return false;
+    }
+    return true;
+}
+
+// a product's option: one chosen per group, all of them kept in txtProParam0
+var proParams = [];
+function DoSelect(a, n) {
+    var group = document.getElementsByClassName('param' + n);
+    for (var i = 0; i < group.length; i++) group[i].className = 'param' + n;
+    a.className = 'param' + n + ' on';
+    proParams[n] = a.innerHTML;
+    document.getElementById('txtProParam0').value = proParams.join(' ');
+}
+
+function GetProDelivery(price) {
+    document.getElementById('proFreight').innerHTML = price;
+}
