@@ -21,6 +21,9 @@ namespace VELTALIX.Shop.Tests
         /// <summary>The HTML of the page last opened.</summary>
         public string Html { get; private set; }
 
+        /// <summary>The bytes of the page or file last opened (a download).</summary>
+        public byte[] Body { get; private set; }
+
         public Browser(string site)
         {
             var handler = new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true };
@@ -31,12 +34,6 @@ namespace VELTALIX.Shop.Tests
         public string Get(string path)
         {
             return Keep(client.GetAsync(path).Result);
-        }
-
-        /// <summary>Fetches a file, such as an image, as bytes; the page last opened stays.</summary>
-        public byte[] GetBytes(string path)
-        {
-            return client.GetByteArrayAsync(path).Result;
         }
 
         /// <summary>
@@ -121,6 +118,7 @@ namespace VELTALIX.Shop.Tests
         private string Keep(HttpResponseMessage response)
         {
             Url = response.RequestMessage.RequestUri;
+            Body = response.Content.ReadAsByteArrayAsync().Result;
             Html = response.Content.ReadAsStringAsync().Result;
             return Html;
         }

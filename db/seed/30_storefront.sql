@@ -1,5 +1,6 @@
 -- Seed rows the storefront (006) shows on a fresh install: catalogue, menus, notices, help, areas and shops.
--- Pictures are blank placeholders under 006_WebShop/src/images/p/ (Pic_Path's first character is cut off).
+-- Product and shop pictures are blank placeholders under ImgHost, the back office (005_VELTALIXShopWebManage/src/images/p/);
+-- the code cuts Pic_Path's first character off.
 SET NAMES utf8mb4;
 
 -- under the admin's type 1 (默认类型) and a second type; a product sits on a level-3 node
@@ -22,9 +23,9 @@ INSERT INTO Product_Class (C_ID, C_CName, C_EName, C_Code, C_Status, C_Order) VA
 (1005, '男装', 'Men', '1101', 0, 1);
 
 INSERT INTO ProductBrand (ID, name, CID, image, description, isrecommend, sort, attirbute) VALUES
-(1001, '星辰', ',1011,', '/images/p/blank.jpg', '星辰手机', 1, 2, NULL),
-(1002, '极光', ',1011,1012,', '/images/p/blank.jpg', '极光数码', 1, 1, NULL),
-(1003, '联盟衬衫', ',1021,', '/images/p/blank.jpg', '代理商经营的品牌', 1, 1, 'flj');
+(1001, '星辰', ',1011,', '/images/pNull.jpg', '星辰手机', 1, 2, NULL),
+(1002, '极光', ',1011,1012,', '/images/pNull.jpg', '极光数码', 1, 1, NULL),
+(1003, '联盟衬衫', ',1021,', '/images/pNull.jpg', '代理商经营的品牌', 1, 1, 'flj');
 
 -- State: recommended|hot|special|promotion|new|top
 INSERT INTO Products (ID, NO, Name, cid, BrandID, Unit, MarketPrice, ShopPrice, Stock, SaleNum, Contents, State, Audit, KeyWord, MetaTitle, MetaKeywords, MetaDescription) VALUES
@@ -65,7 +66,7 @@ INSERT INTO SYS_Memu (m_id, m_name, m_url, m_order) VALUES
 INSERT INTO SYS_SearchKey (SK_ID, SK_Key) VALUES (1001, '衬衫'), (1002, '笔记本'), (1003, '手机');
 
 INSERT INTO SYS_Adv (A_ID, a_type, a_type_No, A_PathTemplate) VALUES
-(1001, 1, 1, '<a href="/AllProducts.aspx"><img src="/images/p/blank.jpg" width="770" height="120" alt="全部商品" /></a>');
+(1001, 1, 1, '<a href="/AllProducts.aspx"><img src="/images/pNull.jpg" width="770" height="120" alt="全部商品" /></a>');
 
 -- notices (TypeID 1) for the home page, news (2), and article 8, which Help.aspx and News.aspx show by default
 INSERT INTO Article (ID, TypeID, Title, Contents, SortNum, IsHot, IsShow, CreateBy, UpdateBy) VALUES
