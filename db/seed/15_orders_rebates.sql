@@ -11,6 +11,7 @@ INSERT INTO Agent (ID, LoginName, Password, McName, UserName, Mobile, Tel, Provi
     (6001, 'agent6001', 'E10ADC3949BA59ABBE56E057F20F883E', '东城区代理', '赵六', '13800006001', '010-80006001', 110000, 110100, 110101, '东城区示例路6号', 3, 2, 1, 0, 0, 0, 1);
 
 INSERT INTO Products (ID, NO, Name, cid, Unit, MarketPrice, ShopPrice, Stock, Audit) VALUES (6001, 'P6001', '家用净水器', '3', '件', 120, 100, 50, 1);
+INSERT INTO Product_Pic (Pic_ID, Pic_Number, Pic_Path, Pic_SourceName, Pic_CommID) VALUES (6001, 'P6001', '/images/p/blank.jpg|', 'blank.jpg', 6001);
 
 -- a paid shop order awaiting shipment, and an agent's order paid and awaiting settlement
 INSERT INTO SYS_Order (O_CommID, O_ID, O_Type, O_UserName, O_UserTel, O_UserMobile, O_UserAddress, O_Total, O_UpdateTotal, O_Status, O_BuyType, O_UserID, CommFlag) VALUES
