@@ -87,5 +87,5 @@ INSERT INTO SYS_Params (PT_ID, PT_Type_ID, CommText, CommValue, CommOrder) VALUE
 (1001, 3, '学生', '1', 3), (1002, 3, '职员', '2', 2), (1003, 3, '其他', '3', 1);
 
 -- a shop of the alliance (IsEnLm 1) beside the agents' portal's two (IsEnLm 0)
-INSERT INTO Agent (ID, LoginName, Password, McName, UserName, Mobile, Address, ImageUrl, intro, AgentLevel, ToAgent, IsEnable, IsEnLm, sortNum) VALUES
-(1001, 'shop1001', 'E10ADC3949BA59ABBE56E057F20F883E', '西湖联盟店', '赵六', '13800001001', '杭州市西湖区示例路8号', '/images/p/blank.jpg', '<p>联盟商家，经营服装。</p>', -1, -1, 1, 1, 1);
+INSERT INTO Agent (ID, LoginName, Password, McName, UserName, Mobile, Province, City, District, Address, ImageUrl, intro, AgentLevel, ToAgent, IsEnable, IsEnLm, sortNum) VALUES
+(1001, 'shop1001', 'E10ADC3949BA59ABBE56E057F20F883E', '西湖联盟店', '赵六', '13800001001', 110000, 110100, 110102, '北京市西城区示例路8号', '/images/p/blank.jpg', '<p>联盟商家，经营服装。</p>', -1, -1, 1, 1, 1);
