@@ -192,7 +192,7 @@ namespace Web.Shop.Data
                 strBuilder.Append("<a href=\"" + SetpayUrl(buyType, oID, strPNmae.ToString(), dt.Rows[0]["O_Note"].ToString(), dt.Rows[0]["O_UpdateTotal"].ToString()) + "\" target=\"_blank\"  id=\"aPayUrl\">");
                 strBuilder.Append("<img src=\"/images/shopping/cart_bg49.gif\" /></a>");
                 strBuilder.Append("<p><a href=\"/default.aspx\">继续购物</a> |");
-                strBuilder.Append("<a href=\"/shopHelp.aspx\" target=_blank>在线帮助</a></p></div>");
+                strBuilder.Append("<a href=\"/Help.aspx\" target=_blank>在线帮助</a></p></div>");
                 strBuilder.Append("</div>");
             }
             else

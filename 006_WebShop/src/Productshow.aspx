@@ -26,6 +26,7 @@
                 <p><asp:Literal ID="LiteralParam" runat="server" /></p>
                 <p>库存：<asp:Literal ID="LiteralStock" runat="server" /> 已售：<asp:Literal ID="LiteralSellCount" runat="server" /></p>
                 <p>配送：<asp:Literal ID="LiteralDelivery" runat="server" /> 运费：<span id="proFreight"></span></p>
+                <p>数量：<input type="text" id="txtBuyCount" value="1" size="3" /> <input type="button" value="加入购物车" onclick="AddShopCart()" /> <input type="button" value="立即购买" onclick="BuyNow()" /> <span id="cartMsg"></span></p>
             </div>
         </div>
         <h2>商品介绍</h2>

@@ -70,7 +70,7 @@ namespace Web.Shop
 
             if (!IsLogin)
             {
-                Response.Write("<script language='javascript'>alert('登陆超时，请重新登陆');window.location.href='login.aspx?returl=/UserCenter/Home.aspx';</script>");
+                Response.Write("<script language='javascript'>alert('登陆超时，请重新登陆');window.location.href='/UserCenter/Login.aspx?returl=/UserCenter/Home.aspx';</script>");
                 Response.End();
             }
         }

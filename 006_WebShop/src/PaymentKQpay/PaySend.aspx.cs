@@ -211,7 +211,7 @@ namespace Web.Shop.PaymentKQpay
             if (!Authenticated)
             {
                 //NoAuthenticated
-                Response.Write("<script language='javascript'>alert('登陆超时，请重新登陆');window.location.href='login.aspx?returl=/userCenter/home.aspx';</script>");
+                Response.Write("<script language='javascript'>alert('登陆超时，请重新登陆');window.location.href='/UserCenter/Login.aspx?returl=/userCenter/home.aspx';</script>");
                 Response.End();
             }
         }

@@ -433,8 +433,8 @@ namespace Web.Shop.UserControls
                     m_sbSql.Append("insert into SYS_Order(O_AreaCode,");
                     m_sbSql.Append("O_ID,O_UserName, O_UserTel, O_UserMobile, O_UserAddress,");
                     m_sbSql.Append("O_Total, O_UpdateTotal, O_Status, O_Opratedatetime, O_BuyType, O_UserID, O_Note) ");
-                    m_sbSql.Append(" values('" + SqlStr(usersheng) + "','" + orderNo + "','" + SqlStr(UserName) + "','" + SqlStr(zfType) + "',");
-                    m_sbSql.Append("'" + SqlStr(invContext) + "','" + SqlStr(userAddress) + "'," + shopCarTotal + "," + SqlNum(Convert.ToString(Session["allTotal"])) + ",0,");
+                    m_sbSql.Append(" values('" + SqlStr(usersheng) + "','" + orderNo + "','" + SqlStr(UserName) + "','" + SqlStr(userTel) + "',");
+                    m_sbSql.Append("'" + SqlStr(userMobile) + "','" + SqlStr(userAddress) + "'," + shopCarTotal + "," + SqlNum(Convert.ToString(Session["allTotal"])) + ",0,");
                     m_sbSql.Append("'" + DateTime.Now + "'," + SqlNum(orderTypeNum) + "," + SqlNum(m_UserID) + ",'" + SqlStr(note) + "')");
                     m_listSql.Add(m_sbSql.ToString());
                     m_listSql.Add("delete from SYS_ShoppingCart where SC_Number='" + SqlStr(ShopCartNo) + "'");

@@ -9,5 +9,6 @@
         <input type="button" value="搜索" onclick="SearchPro();" />
         热门搜索：<%= Web.Shop.Data.PageTop.GetSearchKey() %>
     </div>
+    <div class="minicart" onmouseenter="ShowMiniCart()"><a href="/shoppingCart.aspx">我的购物车</a><div id="miniCart"></div></div>
     <div class="menu"><%= Web.Shop.Data.PageTop.GetTopMemu() %></div>
 </div>

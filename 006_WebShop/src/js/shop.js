@@ -80,3 +80,69 @@ function DoSelect(a, n) {
 function GetProDelivery(price) {
     document.getElementById('proFreight').innerHTML = price;
 }
+
+// ---- cart, checkout and payment (issue 11) ----
+// the product page's line "id,price,count,options": 1.2.6 adds it to the cart, 1.3.8 buys it now
+function CartLine() {
+    return Val('txtPro') + ',' + Val('txtProPrice') + ',' + Val('txtBuyCount') + ',' + Val('txtProParam0');
+}
+
+function AddShopCart() {
+    GetInnerData('1.2.6', CartLine(), function (html) { document.getElementById('cartMsg').innerHTML = html; });
+}
+
+function BuyNow() {
+    GetInnerData('1.3.8', CartLine(), function (r) {
+        if (r.charAt(0) == '/') location.href = r; else document.getElementById('cartMsg').innerHTML = r;
+    });
+}
+
+// 1.2.7: the mini-cart in the top bar; 1.2.8 deletes one of its lines
+function ShowMiniCart() {
+    GetInnerData('1.2.7', '', function (html) { document.getElementById('miniCart').innerHTML = html; });
+}
+
+function DeleteCart(id) {
+    GetInnerData('1.2.8', id, ShowMiniCart);
+}
+
+// the cart page: 1.3.3 its totals; 1.3.1 one more, 1.2.9 one less, 1.4.0 a typed quantity, 1.3.2 delete, then the page anew
+function CartTotal() {
+    GetInnerData('1.3.3', '', function (html) { document.getElementById('cartTotal').innerHTML = html; });
+}
+
+function CartChange(funcNo, oID) {
+    if (window.event) window.event.preventDefault();
+    GetInnerData(funcNo, oID, function () { location.reload(); });
+}
+
+function PlusShopCart(id) { CartChange('1.3.1', id); }
+function ReduceShopCart(id) { CartChange('1.2.9', id); }
+function PlusShopCartCount(id, count) { CartChange('1.4.0', count + 'r' + id); }
+function ShopDeleteCart(id) { if (confirm('确定删除该商品吗？')) CartChange('1.3.2', id); }
+
+// orderAdd: the default address into the form, 1.3.5 the total of the chosen payment, 1.3.6 the order
+var buyType = '';
+function FillAddress() {
+    var names = ['UserName', 'Address', 'Phone', 'Mobile'];
+    for (var i = 0; i < names.length; i++) document.getElementById('txt' + names[i]).value = Val('txtd' + names[i]);
+}
+
+function ChoosePay(type) {
+    buyType = type;
+    GetInnerData('1.3.5', type + 'r' + Val('txtEndPrice'), function (html) { document.getElementById('payTotal').innerHTML = html; });
+}
+
+function AddOrder() {
+    if (buyType == '' || Val('txtUserName') == '' || Val('txtAddress') == '' || (Val('txtPhone') == '' && Val('txtMobile') == '')) {
+        alert('请填写收货人、地址和电话，并选择支付方式');
+        return;
+    }
+    var fields = [Val('txtUserName'), Val('txtPhone'), Val('txtMobile'), Val('txtdDropDownListCityState'), Val('txtAddress'), buyType, Val('txtInvoice'), Val('txtNote'), buyType];
+    GetInnerData('1.3.6', fields.join('-'), function (r) { if (r.charAt(0) == '/') location.href = r; else alert(r); });
+}
+
+// the confirmation page's payment choice
+function SetType(type, url) {
+    location.href = url;
+}

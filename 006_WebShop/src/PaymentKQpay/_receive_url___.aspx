@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Web.Shop.PaymentKQpay.PayReceive" %><result><%=rtnOk%></result><redirecturl><%=rtnUrl%></redirecturl>
