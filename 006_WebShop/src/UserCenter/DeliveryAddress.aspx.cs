@@ -43,7 +43,7 @@ namespace Web.Shop.UserCenter
                     Response.Write("非法访问，操作被终止");
                     Response.End();
                 }
-                else
+                else if (!IsPostBack)
                 {
                     // 读取现有的数据信息
                     GetModelInfo();

@@ -45,7 +45,7 @@ namespace Web.Shop.UserCenter
 
             if (!userIDflag)
             {
-                Response.Write("<script language='javascript'>alert('登陆超时，请重新登陆');window.location.href='login.aspx?returl=/UserCenter/MyCritic.aspx';</script>");
+                Response.Write("<script language='javascript'>alert('登陆超时，请重新登陆');window.location.href='login.aspx?returl=/UserCenter/MyAccountBalance.aspx';</script>");
                 Response.End();
             }
         }

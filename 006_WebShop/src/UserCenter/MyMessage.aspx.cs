@@ -55,7 +55,7 @@ namespace Web.Shop.UserCenter
             }
             if (!isExists)
             {
-                Response.Write("<script language='javascript'>alert('登陆超时，请重新登陆');window.location.href='login.aspx?returl=/UserCenter/MyCritic.aspx';</script>");
+                Response.Write("<script language='javascript'>alert('登陆超时，请重新登陆');window.location.href='login.aspx?returl=/UserCenter/MyMessage.aspx';</script>");
                 Response.End();
             }
         }

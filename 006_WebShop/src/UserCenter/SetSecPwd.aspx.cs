@@ -66,7 +66,7 @@ namespace Web.Shop.UserCenter
             }
             if (!Authenticated)
             {
-                Response.Write("<script language='javascript'>alert('登陆超时，请重新登陆');window.location.href='login.aspx?returl=/UserCenter/SetPwd.aspx';</script>");
+                Response.Write("<script language='javascript'>alert('登陆超时，请重新登陆');window.location.href='login.aspx?returl=/UserCenter/SetSecPwd.aspx';</script>");
                 Response.End();
             }
         }

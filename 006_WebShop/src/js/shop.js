@@ -80,3 +80,53 @@ function DoSelect(a, n) {
 function GetProDelivery(price) {
     document.getElementById('proFreight').innerHTML = price;
 }
+
+// ---- member centre (UserCenter/*) ----
+// 1.1.9, 1.2.1, 1.2.2: the province, city and district selects of the address form; a chosen province
+// brings its cities, a chosen city its districts
+function GetDropDownListState(code) {
+    GetInnerData('1.1.9', code, function (html) { document.getElementById('areaState').innerHTML = html; });
+}
+
+function GetDropDownListCity(code) {
+    GetInnerData('1.2.1', code, function (html) { document.getElementById('areaCity').innerHTML = html; });
+    GetDropDownListCityState(code);
+}
+
+function GetDropDownListCityState(code) {
+    GetInnerData('1.2.2', code, function (html) { document.getElementById('areaCityState').innerHTML = html; });
+}
+
+// the address being edited keeps its province, city and district
+function InitAreaSelects() {
+    GetDropDownListState(Val('txtDropDownListState'));
+    GetInnerData('1.2.1', Val('txtDropDownListCity'), function (html) { document.getElementById('areaCity').innerHTML = html; });
+    GetDropDownListCityState(Val('txtDropDownListCityState'));
+}
+
+function AddressInputCheck() {
+    var district = document.getElementById('DropDownListCityState');
+    if (Val('txtDA_UserName') == '' || !district || district.value == '0' || Val('txtDA_AreaCodeInfo') == '') {
+        alert('请填写收货人、所在地区和详细地址');
+        return false;
+    }
+    return true;
+}
+
+function SetPwd() {
+    if (Val('txtPwd') == '' || Val('txtPwd') != Val('txtPwdQ')) {
+        alert('请输入新密码，两次输入须一致');
+        return false;
+    }
+    return true;
+}
+
+// Deposit's button: the page asks for no amount
+function CheckDepositValue() {
+    return true;
+}
+
+// 1.5.2: the site's daily sales of the last days, in place of the rebates list
+function SaleRecord(days) {
+    GetInnerData('1.5.2', days, function (html) { document.getElementById('rebateList').innerHTML = html; });
+}
