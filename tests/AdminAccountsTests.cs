@@ -161,10 +161,8 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains(account, admin.Html);
             Assert.Contains("修改成功", admin.Post(Fields("txPassword", "new123", "txCofferPassword", "sec123", "rblIsEnable", "1", "btnSave", "保存")));
             Assert.Equal(Md5("sec123").ToUpperInvariant(), Db.Scalar("select SecPassWord from Members where UID=4700"));
-            // the storefront's log-in (Web.Shop.Data.User_BaseInfo.User_BaseInfo_Login) looks the member up so
-            const string storefrontLogIn = "select UID from Members where Account=@p0 and Password=@p1 AND State=1";
-            Assert.Equal(4700, Db.Scalar(storefrontLogIn, account, Md5("new123").ToUpperInvariant()));
-            Assert.Null(Db.Scalar(storefrontLogIn, account, Md5("old").ToUpperInvariant()));
+            Assert.Equal("/UserCenter/Home.aspx", StorefrontTests.LogIn(account, "new123").Url.AbsolutePath);
+            Assert.Contains("用户名或密码错误", StorefrontTests.LogIn(account, "old").Html);
         }
 
         [Fact]

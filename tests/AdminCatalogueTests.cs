@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -17,7 +16,7 @@ namespace VELTALIX.Shop.Tests
         private const string Storefront = "http://127.0.0.1:8081/";
 
         [Fact]
-        public void J10_AddsProductWithImageEditsSpecsAndFeesLeavesItForTheStorefrontAndDeletesIt()
+        public void J10_AddsProductWithImageEditsSpecsAndFeesShowsItOnTheStorefrontAndDeletesIt()
         {
             string tag = Tag();
             int node = NewClassTree(tag);
@@ -60,14 +59,15 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("颜色：蓝（3）", browser.Html);
             Assert.Contains("修改成功", browser.Post(Form("txShopPrice", "77", "btnSave", "保存")));
 
-            // what the storefront's product page reads: price, picture (under ImgHost), spec and fee
-            Assert.Equal(new object[] { "商品" + tag, 77m, 1 }, Db.Rows("select Name, ShopPrice, Audit from Products where ID=@p0", id).Rows[0].ItemArray);
-            Assert.Equal(path + "|", Db.Scalar("select pic_path from Product_Pic where pic_CommID=@p0", id));
-            Assert.Equal(new object[] { "颜色", "蓝", 3 }, Db.Rows("select ParamName, ParamValue, Nums from ProductParam where pid=@p0", id).Rows.Cast<System.Data.DataRow>().Single().ItemArray);
-            Assert.Equal(new object[] { "江苏", 15m }, Db.Rows("select province, price from ProductDelivery where PID=@p0", id).Rows.Cast<System.Data.DataRow>().Single().ItemArray);
-            string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../006_WebShop/src/Web.config"));
-            string imgHost = Regex.Match(config, "key=\"ImgHost\" value=\"([^\"]*)\"").Groups[1].Value;
-            Assert.Equal(gif, new HttpClient().GetByteArrayAsync(new Uri(new Uri(Storefront), imgHost + path.Substring(1))).Result);
+            // the product on the storefront: name, price, spec, delivery fee and its picture under ImgHost
+            string page = new Browser(Storefront).Get("Productshow.aspx?d=" + id);
+            foreach (string shown in new[] { "商品" + tag, "77.00", "蓝", "江苏</option>" })
+            {
+                Assert.Contains(shown, page);
+            }
+            Assert.DoesNotContain("浙江</option>", page);
+            string src = Regex.Match(page, "<img src=\"([^\"]*" + Regex.Escape(path.Substring(1)) + ")\"").Groups[1].Value;
+            Assert.Equal(gif, new HttpClient().GetByteArrayAsync(src).Result);
 
             browser.Get("Products/List.aspx");
             browser.Post(Form("txKeyword", tag, "btnSearch", "搜索"));

@@ -11,12 +11,13 @@ namespace VELTALIX.Shop.Tests
 {
     /// <summary>
     /// The admin back office's content, payment, region, delivery, comment and CMS pages (J25-J40), driven over HTTP
-    /// as the seeded admin. The storefront's effects are checked through the rows its code reads and through the
-    /// agents' portal's 99bill pages, which read the same Bank and PayMethod rows.
+    /// as the seeded admin. Their effects are checked on the storefront and on the agents' portal's 99bill pages,
+    /// which read the same Bank and PayMethod rows.
     /// </summary>
     public class AdminContentTests
     {
         private const string Agents = "http://127.0.0.1:8083/";
+        private const string Storefront = "http://127.0.0.1:8081/";
 
         [Fact]
         public void J25_AddsNoticeNewsAndStaticPageEditsAndDeletesAndShownNoticeReachesHomePage()
@@ -33,9 +34,7 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains(title + "2", browser.Get("Article/List.aspx?Type=2"));
             Assert.DoesNotContain(title + "1", browser.Html);
 
-            // the storefront's home page lists the notices GetIndexCms("1") selects
-            var notices = Db.Rows("select top 8 ID,Title from Article where TypeID='1' and  IsShow='true' order by ID desc");
-            Assert.Contains(title + "1", notices.Rows.Cast<System.Data.DataRow>().Select(r => r["Title"].ToString()));
+            Assert.Contains(title + "1", new Browser(Storefront).Get("Default.aspx"));
 
             browser.Get("Article/Edit.aspx?Type=2&id=" + ids[2]);
             Assert.Contains("内容2", browser.Html);
@@ -126,7 +125,7 @@ namespace VELTALIX.Shop.Tests
         }
 
         [Fact]
-        public void J29_NewSiteTitleIsTheOneTheStorefrontReads()
+        public void J29_NewSiteTitleShowsOnTheStorefront()
         {
             var browser = AdminBackOfficeTests.LogIn("admin", "admin");
             object old = Db.Scalar("select SiteTitle from SiteConfig where ID=(select max(ID) from SiteConfig)");
@@ -135,7 +134,7 @@ namespace VELTALIX.Shop.Tests
                 Assert.Contains(old.ToString(), browser.Get("SiteConfig/Edit.aspx"));
                 string title = Mark();
                 Assert.Contains("修改成功", browser.Post(Fields("txtSiteTitle", title, "btnSave", "保存")));
-                Assert.Equal(title, Db.Scalar("select SiteTitle from SiteConfig where ID=(select max(ID) from SiteConfig)"));
+                Assert.Contains("<title>" + title + "</title>", new Browser(Storefront).Get("Default.aspx"));
             }
             finally
             {
