@@ -10,6 +10,8 @@ TDS_PORT=${TDS_PORT:-11433}
 SITES="006_WebShop 8081 9081
 005_VELTALIXShopWebManage 8082 9082
 002_VELTALIXShopAgentS 8083 9083"
+# the 99bill stand-in (stubs/99bill) answers at the gateway address the seed's PayMethod KQ names, on this port
+KQ_PORT=8083
 
 log() { echo "[services] $*"; }
 
@@ -57,7 +59,20 @@ start_sites() {
     local servers=""
     while read -r dir port fport; do
         [ -n "$dir" ] || continue
-        fastcgi-mono-server4 /applications=/:"$ROOT/$dir/src" /socket=tcp:127.0.0.1:$fport \
+        local apps="/:$ROOT/$dir/src" kq=""
+        if [ "$port" = "$KQ_PORT" ]; then
+            apps="$apps,/99bill:$ROOT/stubs/99bill"
+            kq="location = /99bill/gateway {
+            fastcgi_pass 127.0.0.1:$fport;
+            include /etc/nginx/fastcgi_params;
+            fastcgi_param PATH_INFO \"\";
+            fastcgi_param SCRIPT_NAME /99bill/gateway.aspx;
+            fastcgi_param SCRIPT_FILENAME $ROOT/stubs/99bill/gateway.aspx;
+            fastcgi_param REQUEST_URI /99bill/gateway.aspx;
+            fastcgi_param DOCUMENT_URI /99bill/gateway.aspx;
+        }"
+        fi
+        fastcgi-mono-server4 /applications="$apps" /socket=tcp:127.0.0.1:$fport \
             > "$RUN/fastcgi-$port.log" 2>&1 &
         echo $! > "$RUN/fastcgi-$port.pid"
         servers="$servers
@@ -69,6 +84,7 @@ start_sites() {
         rewrite ^/products/\w+/0/0/0/0/0/0/0/\d+\.\w+\$ /Productlist.aspx redirect;
         rewrite ^/products/0/0/0/0/0/0/0/(\w+)/\d+\.\w+\$ /Productlist.aspx?t=\$1 redirect;
         rewrite ^/note/(\d+)\.\w+\$ /News.aspx?t=\$1 redirect;
+        $kq
         location ~* \.(cs|csproj|config|dll|pdb)\$ { return 404; }
         location ~* \.(aspx|ashx|asax|asmx|axd)\$ {
             fastcgi_pass 127.0.0.1:$fport;

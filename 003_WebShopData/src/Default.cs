@@ -19,22 +19,27 @@ namespace Web.Shop.Data
         /// <summary>
         /// sql查询语句
         /// </summary>
+        [ThreadStatic]
         public static string m_Sqlparams;
         /// <summary>
         /// 动态Html
         /// </summary>
+        [ThreadStatic]
         public static StringBuilder m_Shtml;
         /// <summary>
         /// 表数据
         /// </summary>
+        [ThreadStatic]
         public static DataTable m_Dt;
         /// <summary>
         /// 图片路径
         /// </summary>
+        [ThreadStatic]
         public static string m_Path;
         /// <summary>
         /// 链接地址
         /// </summary>
+        [ThreadStatic]
         public static string m_NavUrl;
         /// <summary>
         /// 后缀名

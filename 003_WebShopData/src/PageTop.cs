@@ -11,9 +11,13 @@ namespace Web.Shop.Data
     public class PageTop
     {
         public static string m_FileExt = ConfigurationManager.AppSettings["FileExtension"];
+        [ThreadStatic]
         public static StringBuilder m_Shtml;
+        [ThreadStatic]
         public static DataTable m_Dt;
+        [ThreadStatic]
         public static string m_Path;
+        [ThreadStatic]
         public static string m_NavUrl;
 
         /// <summary>

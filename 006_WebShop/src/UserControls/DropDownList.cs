@@ -11,7 +11,9 @@ namespace Web.Shop.UserControls
 {
     public class DropDownList
     {
+        [ThreadStatic]
         public static string m_SqlParams;
+        [ThreadStatic]
         public static DataTable m_Dt;
 
         /// <summary>

@@ -15,6 +15,7 @@ namespace Web.Shop.UserControls
         private string m_UserID;
         private string m_SqlParams;
         private string m_PageNo;
+        [ThreadStatic]
         public static string m_NavUrl;//导航的链接
         protected void Page_Load(object sender, EventArgs e)
         {
