@@ -203,7 +203,7 @@ namespace VELTALIX.Shop.Tests
         }
 
         [Fact]
-        public void J9_AddsASalesmanWithItsBankAccountAndPaysOutNoMoreThanItsBalance()
+        public void J9_AddsASalesmanCreditsItsMerchantsCommissionAndPaysOutNoMoreThanItsBalance()
         {
             string name = Unique("s");
             var admin = AdminBackOfficeTests.LogIn("admin", "admin");
@@ -213,11 +213,20 @@ namespace VELTALIX.Shop.Tests
             int id = Convert.ToInt32(Db.Scalar("select ID from Salesman where UserName=@p0", name));
             Assert.Equal("6222004000", Db.Scalar("select BankCard from UserToBank where UserID=@p0 and UserType=2", id));
 
-            Db.Scalar("update Salesman set RmMoney=100 where ID=@p0", id);
+            // a merchant the salesman referred has an agent order of 100.00 settled: 10 % is the salesman's
+            var merchant = AdminOrdersTests.NewAgent(2, 0, id, rmType: 2);
+            var order = AdminOrdersTests.NewOrder(1, 4, merchant.Item1);
+            admin.Get("Orders/AgentOrderOp.aspx?oid=" + order.Item1);
+            admin.Post(Fields("btnSave", "结算"));
+            Assert.Equal(10m, Db.Scalar("select sRebates from S_Record where sSendID=@p0 and sType=2", merchant.Item1));
+            admin.Get("Salesman/List.aspx");
+            Assert.Contains("<td>10.00</td>", admin.Post(Fields("txKeyword", name, "btnSearch", "查询")));
+
             admin.Get("Salesman/Edit.aspx?id=" + id);
-            Assert.Contains("剩余金额不足无法发放", admin.Post(Fields("txtReturnMoney", "150", "btnSave", "保存")));
-            Assert.Contains("保存成功", admin.Post(Fields("txtReturnMoney", "30", "btnSave", "保存")));
-            Assert.Equal(70m, Convert.ToDecimal(Db.Scalar("select RmMoney from Salesman where ID=@p0", id)));
+            Assert.Contains("剩余金额不足无法发放", admin.Post(Fields("txtReturnMoney", "15", "btnSave", "保存")));
+            Assert.Contains("保存成功", admin.Post(Fields("txtReturnMoney", "4", "btnSave", "保存")));
+            admin.Get("Salesman/List.aspx");
+            Assert.Contains("<td>6.00</td>", admin.Post(Fields("txKeyword", name, "btnSearch", "查询")));
         }
 
         /// <summary>A Pattern S row: Modify.aspx saves the field, Show.aspx shows it, delete.aspx removes the row.</summary>

@@ -81,13 +81,24 @@ namespace VELTALIX.Shop.Tests
         {
             var member = NewMember();
             Withdrawal("ReturnFromBonus", "BonusOrders.aspx", member.Item1, null, member.Item2, "2023-04-01");
+
+            // a request made in the member centre is exported under 未处理
+            string account = StorefrontTests.NewMember();
+            Db.Scalar("insert into RebatesByBonus (UserID, Stars, TotalStars, Rebated, TotalSpend, TotalOut) select UID, 0, 0, 100, 800, 0 from Members where Account=@p0", account);
+            var shop = StorefrontTests.LogIn(account, "123456");
+            shop.Get("UserCenter/OutRebates.aspx");
+            Assert.Contains("申请成功", shop.Post(AgentPortalTests.Fields("txtCounts", "50", "imgPay.x", "5", "imgPay.y", "5")));
+            var browser = AdminBackOfficeTests.LogIn("admin", "admin");
+            browser.Get("ReturnOrders/BonusOrders.aspx");
+            IRow row = Exported(browser, DateTime.Now.ToString("yyyy-MM-dd"), "1", 1, account);
+            Assert.Equal(new[] { "50.00", "未处理" }, new[] { 2, 3 }.Select(c => row.GetCell(c).StringCellValue));
         }
 
         [Fact]
         public void J21_ProcessesAndExportsCommissionWithdrawals()
         {
             var agent = NewAgent(1, 0);
-            Withdrawal("ReturnCommission", "ReturnCommissionOrders.aspx", agent.Item1, 0, agent.Item2, "2023-04-02");
+            Withdrawal("ReturnCommission", "ReturnCommissionOrders.aspx", agent.Item1, 0, agent.Item2, "2023-04-02", agent.Item2);
         }
 
         /// <summary>An agent's request: the export names the agent, not the member of the same id.</summary>
@@ -142,23 +153,29 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains(districtAgent.Item2, districts);
         }
 
-        /// <summary>J20-J22: a request of one day is found by that day, processed, and exported with its status and who processed it.</summary>
-        private static void Withdrawal(string table, string page, int user, int? sType, string name, string day)
+        /// <summary>J20-J22: a request of one day is found by that day (and the account searched), processed, and exported with its status and who processed it.</summary>
+        private static void Withdrawal(string table, string page, int user, int? sType, string name, string day, string account = "")
         {
             int id = Convert.ToInt32(Db.Scalar("insert into " + table + " (UserID, ReturnMoney, Status, CreatDate" + (sType == null ? "" : ", sType")
                 + ") values (@p0, 88, 0, @p1" + (sType == null ? "" : ", @p2") + "); select SCOPE_IDENTITY()", user, day + " 10:00:00", sType ?? 0));
             var browser = AdminBackOfficeTests.LogIn("admin", "admin");
             browser.Get("ReturnOrders/" + page);
-            string found = browser.Post(AgentPortalTests.Fields("calCreatDate", day, "btnSearch", "查询"));
+            string found = browser.Post(AgentPortalTests.Fields("txAccount", account, "calCreatDate", day, "btnSearch", "查询"));
             Assert.Contains(name, found);
             Assert.Contains("该订单处理成功", browser.PostBack(RowLink(found, id.ToString(), "lnkUpdate"), ""));
             Assert.Equal(2, Db.Scalar("select Status from " + table + " where ID=@p0", id));
 
-            browser.Post(AgentPortalTests.Fields("Calendar1", day, "DropDownList1", "2", "Button1", "导出Excel"));
+            IRow row = Exported(browser, day, "2", 0, id.ToString());
+            Assert.Equal(new[] { name, "88.00", "已处理", "admin" }, new[] { 1, 2, 3, 6 }.Select(c => row.GetCell(c).StringCellValue));
+        }
+
+        /// <summary>Exports the requests of the day in the status chosen; returns the one row whose cell in the column holds the value.</summary>
+        private static IRow Exported(Browser browser, string day, string status, int column, string value)
+        {
+            browser.Post(AgentPortalTests.Fields("Calendar1", day, "DropDownList1", status, "Button1", "导出Excel"));
             ISheet sheet = new HSSFWorkbook(new MemoryStream(browser.Body)).GetSheetAt(0);
             Assert.Equal("编号", sheet.GetRow(0).GetCell(0).StringCellValue);
-            IRow row = Enumerable.Range(1, sheet.LastRowNum).Select(sheet.GetRow).Single(r => r.GetCell(0).StringCellValue == id.ToString());
-            Assert.Equal(new[] { name, "88.00", "已处理", "admin" }, new[] { 1, 2, 3, 6 }.Select(c => row.GetCell(c).StringCellValue));
+            return Enumerable.Range(1, sheet.LastRowNum).Select(sheet.GetRow).Single(r => r.GetCell(column).StringCellValue == value);
         }
 
         /// <summary>The postback target of the named link in the row that shows the text.</summary>
@@ -168,7 +185,7 @@ namespace VELTALIX.Shop.Tests
         }
 
         /// <summary>An order of 100.00 (type 0 shop, 1 agent) of member 1 with one line; returns O_CommID and O_ID.</summary>
-        private static Tuple<int, string> NewOrder(int type, int status, int agent)
+        internal static Tuple<int, string> NewOrder(int type, int status, int agent)
         {
             string oid = "T" + Guid.NewGuid().ToString("N").Substring(0, 16);
             int product = Convert.ToInt32(Db.Scalar("insert into Products (Name, ShopPrice) values (@p0, 50); select SCOPE_IDENTITY()", "商品" + oid));
@@ -179,12 +196,12 @@ namespace VELTALIX.Shop.Tests
             return Tuple.Create(id, oid);
         }
 
-        /// <summary>An agent of the level under toAgent, referred by the agent rmUser; returns its ID and McName.</summary>
-        private static Tuple<int, string> NewAgent(int level, int toAgent, int rmUser = 0, int province = 110000, int city = 110100, int district = 110101)
+        /// <summary>An agent of the level under toAgent, referred by rmUser (an agent, or a salesman when rmType is 2); returns its ID and McName.</summary>
+        internal static Tuple<int, string> NewAgent(int level, int toAgent, int rmUser = 0, int province = 110000, int city = 110100, int district = 110101, int rmType = 0)
         {
             string name = "代理" + Guid.NewGuid().ToString("N").Substring(0, 12);
             int id = Convert.ToInt32(Db.Scalar("insert into Agent (LoginName, McName, Province, City, District, AgentLevel, ToAgent, IsEnable, RmType, RmUserID) "
-                + "values (@p0, @p0, @p1, @p2, @p3, @p4, @p5, 1, 0, @p6); select SCOPE_IDENTITY()", name, province, city, district, level, toAgent, rmUser));
+                + "values (@p0, @p0, @p1, @p2, @p3, @p4, @p5, 1, @p7, @p6); select SCOPE_IDENTITY()", name, province, city, district, level, toAgent, rmUser, rmType));
             return Tuple.Create(id, name);
         }
 

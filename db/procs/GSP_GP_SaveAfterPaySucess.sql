@@ -10,8 +10,9 @@
 --   sType    S_Record type: 0 agent->agent, 1 agent->member, 2 agent->salesman, 3 member->member
 -- Effect: the payer's RebatesByBonus gets TotalSpend += Money and Stars/TotalStars += Score, and a
 -- UserConsumption row records the purchase (RebatesByDay NULL: it is no daily rebate). When the referrer
--- can be found, Money*Score/100 is credited to its RebatesBySpread account (TotalRebates and Rebated;
--- account type 1 member, 0 agent, 2 salesman) and an S_Record row records it. result = 0 (done,
+-- can be found, Money*Score/100 is credited, a salesman's (sType 2) to its Salesman.RmMoney, which the
+-- back office pays out, a member's or agent's to its RebatesBySpread account (TotalRebates and Rebated;
+-- account type 1 member, 0 agent), and an S_Record row records it. result = 0 (done,
 -- as the callers read it); on an error nothing is written and result = 1.
 DELIMITER //
 CREATE PROCEDURE GSP_GP_SaveAfterPaySucess(
@@ -70,15 +71,19 @@ BEGIN
 
     SET vRebate = ROUND(Money * Score / 100, 2);
     IF vReciveUser IS NOT NULL AND vReciveUser > 0 AND vRebate > 0 THEN
-        IF NOT EXISTS (SELECT 1 FROM RebatesBySpread s WHERE s.UserID = vReciveUser AND s.sType = vReciveType) THEN
-            INSERT INTO RebatesBySpread (UserID, sType, TotalRebates, TotalOut, Rebated)
-            VALUES (vReciveUser, vReciveType, 0, 0, 0);
+        IF sType = 2 THEN
+            UPDATE Salesman m SET m.RmMoney = IFNULL(m.RmMoney, 0) + vRebate WHERE m.ID = vReciveUser;
+        ELSE
+            IF NOT EXISTS (SELECT 1 FROM RebatesBySpread s WHERE s.UserID = vReciveUser AND s.sType = vReciveType) THEN
+                INSERT INTO RebatesBySpread (UserID, sType, TotalRebates, TotalOut, Rebated)
+                VALUES (vReciveUser, vReciveType, 0, 0, 0);
+            END IF;
+            UPDATE RebatesBySpread s
+            SET s.TotalRebates = IFNULL(s.TotalRebates, 0) + vRebate,
+                s.Rebated = IFNULL(s.Rebated, 0) + vRebate,
+                s.UpdateTime = NOW()
+            WHERE s.UserID = vReciveUser AND s.sType = vReciveType;
         END IF;
-        UPDATE RebatesBySpread s
-        SET s.TotalRebates = IFNULL(s.TotalRebates, 0) + vRebate,
-            s.Rebated = IFNULL(s.Rebated, 0) + vRebate,
-            s.UpdateTime = NOW()
-        WHERE s.UserID = vReciveUser AND s.sType = vReciveType;
         INSERT INTO S_Record (sSendID, sReciveID, sType, sMoney, sRebates, sDate)
         VALUES (vSendID, vReciveID, sType, Money, vRebate, NOW());
     END IF;

@@ -20,7 +20,7 @@
             导出申请日期：<cc1:Calendar ID="Calendar1" runat="server" />
             <asp:DropDownList ID="DropDownList1" runat="server">
                 <asp:ListItem Value="-1">全部</asp:ListItem>
-                <asp:ListItem Value="0">未处理</asp:ListItem>
+                <asp:ListItem Value="1">未处理</asp:ListItem>
                 <asp:ListItem Value="2">已处理</asp:ListItem>
             </asp:DropDownList>
             <asp:Button ID="Button1" runat="server" Text="导出Excel" OnClick="Button1_Click" />

@@ -84,7 +84,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
             string where = vsKey;
             if (txAccount.Text.Trim() != "")
             {
-                where += " and T.UserID in (select UID from dbo.Members where Account like '%" + txAccount.Text.Trim().Replace("'", "''") + "%')";
+                where += " and T.UserID in (select ID from dbo.Agent where LoginName like '%" + txAccount.Text.Trim().Replace("'", "''") + "%')";
             }
               if (calCreatDate.Text.Trim() != "")
             {
