@@ -54,6 +54,13 @@ namespace VELTALIX.Shop.Tests
             string path = Regex.Match(upload.Html, "returnValue='([^']+)'").Groups[1].Value;
             Assert.StartsWith("/UserFiles/", path);
             Assert.Equal(gif, Fetch(path.Substring(1)));
+            upload.Get("UpLoadFile.aspx?savepath=/bin/&exts=.gif|.txt");
+            upload.Post(Fields("btnUpload", "上传"), "upfile", "logo.gif", gif);
+            string second = Regex.Match(upload.Html, "returnValue='([^']+)'").Groups[1].Value;
+            Assert.StartsWith("/UserFiles/", second);
+            Assert.NotEqual(path, second);
+            upload.Get("UpLoadFile.aspx?exts=.gif|.txt");
+            Assert.Contains("上传失败", upload.Post(Fields("btnUpload", "上传"), "upfile", "notes.txt", gif));
 
             browser.Get("infomation.aspx");
             string saved = browser.Post(Fields("txtImageUrl", path, "txtUserName", "王新", "txtMobile", "13911112222", "txAddress", "新地址8号",

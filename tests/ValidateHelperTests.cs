@@ -21,6 +21,7 @@ namespace VELTALIX.Shop.Tests
             Assert.True(ValidateHelper.IsTime("08:30:00"));
             Assert.False(ValidateHelper.IsTime("8:30"));
             Assert.True(ValidateHelper.IsEmail("agent@shop.example.com"));
+            Assert.True(ValidateHelper.IsEmail("first.last@shop.example.com"));
             Assert.False(ValidateHelper.IsEmail("user@localhost"));
             Assert.True(ValidateHelper.IsLetters("Shop"));
             Assert.False(ValidateHelper.IsLetters("Shop1"));

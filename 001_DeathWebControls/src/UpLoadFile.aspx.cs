@@ -20,9 +20,23 @@ namespace DeathWebControls
         }
         private string _fpath = null;
 
+        /// <summary>
+        /// The file types that may be saved at all; the exts the caller passes can only narrow them.
+        /// </summary>
+        private const string AllowedExts = ".jpg|.jpeg|.gif|.png|.bmp";
+
+        /// <summary>
+        /// Whether the virtual folder path lies inside the virtual folder root.
+        /// </summary>
+        private bool InFolder(string path, string root)
+        {
+            string folder = Path.GetFullPath(Server.MapPath(path)).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return folder.StartsWith(Path.GetFullPath(Server.MapPath(root)).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.Ordinal);
+        }
+
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!String.IsNullOrEmpty(Request.QueryString["savepath"]))
+            if (!String.IsNullOrEmpty(Request.QueryString["savepath"]) && InFolder(Request.QueryString["savePath"], _savePath))
             {
                 _savePath = Request.QueryString["savePath"];
             }
@@ -36,7 +50,7 @@ namespace DeathWebControls
             _fpath = System.IO.Path.Combine(_fpath, fileName);
             if (SaveAs(_fpath))
             {
-                this.Response.Write("<script>returnValue='" + _savePath + fileName + "'; self.close();</script>");
+                this.Response.Write("<script>returnValue='" + HttpUtility.JavaScriptStringEncode(_savePath + fileName) + "'; self.close();</script>");
             }
             else
             {
@@ -47,7 +61,7 @@ namespace DeathWebControls
         //获得新的文件名
         private string GetFileName(string filename)
         {
-            string ret_name = DateTime.Now.ToString("yyyyMMddHHmmss") + Path.GetExtension(filename);
+            string ret_name = DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + Path.GetExtension(filename);
             return ret_name;
         }
 
@@ -62,7 +76,7 @@ namespace DeathWebControls
 
                 foreach (string extName in exts)
                 {
-                    if (extName == currExtName.ToLower())
+                    if (extName == currExtName.ToLower() && Array.IndexOf(AllowedExts.Split('|'), extName) >= 0)
                     {
                         isExists = false;
                         break;

@@ -23,7 +23,7 @@ namespace DeathWebControls
         /// <summary>
         /// The domain must contain at least one dot, so "user@localhost" fails.
         /// </summary>
-        public const string patternEmail = @"^\w+((-\w+)|(\.\w))*\@[A-Za-z0-9]+((\.|-)[A-Za-z0-9]+)*\.[A-Za-z0-9]+$";
+        public const string patternEmail = @"^\w+((-\w+)|(\.\w+))*\@[A-Za-z0-9]+((\.|-)[A-Za-z0-9]+)*\.[A-Za-z0-9]+$";
         public const string patternLetters = @"^[a-zA-Z]+$";
         public const string patternAlphanumeric = @"^[a-zA-Z0-9]+$";
         /// <summary>
