@@ -55,12 +55,13 @@ namespace VELTALIX.Shop.Tests
             Assert.StartsWith("/UserFiles/", path);
             Assert.Equal(gif, Fetch(path.Substring(1)));
 
-            browser.Get("infomation.aspx");
-            string saved = browser.Post(Fields("txtImageUrl", path, "txtUserName", "王新", "txtMobile", "13911112222", "txAddress", "新地址8号",
+            Assert.Contains("selected=\"selected\" value=\"110100\"", browser.Get("infomation.aspx"));
+            browser.Post(Fields("ddlProvince", "4000", "__EVENTTARGET", "ddlProvince", "__EVENTARGUMENT", ""));
+            string saved = browser.Post(Fields("txtImageUrl", path, "txtUserName", "王新", "txtMobile", "13911112222", "txtTel", "010-1234", "txAddress", "新地址8号",
                 "txtName", "王新", "txtBankName", "工商银行", "txtBankNum", "6222000011112222", "btnSave", "保存"));
             Assert.Contains("修改成功", saved);
-            var row = Db.Rows("select ImageUrl, UserName, Mobile, Address from Agent where ID=@p0", agent.Item1).Rows[0];
-            Assert.Equal(new object[] { path, "王新", "13911112222", "新地址8号" }, row.ItemArray);
+            var row = Db.Rows("select ImageUrl, UserName, Mobile, Tel, Address, Province, City, District from Agent where ID=@p0", agent.Item1).Rows[0];
+            Assert.Equal(new object[] { path, "王新", "13911112222", "010-1234", "新地址8号", 4000, 4001, 4002 }, row.ItemArray);
             Assert.Equal("6222000011112222", Db.Scalar("select BankCard from UserToBank where UserID=@p0 and UserType=0", agent.Item1));
             Assert.Contains("6222000011112222", browser.Get(Regex.Match(saved, "location.href='([^']+)'").Groups[1].Value));
             Assert.Contains("disabled", Regex.Match(browser.Html, "<input[^>]*txtBankNum[^>]*>").Value);
@@ -108,7 +109,7 @@ namespace VELTALIX.Shop.Tests
             var browser = LogIn(agent.Item2);
             browser.Get("salesentry.aspx");
             var sale = Fields("txtAccountNum", "999999999", "txtPname", "净水器", "txtPric", "50", "txtNum", "2", "txtUserName", "赵六",
-                "txtMobile", "13922223333", "txtAddress", "示例路6号", "hidMoney", "16", "hidPayType", "2", "btnSave", "提交并付款");
+                "txtMobile", "13922223333", "txtAddress", "示例路6号", "hidMoney", "0.01", "hidPayType", "2", "btnSave", "提交并付款");
             Assert.Contains("不存在该会员编号", browser.Post(sale));
             sale["txtAccountNum"] = "100001";
             string pay = OpenedUrl(browser.Post(sale));
@@ -116,6 +117,7 @@ namespace VELTALIX.Shop.Tests
             Assert.Equal(new object[] { 100m, 0, 1 }, order.ItemArray.Skip(1));
             Assert.Equal("净水器", Db.Scalar("select OD_ProductName from SYS_AgentOrderDetails where O_ID=@p0", order[0]));
             Assert.StartsWith("/PaymentKQpay/default.aspx?orderID=" + order[0] + "&", pay);
+            Assert.EndsWith("&money=" + DESEncrypt.Encrypt("16"), pay);
             Assert.Contains("value=\"ICBC\"", browser.Get(pay.Substring(1)));
         }
 
@@ -125,6 +127,8 @@ namespace VELTALIX.Shop.Tests
             var agent = NewAgent(1, 0);
             var order = NewOrder(agent.Item1, 0);
             var browser = LogIn(agent.Item2);
+            var foreign = NewOrder(NewAgent(1, 0).Item1, 0);
+            Assert.DoesNotContain("商品" + foreign.Item2, browser.Get("salesentry.aspx?id=" + foreign.Item1));
             browser.Get("salesentry.aspx?id=" + order.Item1);
             Assert.Contains("16", browser.Html);
             string pay = OpenedUrl(browser.Post(Fields("hidPayType", "1", "btnSave", "提交并付款")));
@@ -139,7 +143,13 @@ namespace VELTALIX.Shop.Tests
             var agent = NewAgent(1, 0);
             var first = NewOrder(agent.Item1, 0);
             var second = NewOrder(agent.Item1, 4);
+            int subAgent = NewAgent(2, agent.Item1).Item1, otherAgent = NewAgent(1, 0).Item1;
+            var sub = NewOrder(subAgent, 0);
+            var foreign = NewOrder(otherAgent, 0);
+            Assert.Contains("window.open('login.aspx','_top')", new Browser(Site).Get("OrderList.aspx"));
             var browser = LogIn(agent.Item2);
+            Assert.Contains(sub.Item2, browser.Get("OrderList.aspx?id=" + subAgent));
+            Assert.DoesNotContain(foreign.Item2, browser.Get("OrderList.aspx?id=" + otherAgent));
             string list = browser.Get("OrderList.aspx");
             Assert.Contains(first.Item2, list);
             Assert.Contains(second.Item2, list);
@@ -198,6 +208,8 @@ namespace VELTALIX.Shop.Tests
                 "payerContact", "orderId", "orderAmount", "orderTime", "productName", "productNum", "productId", "productDesc", "ext1", "ext2",
                 "payType", "bankId", "redoFlag", "pid" };
             Assert.Equal(Sign(names.Select(n => Tuple.Create(n, f[n]))).ToUpperInvariant(), f["signMsg"]);
+            Assert.Contains("A13&lt;b&gt;", browser.Get("PaymentKQpay/PaySend.aspx?tradeno=A13%3Cb%3E&proname=" + DESEncrypt.Encrypt("净水器")
+                + "&note=" + DESEncrypt.Encrypt("代理商录入") + "&money=" + DESEncrypt.Encrypt("16") + "&bank=ICBC"));
         }
 
         [Fact]

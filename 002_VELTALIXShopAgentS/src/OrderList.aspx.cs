@@ -24,9 +24,18 @@ namespace VELTALIX.Shop.Agents
         int id = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["AgentName"] == null || Session["AgentID"] == null)
+            {
+                Response.Write("<script>window.open('login.aspx','_top');</script>");
+                Response.End();
+            }
             if (!string.IsNullOrEmpty(Request.QueryString["id"]))
             {
                 id = int.Parse(Request.QueryString["id"].ToString());
+                if (!AgentHelper.IsOwnAgent(id, int.Parse(Session["AgentID"].ToString())))
+                {
+                    id = 0;
+                }
             }
             if (!this.IsPostBack)
             {

@@ -54,7 +54,9 @@ namespace VELTALIX.Shop.Agents
                 txtTel.Text = mag.Tel;
                 txtUserName.Text = mag.UserName;
                 ddlProvince.SelectedValue = mag.Province.ToString();
+                BindCity();
                 ddlCity.SelectedValue = mag.City.ToString();
+                BindDistrict();
                 ddlDistrict.SelectedValue = mag.District.ToString();
                 txtImageUrl.Text = mag.ImageUrl;
             }
@@ -92,6 +94,10 @@ namespace VELTALIX.Shop.Agents
                     mag.UserName = username;
                     mag.Mobile = mobile;
                     mag.Address = Address;
+                    mag.Tel = tel;
+                    mag.Province = int.Parse(ddlProvince.SelectedValue);
+                    mag.City = int.Parse(ddlCity.SelectedValue);
+                    mag.District = int.Parse(ddlDistrict.SelectedValue);
                     if (ag.Update(mag))
                     {
                         if (mub == null)

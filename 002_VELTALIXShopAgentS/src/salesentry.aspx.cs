@@ -35,6 +35,11 @@ namespace VELTALIX.Shop.Agents
             {
                 id = int.Parse(Request.QueryString["id"].ToString());
                 mod = od.GetModel(id);
+                if (mod == null || !AgentHelper.IsOwnAgent(mod.CommFlag, int.Parse(Session["AgentID"].ToString())))
+                {
+                    Response.Write("<script>alert('订单不存在！');location.href='OrderList.aspx';</script>");
+                    Response.End();
+                }
                 moad = oad.GetModel(mod.O_ID);
                 txtAccountNum.Enabled = false;
                 txtPname.Enabled = false;
@@ -77,7 +82,7 @@ namespace VELTALIX.Shop.Agents
             string Address = this.txtAddress.Text.Trim();
             string Oid = "";
             string Note = "代理商录入";
-            string Money = this.hidMoney.Value;
+            string Money = "";
             string PayType = this.hidPayType.Value;
             if (AccountNum != "" && Pname != "" && Num != "" && Pric != "" && Pname != "" && UserName != "" && Mobile != "" && Address != "")
             {
@@ -88,6 +93,7 @@ namespace VELTALIX.Shop.Agents
                         if (id == 0)
                         {
                             Oid = Utils.GetOrderNumber();
+                            Money = (double.Parse((decimal.Parse(Pric) * int.Parse(Num)).ToString()) * double.Parse("0.16")).ToString();
                             mmb = mb.GetModelByUserNum(AccountNum);
                             if (mmb != null)
                             {
@@ -132,6 +138,7 @@ namespace VELTALIX.Shop.Agents
                         else
                         {
                             Oid = mod.O_ID;
+                            Money = (double.Parse(mod.O_Total.ToString()) * double.Parse("0.16")).ToString();
                             if (PayType == "1")
                             {
                                 mod.O_BuyType = 1;

@@ -33,7 +33,7 @@ namespace VELTALIX.Shop.AgentS.PaymentKQpay
             VELTALIX.Shop.BLL.Bank thebank = new VELTALIX.Shop.BLL.Bank();
             VELTALIX.Shop.Model.Bank theMbank = new VELTALIX.Shop.Model.Bank();
             this.lblbank.Text = thebank.GetModel(Bank).BankName;
-            this.Lab_orderId.Text = orderid;
+            this.Lab_orderId.Text = HttpUtility.HtmlEncode(orderid);
             this.Lab_orderAmount.Text = monry;
             this.Lab_payerName.Text = Session["AgentName"].ToString();
 
