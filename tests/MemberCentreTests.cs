@@ -76,6 +76,14 @@ namespace VELTALIX.Shop.Tests
             string month = browser.Get("UserCenter/MyOrder.aspx?action=time&k=" + DESEncrypt.Encrypt("one"));
             Assert.Contains("300000000008", month);
             Assert.DoesNotContain("300000000009", month);
+
+            // an order line whose product has since been deleted
+            int uid;
+            var buyer = NewMemberLoggedIn(out uid);
+            string oid = "T" + Guid.NewGuid().ToString("N").Substring(0, 16);
+            Db.Scalar("insert into SYS_Order (O_ID, O_UserName, O_Total, O_UpdateTotal, O_Status, O_BuyType, O_UserID) values (@p0, '会员', 58, 58, 0, 2, @p1)", oid, uid);
+            Db.Scalar("insert into SYS_OrderDetails (O_ID, OD_CommID, OD_UserID, OD_Price, OD_Count, OD_Total) values (@p0, 987654, @p1, 29, 2, 58)", oid, uid);
+            Assert.Contains("(29.00*2)", buyer.Get("UserCenter/MyOrder.aspx"));
         }
 
         [Fact]

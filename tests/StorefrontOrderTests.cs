@@ -39,6 +39,10 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("商品总价：<b>116.00</b>", Ajax(browser, "1.3.3", ""));
             Assert.DoesNotContain("星辰 S1 智能手机", browser.Get("shoppingCart.aspx"));
             Assert.Contains("购物车中共有 <i>1</i> 种商品", Ajax(browser, "1.2.7", ""));
+
+            // a line whose product has since been deleted still shows, with its delete button
+            Db.Scalar("update SYS_ShoppingCart set SC_ProID=987654 where SC_ID=@p0", int.Parse(lines[1]));
+            Assert.Contains("ShopDeleteCart(" + lines[1] + ")", browser.Get("shoppingCart.aspx"));
         }
 
         [Fact]
@@ -64,6 +68,16 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("订 单 号：" + order.Item3, order.Item4);
             Assert.Contains("应付金额：<b>696.00</b>", order.Item4);
             Assert.Contains("href=\"/PaymentKQpay/default.aspx?orderID=" + order.Item3 + "&", order.Item4);
+
+            // a product deleted since: its order still shows on the confirmation page, its cart line at checkout
+            Db.Scalar("update SYS_OrderDetails set OD_CommID=987654 where O_ID=@p0", order.Item3);
+            Func<string, string> des = VELTALIX.Shop.DBUtility.DESEncrypt.Encrypt;
+            Assert.Contains("订 单 号：" + order.Item3, new Browser(Site).Get("orderShowEndPage.aspx?otderID=" + des(order.Item3) + "&usertype=" + des("1") + "&butType=" + des("2")));
+            var buyer = NewBuyer();
+            var stale = StorefrontTests.LogIn(buyer.Item2, "123456");
+            string add = Ajax(stale, "1.3.8", "1006,29.00,1,");
+            Db.Scalar("update SYS_ShoppingCart set SC_ProID=987654 where UserID=@p0", buyer.Item1);
+            Assert.Contains("<td><strong>29.00</strong></td>", stale.Get(add.Substring(1)));
         }
 
         [Fact]

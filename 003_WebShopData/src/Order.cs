@@ -27,7 +27,7 @@ namespace Web.Shop.Data
             {
                 dtPro = DbHelperSQL.Query("select ID,[Name],ShopPrice from Products where ID=" + dt.Rows[i]["sc_proid"]).Tables[0];
                 strBuilder.Append("<tr><td>\u00A0\u00A0\u00A0");
-                strBuilder.Append("<a href=\"/product/" + dtPro.Rows[0]["ID"] + "." + m_FileExt + "\" target=\"_blank\">" + dtPro.Rows[0]["Name"] + "</a></td>");
+                strBuilder.Append("<a href=\"/product/" + dt.Rows[i]["SC_ProID"] + "." + m_FileExt + "\" target=\"_blank\">" + (dtPro.Rows.Count > 0 ? dtPro.Rows[0]["Name"] : "") + "</a></td>");
                 strBuilder.Append("<td><strong>" + dt.Rows[i]["SC_ProPrice"] + "</strong></td>");
                 strBuilder.Append("<td><strong>" + dt.Rows[i]["SC_Count"] + "</strong></td>");
                 t = decimal.Parse(dt.Rows[i]["SC_ProPrice"].ToString()) * decimal.Parse(dt.Rows[i]["SC_Count"].ToString());
@@ -149,7 +149,7 @@ namespace Web.Shop.Data
                     string pName = string.Empty;
                     for (int i = 0; i < dtp.Rows.Count; i++)
                     {
-                        pName = DbHelperSQL.GetSingle("select [Name] from Products where ID=" + dtp.Rows[i]["OD_CommID"] + "").ToString();
+                        pName = Convert.ToString(DbHelperSQL.GetSingle("select [Name] from Products where ID=" + dtp.Rows[i]["OD_CommID"] + ""));
                         pName = PageValidate.CutString(pName, 16);
                         if (i == 0)
                         {

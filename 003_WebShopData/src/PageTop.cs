@@ -33,7 +33,7 @@ namespace Web.Shop.Data
                 for (int i = 0; i < m_Dt.Rows.Count; i++)
                 {
                     m_NavUrl = "/products/0/0/0/0/0/0/0/" + DESEncrypt.Encrypt(String.Format("{0}", m_Dt.Rows[i][0])) + "/1." + m_FileExt;
-                    strBuilder.Append("<a href=\"" + m_NavUrl + "\" target=\"_blank\">" + m_Dt.Rows[i][0] + "</a>");
+                    strBuilder.Append("<a href=\"" + m_NavUrl + "\" target=\"_blank\">" + HttpUtility.HtmlEncode(String.Format("{0}", m_Dt.Rows[i][0])) + "</a>");
                 }
             }
             m_Dt.Dispose();

@@ -37,7 +37,7 @@ namespace Web.Shop.Data
         /// <returns></returns>
         public string GetProTitle(string priID)
         {
-            return DbHelperSQL.GetSingle("select [Name] from Products where ID=@ID", new SqlParameter("@ID", priID)).ToString();
+            return Convert.ToString(DbHelperSQL.GetSingle("select [Name] from Products where ID=@ID", new SqlParameter("@ID", priID)));
         }
         /// <summary>
         /// 获取栏目标题
@@ -329,7 +329,7 @@ namespace Web.Shop.Data
         {
             try
             {
-                string path = GetCms_DocsPath(picid);
+                string path = Convert.ToString(DbHelperSQL.GetSingle("select Pic_Path from Product_Pic where Pic_ID=@Pic_ID", new SqlParameter("@Pic_ID", picid)));
                 UpFileLoad.DelPath(path);
                 DbHelperSQL.ExecuteSql("delete from Product_Pic where Pic_ID=@Pic_ID", new SqlParameter("@Pic_ID", picid));
                 return 1;
@@ -394,7 +394,12 @@ namespace Web.Shop.Data
         public static string GetProductPic(string m_ProID)
         {
             string strProPic=string.Empty;
-            string strPath=DbHelperSQL.GetSingle("select pic_path from Product_Pic where pic_CommID=@pic_CommID", new SqlParameter("@pic_CommID", m_ProID)).ToString();
+            object obj = DbHelperSQL.GetSingle("select pic_path from Product_Pic where pic_CommID=@pic_CommID", new SqlParameter("@pic_CommID", m_ProID));
+            if (obj == null)
+            {
+                return "/images/pNull.jpg";
+            }
+            string strPath=obj.ToString();
             if (strPath.Split('|').Length > 0)
             {
                 strProPic=strPath.Split('|')[0].ToString().Remove(0,1);

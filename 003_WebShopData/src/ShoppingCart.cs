@@ -51,12 +51,12 @@ namespace Web.Shop.Data
                     m_Dt_Pro = DbHelperSQL.Query("select ID,[Name],ShopPrice from Products where ID=" + m_Dt.Rows[i]["sc_proid"]).Tables[0];
                     Total = decimal.Parse(m_Dt.Rows[i]["SC_ProPrice"].ToString()) * decimal.Parse(m_Dt.Rows[i]["SC_Count"].ToString());
                     Total = decimal.Round(Total, 2);
-                    pic = Products.GetProductPic(m_Dt_Pro.Rows[0]["ID"].ToString());
+                    pic = Products.GetProductPic(m_Dt.Rows[i]["SC_ProID"].ToString());
                     if (string.IsNullOrEmpty(pic))
                         pic = "/images/pNull.jpg";
 
                     m_Shtml.Append("<li><div class=\"inputbox\"><img width=50 height=50 src=\""+img_host+pic+"\"></div><div class=\"proname\">");
-                    m_Shtml.Append("<a href=\"/product/" + m_Dt_Pro.Rows[0]["ID"] + "." + m_FileExt + "\" target=\"_blank\" class=\"pic\">"+ m_Dt_Pro.Rows[0]["Name"]+"</a>");
+                    m_Shtml.Append("<a href=\"/product/" + m_Dt.Rows[i]["SC_ProID"] + "." + m_FileExt + "\" target=\"_blank\" class=\"pic\">"+ (m_Dt_Pro.Rows.Count > 0 ? m_Dt_Pro.Rows[0]["Name"] : "")+"</a>");
                     m_Shtml.Append("</div><div class=\"proinfo\"><strong>" + m_Dt.Rows[i]["SC_ProPrice"] + "</strong></div>");
                     m_Shtml.Append("<div class=\"pronum\">");
                     m_Shtml.Append("<input onclick=\"PlusShopCart(" + m_Dt.Rows[i]["SC_ID"] + ")\" class=\"cut\" src=\"/images/img++.gif\" type=\"image\" />");

@@ -224,7 +224,7 @@ namespace Web.Shop.Data
         /// <returns></returns>
         public static string GetUserID(string userAccount)
         {
-            return DbHelperSQL.GetSingle("select UserID from USER_BaseInfo where UserAccount=@UserAccount", new SqlParameter("@UserAccount", userAccount ?? "")).ToString();
+            return Convert.ToString(DbHelperSQL.GetSingle("select UserID from USER_BaseInfo where UserAccount=@UserAccount", new SqlParameter("@UserAccount", userAccount ?? "")));
         }
         /// <summary>
         /// 获取用户密码
@@ -387,13 +387,18 @@ namespace Web.Shop.Data
 
         #region 重置
         /// <summary>
-        /// 重置密码
+        /// 重置密码：每次一个新的随机密码，如其他密码一样加密保存，GetUserPwd 可取回
         /// </summary>
         /// <param name="userID"></param>
         /// <returns></returns>
         public static int User_BaseInfo_UpdatePwd(string userID)
         {
-            return DbHelperSQL.ExecuteSql("update USER_BaseInfo set UserPassword='7658D8F35B86077A' where userID=@userID", new SqlParameter("@userID", userID ?? ""));
+            byte[] random = new byte[6];
+            using (System.Security.Cryptography.RandomNumberGenerator rng = System.Security.Cryptography.RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(random);
+            }
+            return DbHelperSQL.ExecuteSql("update USER_BaseInfo set UserPassword=@UserPassword where userID=@userID", new SqlParameter("@UserPassword", DESEncrypt.Encrypt(Convert.ToBase64String(random))), new SqlParameter("@userID", userID ?? ""));
         }
         #endregion
 
@@ -406,7 +411,7 @@ namespace Web.Shop.Data
         /// <returns></returns>
         public static string User_BaseInfo_GetUserIDByCommID(string commid)
         {
-            return DbHelperSQL.GetSingle("select userID from USER_BaseInfo where commid=@commid", new SqlParameter("@commid", commid)).ToString();
+            return Convert.ToString(DbHelperSQL.GetSingle("select userID from USER_BaseInfo where commid=@commid", new SqlParameter("@commid", commid)));
         }
         #endregion
         #region 通过UserID获取登录账户信息
