@@ -206,6 +206,7 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("<th>当天营业额</th>", sales);
             Assert.Contains("<td>" + DateTime.Now.AddDays(-3).ToString("yyyy/MM/dd") + "</td>", sales);
             Assert.DoesNotContain(DateTime.Now.AddMonths(-3).ToString("yyyy/MM/dd"), sales);
+            Assert.DoesNotContain("当天营业额", new Browser(StorefrontTests.Site).Get("UserControls/GetInnerData.aspx?FuncNo=1.5.2&oID=15"));
         }
 
         [Fact]
@@ -216,11 +217,16 @@ namespace VELTALIX.Shop.Tests
             browser.Get("UserCenter/OutRebates.aspx");
             Assert.Contains("返利余额：100.00 元　累计消费：800.00 元", browser.Html);
             Assert.Contains("余额不足", browser.Post(Fields("txtCounts", "100.01", "imgPay.x", "5", "imgPay.y", "5")));
+            Assert.Contains("提现金额须大于0", browser.Post(Fields("txtCounts", "-10", "imgPay.x", "5", "imgPay.y", "5")));
             Assert.Equal(0, Db.Scalar("select count(1) from ReturnFromBonus where UserID=@p0", uid));
 
             Assert.Contains("申请成功", browser.Post(Fields("txtCounts", "50", "imgPay.x", "5", "imgPay.y", "5")));
             Assert.Equal(new object[] { 50m, 1 }, Db.Rows("select ReturnMoney, Status from ReturnFromBonus where UserID=@p0", uid).Rows[0].ItemArray);
             Assert.Equal(new object[] { 40m, 50m }, Db.Rows("select Rebated, TotalOut from RebatesByBonus where UserID=@p0", uid).Rows[0].ItemArray);
+            // 1.2 times the amount leaves the balance: 40 of a balance of 40 is too much
+            browser.Get("UserCenter/OutRebates.aspx");
+            Assert.Contains("余额不足", browser.Post(Fields("txtCounts", "40", "imgPay.x", "5", "imgPay.y", "5")));
+            Assert.Equal(40m, Db.Scalar("select Rebated from RebatesByBonus where UserID=@p0", uid));
         }
 
         [Fact]
@@ -230,6 +236,8 @@ namespace VELTALIX.Shop.Tests
             Db.Scalar("insert into RebatesBySpread (UserID, sType, TotalRebates, TotalOut, Rebated) values (@p0, 1, 80, 20, 60)", uid);
             browser.Get("UserCenter/OutSpread.aspx");
             Assert.Contains("推广提成总额：80.00 元　可提现：60.00 元", browser.Html);
+            Assert.Contains("提现金额须大于0", browser.Post(Fields("txtCounts", "-10", "imgPay.x", "5", "imgPay.y", "5")));
+            Assert.Equal(0, Db.Scalar("select count(1) from ReturnFromSpread where UserID=@p0", uid));
             Assert.Contains("申请成功", browser.Post(Fields("txtCounts", "25", "imgPay.x", "5", "imgPay.y", "5")));
             Assert.Equal(new object[] { 25m, 0, 1 }, Db.Rows("select ReturnMoney, Status, sType from ReturnFromSpread where UserID=@p0", uid).Rows[0].ItemArray);
             Assert.Equal(new object[] { 35m, 45m }, Db.Rows("select Rebated, TotalOut from RebatesBySpread where UserID=@p0", uid).Rows[0].ItemArray);

@@ -39,6 +39,18 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("商品总价：<b>116.00</b>", Ajax(browser, "1.3.3", ""));
             Assert.DoesNotContain("星辰 S1 智能手机", browser.Get("shoppingCart.aspx"));
             Assert.Contains("购物车中共有 <i>1</i> 种商品", Ajax(browser, "1.2.7", ""));
+
+            // another member's browser cannot change or delete this cart's line; a quantity below one is refused
+            var other = StorefrontTests.LogIn(NewBuyer().Item2, "123456");
+            Ajax(other, "1.4.0", "9r" + lines[1]);
+            Ajax(other, "1.3.2", lines[1]);
+            Assert.Contains("商品总价：<b>116.00</b>", Ajax(browser, "1.3.3", ""));
+            Ajax(browser, "1.4.0", "-3r" + lines[1]);
+            Ajax(browser, "1.2.6", "1006,29.00,-3,");
+            Assert.Contains("商品总价：<b>116.00</b>", Ajax(browser, "1.3.3", ""));
+            // the cart takes the product's own price, whatever price the request names
+            Ajax(browser, "1.2.6", "1001,1.00,1,");
+            Assert.Contains("￥1699.00 * 1", Ajax(browser, "1.2.7", ""));
         }
 
         [Fact]
@@ -64,6 +76,11 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("订 单 号：" + order.Item3, order.Item4);
             Assert.Contains("应付金额：<b>696.00</b>", order.Item4);
             Assert.Contains("href=\"/PaymentKQpay/default.aspx?orderID=" + order.Item3 + "&", order.Item4);
+
+            // a unit price and a total named in the requests change neither the order's total nor its amount to pay
+            var cheap = Db.Rows("select O_Total, O_UpdateTotal from SYS_Order where O_ID=@p0", Checkout("1", "1.00").Item3).Rows[0];
+            Assert.Equal(new object[] { 725m, 725m }, cheap.ItemArray);
+            Assert.DoesNotContain("<b>9</b>", Ajax(new Browser(Site), "1.3.5", "1r<b>9</b>"));
         }
 
         [Fact]
@@ -118,6 +135,9 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("msg=错误", KqResult(order.Item3, false));
             Assert.Equal(0, Db.Scalar("select O_Status from SYS_Order where O_ID=@p0", order.Item3));
             Assert.Equal(0, bonusRows());
+            Assert.Contains("<result>0</result>", KqResult(order.Item3, true, "100"));
+            Assert.Equal(0, Db.Scalar("select O_Status from SYS_Order where O_ID=@p0", order.Item3));
+            Assert.Equal(0, bonusRows());
 
             string answer = KqResult(order.Item3, true);
             Assert.Contains("<result>1</result>", answer);
@@ -125,6 +145,9 @@ namespace VELTALIX.Shop.Tests
             Assert.Equal(6, Db.Scalar("select O_Status from SYS_Order where O_ID=@p0", order.Item3));
             var bonus = Db.Rows("select TotalSpend, Stars from RebatesByBonus where UserID=@p0", order.Item1).Rows[0];
             Assert.Equal(new object[] { 696m, 10 }, new[] { bonus["TotalSpend"], bonus["Stars"] });
+            // the gateway sends its result again: the order is credited once
+            KqResult(order.Item3, true);
+            Assert.Equal(696m, Db.Scalar("select TotalSpend from RebatesByBonus where UserID=@p0", order.Item1));
         }
 
         /// <summary>A new member (password 123456) with a default delivery address; returns its UID and account.</summary>
@@ -139,14 +162,14 @@ namespace VELTALIX.Shop.Tests
         /// <summary>
         /// A new member buys 25 of product 1006 (29.00) at once, types a telephone and a mobile into the default address,
         /// chooses the payment (1 Alipay, 2 99bill with 4% off) and places the order; returns UID, account, order number
-        /// and the confirmation page.
+        /// and the confirmation page. A price given is sent as the unit price and as the total in place of the page's.
         /// </summary>
-        private static Tuple<int, string, string, string> Checkout(string buyType)
+        private static Tuple<int, string, string, string> Checkout(string buyType, string price = null)
         {
             var buyer = NewBuyer();
             var browser = StorefrontTests.LogIn(buyer.Item2, "123456");
-            var f = Browser.Inputs(browser.Get(Ajax(browser, "1.3.8", "1006,29.00,25,").Substring(1)));
-            Ajax(browser, "1.3.5", buyType + "r" + f["txtEndPrice"]);
+            var f = Browser.Inputs(browser.Get(Ajax(browser, "1.3.8", "1006," + (price ?? "29.00") + ",25,").Substring(1)));
+            Ajax(browser, "1.3.5", buyType + "r" + (price ?? f["txtEndPrice"]));
             string url = Ajax(browser, "1.3.6", string.Join("-", f["txtdUserName"], "057188001234", "13900001234", f["txtdDropDownListCityState"],
                 f["txtdAddress"], buyType, "发票", "备注", buyType));
             string page = browser.Get(url.Substring(1));
@@ -167,11 +190,14 @@ namespace VELTALIX.Shop.Tests
             return link.Substring(1);
         }
 
-        /// <summary>99bill's result for an order of 696.00, signed with PayMethod KQ's key or not; returns the page's answer.</summary>
-        private static string KqResult(string orderId, bool signed)
+        /// <summary>
+        /// 99bill's result for an order of 696.00, paid in full or with the fen given, signed with PayMethod KQ's key or not;
+        /// returns the page's answer.
+        /// </summary>
+        private static string KqResult(string orderId, bool signed, string paid = "69600")
         {
             var fields = ("merchantAcctId=1001000000001&version=v2.0&language=1&signType=1&payType=10&bankId=ICBC&orderId=" + orderId
-                + "&orderTime=20240101120000&orderAmount=69600&dealId=D1&bankDealId=B1&dealTime=20240101120100&payAmount=69600&fee=0&ext1=&ext2=&payResult=10&errCode=")
+                + "&orderTime=20240101120000&orderAmount=69600&dealId=D1&bankDealId=B1&dealTime=20240101120100&payAmount=" + paid + "&fee=0&ext1=&ext2=&payResult=10&errCode=")
                 .Split('&').Select(p => Tuple.Create(p.Split('=')[0], p.Split('=')[1])).ToList();
             var form = fields.ToDictionary(p => p.Item1, p => p.Item2);
             form["signMsg"] = signed ? Sign(fields) : new string('0', 32);

@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Data;
+using System.Data.SqlClient;
 using System.Collections.Specialized;
 
 namespace Web.Shop.Pay
@@ -39,7 +40,8 @@ namespace Web.Shop.Pay
                         dt = VELTALIX.Shop.DBUtility.DbHelperSQL.Query("select * from SYS_Order where O_ID='" + safeTradeNo + "'").Tables[0];
                         if (dt.Rows.Count == 1)
                         {
-                            if (dt.Rows[0]["O_Status"].ToString() == "1")
+                            //只在订单未付款且实付不少于应付时标记已付款，由更新的行数决定
+                            if (VELTALIX.Shop.DBUtility.DbHelperSQL.ExecuteSql("update SYS_Order set O_Status=1 where O_ID=@O_ID and O_Status=0 and O_UpdateTotal<=@total_fee", new SqlParameter("@O_ID", out_trade_no), new SqlParameter("@total_fee", decimal.Parse(Request.QueryString["total_fee"]))) == 0)
                             {
                                 return;
                             }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Web.UI;
 using VELTALIX.Shop.BLL;
 using VELTALIX.Shop.Common;
@@ -79,7 +80,8 @@ namespace Web.Shop.PaymentKQpay
                         dt = DbHelperSQL.Query("select * from SYS_Order where O_ID='" + safeOrderId + "'").Tables[0]; //得到订单
                         if (dt.Rows.Count == 1)
                         {
-                            if (dt.Rows[0]["O_Status"].ToString() == "1") { return; }
+                            //只在订单未付款且实付(分)不少于应付时标记已付款，由更新的行数决定
+                            if (DbHelperSQL.ExecuteSql("update SYS_Order set O_Status=1 where O_ID=@O_ID and O_Status=0 and O_UpdateTotal*100<=@payAmount", new SqlParameter("@O_ID", orderId), new SqlParameter("@payAmount", decimal.Parse(payAmount))) == 0) { return; }
                             string setprice = dt.Rows[0]["O_UpdateTotal"].ToString();
                             string stype = dt.Rows[0]["o_type"].ToString();
                             string uID = dt.Rows[0]["O_UserID"].ToString();

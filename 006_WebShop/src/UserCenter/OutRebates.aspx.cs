@@ -70,7 +70,11 @@ namespace Web.Shop.UserCenter
         {
             double UserBalance = Convert.ToDouble(User_BaseInfo.GetUserBalance(m_UserID));
             double ToPayM = Convert.ToDouble(this.txtCounts.Text);
-            if ((UserBalance - ToPayM) < 0)
+            if (ToPayM <= 0)
+            {
+                MessageBox.Show(this, "提现金额须大于0");
+            }
+            else if ((UserBalance - ToPayM * 1.2) < 0)//扣减的是提现金额的1.2倍
             {
                 MessageBox.Show(this, "余额不足");
             }

@@ -60,7 +60,11 @@ namespace Web.Shop.UserCenter
         {
             double total = System.Convert.ToDouble(Web.Shop.Data.User_BaseInfo.GetUserSpreadYuE(m_UserID));
             double counts = System.Convert.ToDouble(this.txtCounts.Text);
-            if (total - counts < 0)
+            if (counts <= 0)
+            {
+                MessageBox.Show(this, "提现金额须大于0");
+            }
+            else if (total - counts < 0)
             {
                 MessageBox.Show(this,"余额不足");
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Globalization;
 using System.Text;
 using VELTALIX.Shop.Common;
@@ -154,13 +155,13 @@ namespace Web.Shop.UserControls
         private string SetEndOrderPrice(string objID)
         {
             StringBuilder sbResult = new StringBuilder();
-            //orderType + "r" + allPrice
+            //orderType + "r" + allPrice，总价取自本购物车的商品行，不取自请求
             string[] orders = objID.Split('r');
             decimal ssResult = 0;
             decimal zkResult = 0;//折扣
             if (orders.Length == 2 && !string.IsNullOrEmpty(orders[0]) && !string.IsNullOrEmpty(orders[1]))
             {
-                string allPrice = orders[1];
+                string allPrice = GetShopCartTotal(Utils.GetShopCortCode()).ToString();
                 if (orders[0] == "1")
                 {
                     sbResult.Append("<div>商品总价：<strong>" + allPrice + "</strong> 元<br />");
@@ -304,7 +305,7 @@ namespace Web.Shop.UserControls
         //删除购物车
         private string DelShopCart(string objID)
         {
-            return DbHelperSQL.ExecuteSql("delete from  SYS_ShoppingCart where SC_ID=" + SqlNum(objID) + "").ToString();
+            return DbHelperSQL.ExecuteSql("delete from  SYS_ShoppingCart where SC_ID=" + SqlNum(objID) + " and SC_Number=@SC_Number", new SqlParameter("@SC_Number", Utils.GetShopCortCode())).ToString();
         }
         //递减购物车里的商品数量
         private string ReduceShopCart(string objID)
@@ -318,22 +319,22 @@ namespace Web.Shop.UserControls
             {
                 m_SqlParams = "update SYS_ShoppingCart set SC_Count=SC_Count-1 where SC_ID=" + SqlNum(objID);
             }
-            DbHelperSQL.ExecuteSql(m_SqlParams);
+            DbHelperSQL.ExecuteSql(m_SqlParams + " and SC_Number=@SC_Number", new SqlParameter("@SC_Number", Utils.GetShopCortCode()));
             return Web.Shop.Data.ShoppingCart.SetActPrice();
         }
         //增加购物车里的商品数量
         private string PlusShopCart(string objID)
         {
-            DbHelperSQL.ExecuteSql("update SYS_ShoppingCart set SC_Count=SC_Count+1 where SC_ID=" + SqlNum(objID) + "");
+            DbHelperSQL.ExecuteSql("update SYS_ShoppingCart set SC_Count=SC_Count+1 where SC_ID=" + SqlNum(objID) + " and SC_Number=@SC_Number", new SqlParameter("@SC_Number", Utils.GetShopCortCode()));
             return Web.Shop.Data.ShoppingCart.SetActPrice();
         }
         //直接设置购物车里的商品数量
         private string PlusShopCartCount(string objID)
         {
             string[] objIDs = objID.Split('r');
-            if (objIDs.Length == 2)
+            if (objIDs.Length == 2 && PageValidate.IsNumber(objIDs[0]) && int.Parse(objIDs[0]) > 0)
             {
-                DbHelperSQL.ExecuteSql("update SYS_ShoppingCart set SC_Count=" + SqlNum(objIDs[0]) + " where SC_ID=" + SqlNum(objIDs[1]) + "");
+                DbHelperSQL.ExecuteSql("update SYS_ShoppingCart set SC_Count=" + SqlNum(objIDs[0]) + " where SC_ID=" + SqlNum(objIDs[1]) + " and SC_Number=@SC_Number", new SqlParameter("@SC_Number", Utils.GetShopCortCode()));
             }
             return Web.Shop.Data.ShoppingCart.SetActPrice();
         }
@@ -348,12 +349,13 @@ namespace Web.Shop.UserControls
             {
                 return result = "您还未登录，请先登录";
             }
-            if (param.Length == 4 && !string.IsNullOrEmpty(param[0]) && !string.IsNullOrEmpty(param[1]) && !string.IsNullOrEmpty(param[2]))
+            if (param.Length == 4 && !string.IsNullOrEmpty(param[0]) && !string.IsNullOrEmpty(param[1]) && PageValidate.IsNumber(param[2]) && int.Parse(param[2]) > 0)
             {
                 string count = DbHelperSQL.GetSingle("select count(1) as counts from SYS_ShoppingCart where SC_ProID=" + SqlNum(param[0]) + " and UserID=" + SqlNum(m_UserID) + " and SC_Number='" + SqlStr(objShopCartNo) + "'").ToString();
                 if (count == "0")
                 {
                     int maxid = DbHelperSQL.GetMaxID("SC_ID", "SYS_ShoppingCart");
+                    param[1] = DbHelperSQL.GetSingle("select ShopPrice from Products where ID=@ID", new SqlParameter("@ID", int.Parse(param[0]))).ToString();//单价取自商品，不取自请求
                     if (!string.IsNullOrEmpty(m_UserID))
                     {
                         m_SqlParams = "insert into SYS_ShoppingCart(SC_ID,SC_Number, SC_ProPrice,";
@@ -468,12 +470,13 @@ namespace Web.Shop.UserControls
                 return result = "<a style=\"color:#FF0000;font-size:16px;\" href=\"/default.aspx\"><b>你还未登录，请先登录</b></a>";
             }
             //判断前台传来的参数不为空才执行
-            if (param.Length == 4 && !string.IsNullOrEmpty(param[0]) && !string.IsNullOrEmpty(param[1]) && !string.IsNullOrEmpty(param[2]))
+            if (param.Length == 4 && !string.IsNullOrEmpty(param[0]) && !string.IsNullOrEmpty(param[1]) && PageValidate.IsNumber(param[2]) && int.Parse(param[2]) > 0)
             {
                 string count = DbHelperSQL.GetSingle("select count(1) as counts from SYS_ShoppingCart where SC_ProID=" + SqlNum(param[0]) + " and SC_Number='" + SqlStr(objShopCartNo) + "'").ToString();
                 if (count == "0")
                 {
                     int maxid = DbHelperSQL.GetMaxID("SC_ID", "SYS_ShoppingCart");
+                    param[1] = DbHelperSQL.GetSingle("select ShopPrice from Products where ID=@ID", new SqlParameter("@ID", int.Parse(param[0]))).ToString();//单价取自商品，不取自请求
                     if (!string.IsNullOrEmpty(m_UserID))
                     {
                         m_SqlParams = "insert into SYS_ShoppingCart(SC_ID,SC_Number, SC_ProPrice,";
@@ -525,6 +528,10 @@ namespace Web.Shop.UserControls
         //每日销售记录
         private string SaleRecord(string objID)
         {
+            if (string.IsNullOrEmpty(Utils.GetUserIdentity()))
+            {
+                return "您还未登录，请先登录";
+            }
             StringBuilder sbResult = new StringBuilder();
             sbResult.Append("<table  cellpadding=\"0\" cellspacing=\"0\" width=\"100%\" border=\"0\">");
             sbResult.Append("<tbody><tr><th width=\"184\">销售日期</th><th>当天营业额</th></tr>");
