@@ -54,6 +54,7 @@ namespace VELTALIX.Shop.Tests
             // a line whose product has since been deleted still shows, with its delete button
             Db.Scalar("update SYS_ShoppingCart set SC_ProID=987654 where SC_ID=@p0", int.Parse(lines[1]));
             Assert.Contains("ShopDeleteCart(" + lines[1] + ")", browser.Get("shoppingCart.aspx"));
+            Assert.Contains("DeleteCart(" + lines[1] + ")", Ajax(browser, "1.2.7", ""));
         }
 
         [Fact]

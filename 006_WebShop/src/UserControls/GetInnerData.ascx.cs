@@ -272,12 +272,12 @@ namespace Web.Shop.UserControls
                         dtxx = DbHelperSQL.Query("select ID,[Name] from Products where ID=" + dt.Rows[i]["SC_ProID"] + "").Tables[0];
                         if (string.IsNullOrEmpty(proImg))
                             proImg = "/images/pNull.jpg";
-                        proName = dtxx.Rows[0]["Name"].ToString();
+                        proName = dtxx.Rows.Count > 0 ? dtxx.Rows[0]["Name"].ToString() : "";
                         proName = PageValidate.CutString(proName, 16);
                         sbResult.Append("<li>");
-                        sbResult.Append("<a href=\"/product/" + dtxx.Rows[0]["ID"] + "." + m_FileExt + "\" target=\"_blank\" class=\"pic\">");
+                        sbResult.Append("<a href=\"/product/" + dt.Rows[i]["SC_ProID"] + "." + m_FileExt + "\" target=\"_blank\" class=\"pic\">");
                         sbResult.Append("<img src=\"" + proImg + "\" width=\"36\" height=\"36\">");
-                        sbResult.Append("</a><div class=\"info\"><a href=\"/product/" + dtxx.Rows[0]["ID"] + "." + m_FileExt + "\" target=\"_blank\">" + proName + "</a></div>");
+                        sbResult.Append("</a><div class=\"info\"><a href=\"/product/" + dt.Rows[i]["SC_ProID"] + "." + m_FileExt + "\" target=\"_blank\">" + proName + "</a></div>");
                         sbResult.Append("<div class=\"Pinfo\"><span class=\"price\">￥" + dt.Rows[i]["SC_ProPrice"] + " * " + dt.Rows[i]["SC_Count"] + "</span>");
                         sbResult.Append("<a style=\"cursor:pointer\" onclick=\"DeleteCart(" + dt.Rows[i]["SC_ID"] + ")\" class=\"del\"><span id=\"delShop\">删除</span></a></div>");
                         sbResult.Append("</li>");
