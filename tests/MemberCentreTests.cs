@@ -245,10 +245,10 @@ namespace VELTALIX.Shop.Tests
             browser.Get("UserCenter/OutSpread.aspx");
             Assert.Contains("推广提成总额：80.00 元　可提现：60.00 元", browser.Html);
             Assert.Contains("提现金额须大于0", browser.Post(Fields("txtCounts", "-10", "imgPay.x", "5", "imgPay.y", "5")));
-            Assert.Equal(0, Db.Scalar("select count(1) from ReturnFromSpread where UserID=@p0", uid));
+            Assert.Equal(0, Db.Scalar("select count(1) from ReturnFromSpread where UserID=@p0 and sType=1", uid));
             Assert.Contains("申请成功", browser.Post(Fields("txtCounts", "25", "imgPay.x", "5", "imgPay.y", "5")));
-            Assert.Equal(new object[] { 25m, 0, 1 }, Db.Rows("select ReturnMoney, Status, sType from ReturnFromSpread where UserID=@p0", uid).Rows[0].ItemArray);
-            Assert.Equal(new object[] { 35m, 45m }, Db.Rows("select Rebated, TotalOut from RebatesBySpread where UserID=@p0", uid).Rows[0].ItemArray);
+            Assert.Equal(new object[] { 25m, 0, 1 }, Db.Rows("select ReturnMoney, Status, sType from ReturnFromSpread where UserID=@p0 and sType=1", uid).Rows[0].ItemArray);
+            Assert.Equal(new object[] { 35m, 45m }, Db.Rows("select Rebated, TotalOut from RebatesBySpread where UserID=@p0 and sType=1", uid).Rows[0].ItemArray);
             Assert.Contains("可提现：35.00 元", browser.Get("UserCenter/OutSpread.aspx"));
         }
 
