@@ -163,6 +163,15 @@ namespace VELTALIX.Shop.Tests
             Assert.Equal(Md5("sec123").ToUpperInvariant(), Db.Scalar("select SecPassWord from Members where UID=4700"));
             Assert.Equal("/UserCenter/Home.aspx", StorefrontTests.LogIn(account, "new123").Url.AbsolutePath);
             Assert.Contains("用户名或密码错误", StorefrontTests.LogIn(account, "old").Html);
+
+            string viewer = Unique("v");
+            int role = Convert.ToInt32(Db.Scalar("insert into Role (RName, Intro) values (@p0, ''); select SCOPE_IDENTITY()", viewer));
+            Db.Scalar("insert into PowerToRoles (RolesID, PowerID, ResourceId) select @p0, ID, ReParentID from Privileges where PowerName='会员管理浏览'", role);
+            Db.Scalar("insert into Admin (Account, PassWord, RoleID) values (@p0, @p1, @p2)", viewer, Md5("pw").ToUpperInvariant(), role);
+            var limited = AdminBackOfficeTests.LogIn(viewer, "pw");
+            limited.Get("Members/Edit.aspx?UserID=4700");
+            Assert.Contains("权限不足", limited.Post(Fields("txPassword", "bad", "rblIsEnable", "1", "btnSave", "保存")));
+            Assert.Equal(Md5("new123").ToUpperInvariant(), Db.Scalar("select Password from Members where UID=4700"));
         }
 
         [Fact]
@@ -192,6 +201,17 @@ namespace VELTALIX.Shop.Tests
             admin.Get("merchant/LoginName.aspx?id=" + province[0]);
             Assert.Contains("修改成功", admin.Post(Fields("txName", "j" + tag, "txPassword", "pw8", "btnSave", "保存")));
             Assert.Contains("Top.aspx", AgentPortalTests.LogIn("j" + tag, "pw8").Html);
+
+            int role = Convert.ToInt32(Db.Scalar("insert into Role (RName, Intro) values (@p0, ''); select SCOPE_IDENTITY()", "v" + tag));
+            Db.Scalar("insert into PowerToRoles (RolesID, PowerID, ResourceId) select @p0, ID, ReParentID from Privileges where PowerName='代理商管理浏览'", role);
+            Db.Scalar("insert into Admin (Account, PassWord, RoleID) values (@p0, @p1, @p2)", "v" + tag, Md5("pw").ToUpperInvariant(), role);
+            var limited = AdminBackOfficeTests.LogIn("v" + tag, "pw");
+            Assert.DoesNotContain(tag + "市代", limited.Get("merchant/Edit.aspx?id=" + city[0]));
+            limited.Post(Fields("txtName", tag + "市代改", "txtAddress", "测试路2号", "btnSave", "保存"));
+            limited.Get("merchant/LoginName.aspx?id=" + province[0]);
+            Assert.Contains("权限不足", limited.Post(Fields("txPassword", "bad", "btnSave", "保存")));
+            Assert.Equal(tag + "市代", Db.Scalar("select McName from Agent where ID=@p0", city[0]));
+            Assert.Equal(Md5("pw8").ToUpperInvariant(), Db.Scalar("select Password from Agent where ID=@p0", province[0]));
 
             admin.Get("merchant/List.aspx?dls=1");
             admin.Post(Fields("txKeyword", tag, "btnSearch", "查询"));
@@ -227,6 +247,12 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("保存成功", admin.Post(Fields("txtReturnMoney", "4", "btnSave", "保存")));
             admin.Get("Salesman/List.aspx");
             Assert.Contains("<td>6.00</td>", admin.Post(Fields("txKeyword", name, "btnSearch", "查询")));
+
+            // one saved before it had a bank account gets one
+            int bare = Convert.ToInt32(Db.Scalar("insert into Salesman (UserName, Mobile) values (@p0, '13900004001'); select SCOPE_IDENTITY()", name + "b"));
+            admin.Get("Salesman/Edit.aspx?id=" + bare);
+            Assert.Contains("保存成功", admin.Post(Fields("txtname", name, "txtBankName", "工商银行", "txtBankCard", "6222004001", "btnSave", "保存")));
+            Assert.Equal("6222004001", Db.Scalar("select BankCard from UserToBank where UserID=@p0 and UserType=2", bare));
         }
 
         /// <summary>A Pattern S row: Modify.aspx saves the field, Show.aspx shows it, delete.aspx removes the row.</summary>

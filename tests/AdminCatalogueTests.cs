@@ -31,6 +31,8 @@ namespace VELTALIX.Shop.Tests
 
             var browser = LogIn();
             browser.Get("Products/Edit.aspx");
+            browser.Post(Form("TextBox4", "省" + tag, "TextBox5", "9", "btnAddyf", "添加运费"));
+            Assert.Equal(0, Db.Scalar("select count(1) from ProductDelivery where Province=@p0", "省" + tag));
             var product = Form("txName", "商品" + tag, "ddlutil", unit.ToString(), "txscPrice", "99", "txShopPrice", "88.5", "txQuantity", "7",
                 "Textarea1", "详情", "chktj", "on", "chkIsTop", "on", "chkAudit", "on", "btnSave", "保存");
             Assert.Contains("第一张图片必填", browser.Post(product));
@@ -38,6 +40,7 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("请正确选择分类", browser.Post(product));
             Assert.Contains("品牌" + tag, browser.Post(Form("__EVENTTARGET", "ddlClass", "ddlClass", node.ToString())));
             product["ddlpp"] = brand.ToString();
+            Assert.Contains("请正确填写相关产品信息", browser.Post(new Dictionary<string, string>(product) { ["txscPrice"] = "九十九" }));
             Assert.Contains("添加成功", browser.Post(product));
             int id = Convert.ToInt32(Db.Scalar("select ID from Products where Name=@p0", "商品" + tag));
             Assert.Equal(new object[] { node.ToString(), brand, "箱" + tag, 88.5m, "1|0|0|0|0|1", 1 },
@@ -49,11 +52,16 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("子类" + tag, list);
             Assert.Contains("品牌" + tag, list);
 
-            browser.Get("Products/Edit.aspx?id=" + id);
+            Assert.Matches("<option[^>]* selected=\"selected\"[^>]* value=\"" + unit + "\">箱" + tag + "<", browser.Get("Products/Edit.aspx?id=" + id));
             browser.Post(Form("TextBox1", "颜色", "TextBox2", "红", "TextBox3", "5", "Button1", "添加规格"));
             browser.Post(Form("TextBox1", "颜色", "TextBox2", "蓝", "TextBox3", "3", "Button1", "添加规格"));
             browser.Post(Form("TextBox4", "浙江", "TextBox5", "12", "btnAddyf", "添加运费"));
             browser.Post(Form("TextBox4", "江苏", "TextBox5", "15", "btnAddyf", "添加运费"));
+            var viewer = LogInWith("平台商品浏览");
+            viewer.Get("Products/Edit.aspx?id=" + id);
+            Assert.Contains("权限不足", viewer.PostBack("rptParams$ctl00$lnkDel", ""));
+            Assert.Contains("权限不足", viewer.PostBack("rptPdv$ctl00$lnkDel", ""));
+            Assert.Equal(4, Convert.ToInt32(Db.Scalar("select (select count(1) from ProductParam where PID=@p0) + (select count(1) from ProductDelivery where PID=@p0)", id)));
             browser.PostBack("rptParams$ctl00$lnkDel", "");
             Assert.DoesNotContain("颜色：红", browser.PostBack("rptPdv$ctl00$lnkDel", ""));
             Assert.Contains("颜色：蓝（3）", browser.Html);
@@ -109,7 +117,7 @@ namespace VELTALIX.Shop.Tests
 
             // bottom up: the node, then its class, then the type go
             Assert.Contains("子类改" + tag, browser.Get("ProductClass/ClassNodeList.aspx?id=" + cls));
-            Assert.Contains("location.href='ClassNodeList.aspx?id=" + cls + "'", browser.PostBack("lnkDeleteSelecteds", ""));
+            Assert.Contains("alert('删除失败！')", browser.PostBack("lnkDeleteSelecteds", ""));
             browser.Get("ProductClass/ClassNodeList.aspx?id=" + cls);
             Assert.Contains("删除成功", DeleteTicked(browser, "rptptype", node));
             browser.Get("ProductClass/ClassList.aspx");
@@ -166,6 +174,9 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("排序数值值能为数字", browser.Post(Form("txtName", "盒" + tag, "txtSortNum", "x", "btnSave", "保存")));
             Assert.Contains("添加成功", browser.Post(Form("txtSortNum", "0", "btnSave", "保存")));
             int id = Convert.ToInt32(Db.Scalar("select id from ProductUnit where name=@p0", "盒" + tag));
+            var viewer = LogInWith("商品单位浏览");
+            viewer.Get("ProductUnit/Edit.aspx?id=" + id);
+            Assert.Contains("权限不足", viewer.Post(Form("txtName", "盒坏" + tag, "btnSave", "保存")));
             browser.Get("ProductUnit/Edit.aspx?id=" + id);
             Assert.Contains("修改成功", browser.Post(Form("txtName", "盒改" + tag, "btnSave", "保存")));
             Assert.Contains("盒改" + tag, browser.Get("ProductUnit/List.aspx"));
@@ -222,15 +233,35 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("保存成功", browser.Post(fields));
             int id = Convert.ToInt32(Db.Scalar("select id from " + folder + " where " + key + "=@p0", fields["txt" + key]));
             Assert.Contains("delete.aspx?id=" + id, browser.Get(folder + "/List.aspx"));
+            Assert.Contains("delete.aspx?id=" + id, browser.Post(Form("txtKeyword", fields["txt" + key], "btnSearch", "搜索")));
+            Assert.DoesNotContain("delete.aspx?id=" + id, browser.Post(Form("txtKeyword", "无" + fields["txt" + key], "btnSearch", "搜索")));
+
+            // an administrator whose role holds none of these rights adds, changes and deletes nothing
+            var other = LogInWith();
+            other.Get(folder + "/" + add);
+            other.Post(fields);
+            other.Get(folder + "/delete.aspx?id=" + id);
+            other.Get(folder + "/Modify.aspx?id=" + id);
+            other.Post(Form(box, value, "btnSave", "保存"));
+            DeleteSelected(other, folder, id);
+            Assert.Equal(1, Db.Scalar("select count(1) from " + folder + " where " + key + "=@p0", fields["txt" + key]));
+            Assert.DoesNotContain(">" + value + "<", browser.Get(folder + "/" + show + "?id=" + id));
+
             browser.Get(folder + "/Modify.aspx?id=" + id);
             Assert.Contains("list.aspx", browser.Post(Form(box, value, "btnSave", "保存")));
             Assert.Contains(">" + value + "<", browser.Get(folder + "/" + show + "?id=" + id));
 
+            DeleteSelected(browser, folder, id);
+            Assert.Equal(0, Db.Scalar("select count(1) from " + folder + " where id=@p0", id));
+        }
+
+        /// <summary>Ticks the row of the ID in a generated CRUD list and clicks 删除所选.</summary>
+        private static void DeleteSelected(Browser browser, string folder, int id)
+        {
             browser.Get(folder + "/List.aspx");
             string tick = Regex.Match(browser.Html, "name=\"(gridView\\$ctl\\d+\\$DeleteThis)\"(?:(?!</tr>).)*?Show.aspx\\?id=" + id + "\"",
                 RegexOptions.Singleline | RegexOptions.IgnoreCase).Groups[1].Value;
             browser.Post(Form(tick, "on", "btnDelete", "删除所选"));
-            Assert.Equal(0, Db.Scalar("select count(1) from " + folder + " where id=@p0", id));
         }
 
         /// <summary>A type, a class under it and a node under that, made in the database; returns the node's ID.</summary>
@@ -262,6 +293,19 @@ namespace VELTALIX.Shop.Tests
         private static Browser LogIn()
         {
             return AdminBackOfficeTests.LogIn("admin", "admin");
+        }
+
+        /// <summary>Logs in a new administrator whose role holds only the named privileges.</summary>
+        private static Browser LogInWith(params string[] powers)
+        {
+            string tag = Tag();
+            int role = Id("insert into Role (RName, Intro) values (@p0, ''); select @@IDENTITY", "限" + tag);
+            foreach (string power in powers)
+            {
+                Db.Scalar("insert into PowerToRoles (RolesID, PowerID, ResourceId) select @p0, ID, ReParentID from Privileges where PowerName=@p1", role, power);
+            }
+            Db.Scalar("insert into Admin (Account, PassWord, RoleID) values (@p0, '21232F297A57A5A743894A0E4A801FC3', @p1)", "ro" + tag, role);
+            return AdminBackOfficeTests.LogIn("ro" + tag, "admin");
         }
 
         private static string Tag()

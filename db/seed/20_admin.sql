@@ -113,6 +113,13 @@ INSERT INTO Privileges (ID, PowerName, ResourceID, OperationID, ReParentID) VALU
 (99, 'CMS功能浏览', 49, 1, 6),
 (100, '页面模板浏览', 50, 1, 6);
 
+-- The saves and deletes of members, units, properties, auctions and group buys check these too
+INSERT INTO Privileges (PowerName, ResourceID, OperationID, ReParentID) VALUES
+('会员管理修改', 13, 3, 2), ('商品单位添加', 21, 2, 3), ('商品单位修改', 21, 3, 3),
+('商品属性添加', 22, 2, 3), ('商品属性修改', 22, 3, 3), ('商品属性删除', 22, 4, 3),
+('商品拍卖添加', 23, 2, 3), ('商品拍卖修改', 23, 3, 3), ('商品拍卖删除', 23, 4, 3),
+('商品团购添加', 24, 2, 3), ('商品团购修改', 24, 3, 3), ('商品团购删除', 24, 4, 3);
+
 -- Role 1 holds every privilege; ResourceId = the category, as Role/Edit stores it
 INSERT INTO PowerToRoles (ID, RolesID, PowerID, ResourceId)
 SELECT ID, 1, ID, ReParentID FROM Privileges ORDER BY ID;

@@ -71,6 +71,15 @@ namespace VELTALIX.Shop.Web.Manage.Members
 
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("会员管理", "修改");
+            }
+            catch (Exception ex)
+            {
+                VELTALIX.Shop.Common.MessageBox.Show(this, ex.Message);
+                return;
+            }
             string Password = txPassword.Text.Trim();
             string CofferPassword = txCofferPassword.Text.Trim();
             int IsEnable = int.Parse(rblIsEnable.SelectedValue);

@@ -11,7 +11,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductAuction
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
 
-    public class Add : System.Web.UI.Page
+    public class Add : ManagePage
     {
         protected System.Web.UI.WebControls.TextBox txtauctionname;
         protected System.Web.UI.WebControls.TextBox txtdescription;
@@ -37,6 +37,15 @@ namespace VELTALIX.Shop.Web.Manage.ProductAuction
         /// <param name="e"></param>
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("商品拍卖", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string msg = "";
             if (txtauctionname.Text.Trim().Length == 0)
             {

@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using VELTALIX.Shop.Common;
 namespace VELTALIX.Shop.Web.Manage.ProductAuction
 {
-    public class Modify : System.Web.UI.Page
+    public class Modify : ManagePage
     {
         protected System.Web.UI.WebControls.Label lblid;
         protected System.Web.UI.WebControls.TextBox txtauctionname;
@@ -57,6 +57,15 @@ namespace VELTALIX.Shop.Web.Manage.ProductAuction
 
         public void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("商品拍卖", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string strErr = "";
             if (this.txtauctionname.Text.Trim().Length == 0)
             {

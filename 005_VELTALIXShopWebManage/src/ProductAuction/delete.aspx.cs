@@ -14,10 +14,19 @@ namespace VELTALIX.Shop.Web.Manage.ProductAuction
     /// <summary>
     /// 删除拍卖商品
     /// </summary>
-    public class delete : System.Web.UI.Page
+    public class delete : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("商品拍卖", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             if (!this.Page.IsPostBack)
             {
                 VELTALIX.Shop.BLL.ProductAuction bll = new VELTALIX.Shop.BLL.ProductAuction();

@@ -58,7 +58,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
                         }
                     }
                 }
-                if ((this.pc.GetRecordCount(("fatherid in (" + strCategoryID.Substring(2, (strCategoryID.Length - 2)) + ")")) > 0))
+                if (strCategoryID.Length > 2 && (this.pc.GetRecordCount(("fatherid in (" + strCategoryID.Substring(2, (strCategoryID.Length - 2)) + ")")) > 0))
                 {
                     MessageBox.Show(this, "选中类型下包含有子分类，无法删除！");
                     return;

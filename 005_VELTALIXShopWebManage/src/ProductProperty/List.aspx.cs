@@ -16,7 +16,7 @@ using VELTALIX.Shop.Model;
 
 namespace VELTALIX.Shop.Web.Manage.ProductProperty
 {
-    public partial class List : System.Web.UI.Page
+    public partial class List : ManagePage
     {
         VELTALIX.Shop.BLL.ProductProperty bll = new VELTALIX.Shop.BLL.ProductProperty();
 
@@ -42,6 +42,15 @@ namespace VELTALIX.Shop.Web.Manage.ProductProperty
         //删除
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("商品属性", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "List.aspx");
+                return;
+            }
             string idlist = GetSelIDlist();
             if (idlist.Trim().Length == 0)
                 return;
@@ -54,6 +63,14 @@ namespace VELTALIX.Shop.Web.Manage.ProductProperty
             DataSet ds = new DataSet();
             StringBuilder strTemp = new StringBuilder();
             ds = bll.GetList(strTemp.ToString());
+            foreach (DataRow row in ds.Tables[0].Select())
+            {
+                if (row["filed"].ToString().IndexOf(this.txtKeyword.Text.Trim(), StringComparison.OrdinalIgnoreCase) < 0)
+                {
+                    row.Delete();
+                }
+            }
+            ds.AcceptChanges();
             this.gridView.DataSource = ds;
             this.gridView.DataBind();
         }

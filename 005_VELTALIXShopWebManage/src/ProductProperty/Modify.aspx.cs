@@ -6,7 +6,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.ProductProperty
 {
-	public partial class Modify : System.Web.UI.Page
+	public partial class Modify : ManagePage
 	{
 
 		#region Method - Page_Load
@@ -61,6 +61,15 @@ namespace VELTALIX.Shop.Web.Manage.ProductProperty
 		/// <param name="e"></param>
 		public void btnSave_Click(object sender, EventArgs e)
 		{
+			try
+			{
+				CheckPower("商品属性", "修改");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, ex.Message);
+				return;
+			}
 			string strErr = "";
 			if (this.txtcid.Text.Trim().Length == 0)
 			{

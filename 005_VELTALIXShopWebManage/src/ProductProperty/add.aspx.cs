@@ -12,7 +12,7 @@ using VELTALIX.Shop.Model;
 
 namespace VELTALIX.Shop.Web.Manage.ProductProperty
 {
-    public partial class Add : System.Web.UI.Page
+    public partial class Add : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -20,6 +20,15 @@ namespace VELTALIX.Shop.Web.Manage.ProductProperty
 
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("商品属性", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string strErr = "";
             if (this.txtcid.Text.Trim().Length == 0)
             {

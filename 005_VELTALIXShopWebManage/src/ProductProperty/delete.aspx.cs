@@ -5,13 +5,23 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.ProductProperty
 {
-    public class delete : System.Web.UI.Page
+    public class delete : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("商品属性", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             if (!Page.IsPostBack)
             {
                 VELTALIX.Shop.BLL.ProductProperty bll = new VELTALIX.Shop.BLL.ProductProperty();

@@ -14,7 +14,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.ProductTuanGou
 {
-    public partial class Add : System.Web.UI.Page
+    public partial class Add : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -22,6 +22,15 @@ namespace VELTALIX.Shop.Web.Manage.ProductTuanGou
 
 	protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("商品团购", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string strErr="";
             if(!PageValidate.IsNumber(this.txtproductid.Text))
             {

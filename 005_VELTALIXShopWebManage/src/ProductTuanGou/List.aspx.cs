@@ -9,11 +9,12 @@ using System.Web.UI.HtmlControls;
 using System.Text;
 using VELTALIX.Shop.Model;
 using VELTALIX.Shop.BLL;
+using VELTALIX.Shop.Common;
 using System.Drawing;
 
 namespace VELTALIX.Shop.Web.Manage.ProductTuanGou
 {
-    public class List : System.Web.UI.Page
+    public class List : ManagePage
     {
         protected System.Web.UI.WebControls.TextBox txtKeyword;
         protected System.Web.UI.WebControls.Button btnSearch;
@@ -38,6 +39,15 @@ namespace VELTALIX.Shop.Web.Manage.ProductTuanGou
         }
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("商品团购", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "List.aspx");
+                return;
+            }
             string Ids = GetSelIDlist();
             if (Ids.Trim().Length == 0) return;
             bll.DeleteList(Ids);
@@ -48,6 +58,14 @@ namespace VELTALIX.Shop.Web.Manage.ProductTuanGou
             DataSet ds = new DataSet();
             System.Text.StringBuilder strWhere = new System.Text.StringBuilder();
             ds = bll.GetList(strWhere.ToString());
+            foreach (DataRow row in ds.Tables[0].Select())
+            {
+                if (row["productName"].ToString().IndexOf(txtKeyword.Text.Trim(), StringComparison.OrdinalIgnoreCase) < 0)
+                {
+                    row.Delete();
+                }
+            }
+            ds.AcceptChanges();
             gridView.DataSource = ds;
             gridView.DataBind();
         }

@@ -9,7 +9,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.ProductTuanGou 
 {
-	public partial class Modify : System.Web.UI.Page
+	public partial class Modify : ManagePage
 	{
 		
 		protected void Page_Load(object sender, EventArgs e)
@@ -44,6 +44,15 @@ namespace VELTALIX.Shop.Web.Manage.ProductTuanGou
 		
 		public void btnSave_Click(object sender, EventArgs e)
 		{
+			try
+			{
+				CheckPower("商品团购", "修改");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, ex.Message);
+				return;
+			}
 			string msg = "";
 			
 			

@@ -2,10 +2,11 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.ProductTuanGou
 {
-	public partial class delete : System.Web.UI.Page
+	public partial class delete : ManagePage
 	{
 		#region Method - Page_Load
 
@@ -16,6 +17,15 @@ namespace VELTALIX.Shop.Web.Manage.ProductTuanGou
 		/// <param name="e"></param>
 		protected void Page_Load(object sender, EventArgs e)
 		{
+			try
+			{
+				CheckPower("商品团购", "删除");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+				return;
+			}
 			if (!Page.IsPostBack)
 			{
 

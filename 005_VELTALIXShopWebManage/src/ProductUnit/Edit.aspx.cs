@@ -63,6 +63,15 @@ namespace VELTALIX.Shop.Web.Manage.ProductUnit
                 MessageBox.Show(this, "排序数值值能为数字！");
                 return;
             }
+            try
+            {
+                CheckPower("商品单位", mpu.id > 0 ? "修改" : "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             mpu.name = name;
             mpu.sort = int.Parse(sort);
             if (mpu.id > 0)

@@ -103,7 +103,7 @@ namespace VELTALIX.Shop.Web.Manage.Products
                 bindpp(mpd.cid);
                 LabelNo.Text = mpd.NO;
                 txName.Text = mpd.Name;
-                ddlutil.SelectedItem.Text = mpd.Unit;
+                ddlutil.SelectedIndex = ddlutil.Items.IndexOf(ddlutil.Items.FindByText(mpd.Unit));
                 ddlClass.SelectedValue = mpd.cid;
                 ddlpp.SelectedValue = mpd.BrandID.ToString();
                 txscPrice.Text = mpd.MarketPrice.ToString();
@@ -177,7 +177,7 @@ namespace VELTALIX.Shop.Web.Manage.Products
                 if (picPath4 != "") picPath += picPath4 + "|";
             }
 
-            if (name == "" || scprice == "" || shPrice == "" || num == "")
+            if (name == "" || scprice == "" || shPrice == "" || num == "" || !PageValidate.IsDecimal(scprice) || !PageValidate.IsDecimal(shPrice) || !PageValidate.IsNumber(num))
             {
                 MessageBox.Show(this, "请正确填写相关产品信息");
                 return;
@@ -326,6 +326,15 @@ namespace VELTALIX.Shop.Web.Manage.Products
         {
             if (e.CommandName == "del")
             {
+                try
+                {
+                    CheckPower("平台商品", "修改");
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, ex.Message);
+                    return;
+                }
                 int paramid = Convert.ToInt32(e.CommandArgument);
                 if (param.Delete(paramid))
                 {
@@ -347,6 +356,15 @@ namespace VELTALIX.Shop.Web.Manage.Products
             }
             else
             {
+            try
+            {
+                CheckPower("平台商品", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string pname = TextBox1.Text.Trim();
             string pvasluse=TextBox2.Text.Trim();
             string pnum=TextBox3.Text.Trim();
@@ -379,6 +397,20 @@ namespace VELTALIX.Shop.Web.Manage.Products
 
         protected void btnAddyf_Click(object sender, EventArgs e)
         {
+            if (id == 0)
+            {
+                MessageBox.Show(this, "请先添加商品，再编辑商品运费！");
+                return;
+            }
+            try
+            {
+                CheckPower("平台商品", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string province = TextBox4.Text.Trim();
             string yfmy = TextBox5.Text.Trim();
             if (province == "" || yfmy == "" || !PageValidate.IsDecimal(yfmy))
@@ -408,6 +440,15 @@ namespace VELTALIX.Shop.Web.Manage.Products
         {
             if (e.CommandName == "del")
             {
+                try
+                {
+                    CheckPower("平台商品", "修改");
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, ex.Message);
+                    return;
+                }
                 int paramid = Convert.ToInt32(e.CommandArgument);
                 if (pdv.Delete(paramid))
                 {

@@ -32,13 +32,13 @@ namespace VELTALIX.Shop.Web.Manage.ReturnBonusOrders
                 if (Ent_dd.Staus == false)
                 {
                     Ent_dd.Staus = true;
-                    bool isUp = rb.UpRebated(bonus, Date) > 0;
+                    bool isUp = dd.Update(Ent_dd);
                     if (!isUp)
                     {
                         Response.Write("0");
                         return;
                     }
-                    isUp = dd.Update(Ent_dd);
+                    isUp = rb.UpRebated(bonus, Date) > 0;
                     if (isUp)
                     {
                         rbd.UpDayMoney(bonus, Date);
@@ -48,6 +48,8 @@ namespace VELTALIX.Shop.Web.Manage.ReturnBonusOrders
                     }
                     else
                     {
+                        Ent_dd.Staus = false;
+                        dd.Update(Ent_dd);
                         Response.Write("0");//修改错误
                     }
                 }

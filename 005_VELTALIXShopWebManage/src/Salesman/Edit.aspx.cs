@@ -33,7 +33,7 @@ namespace VELTALIX.Shop.Web.Manage.Salesman
                 {
                     userid = int.Parse(Request.QueryString["Id"].ToString());
                     mSalesman = Salesman.GetModel(userid);
-                    mub = ub.GetModelByUserIDAndType(userid, 2);
+                    mub = ub.GetModelByUserIDAndType(userid, 2) ?? new Model.UserToBank { UserID = userid, UserType = 2 };
                 }
                 if (!IsPostBack)
                 {
@@ -115,7 +115,7 @@ namespace VELTALIX.Shop.Web.Manage.Salesman
                     }
                     if (Salesman.Update(mSalesman))
                     {
-                        if (ub.Update(mub))
+                        if (ub.Update(mub) || ub.Add(mub) > 0)
                         {
                             VELTALIX.Shop.Common.MessageBox.ShowAndRedirect(this, "保存成功", "List.aspx");
                         }

@@ -60,6 +60,10 @@ namespace VELTALIX.Shop.Web.Manage.merchant
                     }
 
                 }
+                else
+                {
+                    throw new Exception("非法进入");
+                }
                 if (!string.IsNullOrEmpty(Request.QueryString["id"]))
                 {
                     id = Int32.Parse(Request.QueryString["id"].ToString());
@@ -135,6 +139,10 @@ namespace VELTALIX.Shop.Web.Manage.merchant
         {
             try
             {
+                if (string.IsNullOrEmpty(Request.QueryString["dls"]))
+                {
+                    throw new Exception("非法进入");
+                }
                 //权限认证
                 if (id == 0)
                 {

@@ -54,6 +54,15 @@ namespace VELTALIX.Shop.Web.Manage.merchant
         }
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("代理商管理", "修改");
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string name = txName.Text.Trim();
             string psw = txPassword.Text.Trim();
             if (txName.Enabled)
