@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Net.Http;
 using System.Text.RegularExpressions;
 using VELTALIX.Shop.DBUtility;
 using Xunit;
@@ -56,6 +57,13 @@ namespace VELTALIX.Shop.Tests
             Assert.Equal("/userCenter/home.aspx", browser.Url.AbsolutePath);
             Assert.Contains("会员编号：100001", home);
 
+            var forged = new HttpRequestMessage(HttpMethod.Get, StorefrontTests.Site + "UserCenter/Home.aspx");
+            forged.Headers.Add("Cookie", "dravivan=UserID=1");
+            forged.Headers.Add("User-Agent", "Mozilla/5.0");
+            guard = new HttpClient(new HttpClientHandler { UseCookies = false }).SendAsync(forged).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("window.location.href='login.aspx?returl=/userCenter/home.aspx'", guard);
+            Assert.DoesNotContain("会员编号", guard);
+
             foreach (string page in new[] { "MyAccountBalance", "MyMessage", "SetBank", "SetSecPwd" })
             {
                 Assert.Contains("login.aspx?returl=/UserCenter/" + page + ".aspx'", new Browser(StorefrontTests.Site).Get("UserCenter/" + page + ".aspx"));
@@ -90,11 +98,15 @@ namespace VELTALIX.Shop.Tests
             for (int i = 1; i <= 2; i++)
             {
                 browser.Get("UserCenter/DeliveryAddress.aspx");
-                Assert.Contains("添加成功", browser.Post(Fields("txtDA_UserName", "收货人" + i, "DropDownListCityState", district,
+                Assert.Contains("添加成功", browser.Post(Fields("txtDA_UserName", "<b>收货人" + i, "DropDownListCityState", district,
                     "txtDA_AreaCodeInfo", "文三路" + i + "号", "txtPhone", "0571-8800000" + i, "txtDA_Mobile", "1370000000" + i, "imgAdd.x", "5", "imgAdd.y", "5")));
             }
             var ids = Db.Rows("select ID from DeliveryUserAddress where UserID=@p0 order by ID", uid);
             int first = Convert.ToInt32(ids.Rows[0][0]), second = Convert.ToInt32(ids.Rows[1][0]);
+            Assert.Contains("&lt;b&gt;收货人2", browser.Get("UserCenter/DeliveryAddress.aspx"));
+            var other = NewMemberLoggedIn(out _);
+            Assert.DoesNotContain("收货人1", other.Get("UserCenter/DeliveryAddress.aspx?action=edit&dID=" + first));
+            other.Get("UserCenter/DeliveryAddress.aspx?action=del&dID=" + first);
 
             browser.Get("UserCenter/DeliveryAddress.aspx?action=edit&dID=" + first);
             Assert.Equal("330106", Browser.Inputs(browser.Html)["txtDropDownListCityState"]);
@@ -113,6 +125,9 @@ namespace VELTALIX.Shop.Tests
         public void S17_SavesPersonalInfoFirstAddedThenUpdated()
         {
             var browser = NewMemberLoggedIn(out int uid);
+            Db.Scalar("update Members set Email='s17old@sample-shop.example' where UID=@p0", uid);
+            Assert.Equal("s17old@sample-shop.example", Browser.Inputs(browser.Get("UserCenter/MyAccount.aspx"))["txtUserMail"]);
+            Assert.Contains("请输入正确的生日", browser.Post(Fields("txtUserBirthday", "", "imgUpdate.x", "5", "imgUpdate.y", "5")));
             Func<string, string> save = mobile =>
             {
                 browser.Get("UserCenter/MyAccount.aspx");
@@ -258,6 +273,8 @@ namespace VELTALIX.Shop.Tests
             browser.Get("UserCenter/OtherShop.aspx");
             Assert.Contains("<option value=\"3001\">合作商城甲</option>", browser.Html);
             Assert.DoesNotContain("已停用商城", browser.Html);
+            Assert.Contains("请选择商城并输入正确的消费金额", browser.Post(Fields("DropDownShop", "0", "txtMoney", "88.50", "imgUpdateRecord.x", "5", "imgUpdateRecord.y", "5")));
+            Assert.Contains("请选择商城并输入正确的消费金额", browser.Post(Fields("DropDownShop", "3001", "txtMoney", "", "imgUpdateRecord.x", "5", "imgUpdateRecord.y", "5")));
             Assert.Contains("提交成功", browser.Post(Fields("DropDownShop", "3001", "txtMoney", "88.50", "imgUpdateRecord.x", "5", "imgUpdateRecord.y", "5")));
             Assert.Equal(new object[] { "合作商城甲", 88.5m }, Db.Rows("select b_SName, bMoney from OtherShopBuyRecord where UserID=@p0", uid).Rows[0].ItemArray);
         }

@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using System.Web.Security;
 using System.Web.SessionState;
+using VELTALIX.Shop.Common;
 
 namespace Web.Shop
 {
@@ -10,6 +11,14 @@ namespace Web.Shop
         protected void Application_Start(object sender, EventArgs e)
         {
 
+        }
+
+        /// <summary>
+        /// Before every page: a login cookie whose ticket this server did not make counts as no login.
+        /// </summary>
+        protected void Application_BeginRequest(object sender, EventArgs e)
+        {
+            Utils.CheckUserLoginCookie();
         }
 
         protected void Application_End(object sender, EventArgs e)

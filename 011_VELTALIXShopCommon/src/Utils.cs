@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
+using System.Web.Security;
 
 namespace VELTALIX.Shop.Common
 {
@@ -12,7 +13,8 @@ namespace VELTALIX.Shop.Common
     public static class Utils
     {
         /// <summary>
-        /// Login cookie; its subkey UserID holds the member's UID (Logout.aspx expires it).
+        /// Login cookie; its subkey UserID holds the member's UID and its subkey Ticket the proof that this
+        /// server wrote it (Logout.aspx expires it).
         /// </summary>
         private const string UserCookieName = "dravivan";
 
@@ -27,7 +29,8 @@ namespace VELTALIX.Shop.Common
         private const string CartCookieName = "dravivanShopCart";
 
         /// <summary>
-        /// Records the member as logged in: Session["dravivanUserID"] and cookie dravivan, subkey UserID.
+        /// Records the member as logged in: Session["dravivanUserID"] and cookie dravivan, subkey UserID,
+        /// with subkey Ticket, a forms ticket for the same UID encrypted with the machine key.
         /// </summary>
         public static void SetUserLoginInfo(string UserID)
         {
@@ -38,7 +41,36 @@ namespace VELTALIX.Shop.Common
             }
             HttpCookie cookie = new HttpCookie(UserCookieName);
             cookie.Values["UserID"] = UserID;
+            cookie.Values["Ticket"] = FormsAuthentication.Encrypt(
+                new FormsAuthenticationTicket(1, UserID, DateTime.Now, DateTime.Now.AddYears(1), false, string.Empty));
             context.Response.Cookies.Set(cookie);
+        }
+
+        /// <summary>
+        /// Drops the login cookie from the request unless its subkey Ticket is a ticket this server made for
+        /// its subkey UserID, so that the pages reading the cookie see nobody logged in. Runs before every page.
+        /// </summary>
+        public static void CheckUserLoginCookie()
+        {
+            HttpRequest request = HttpContext.Current.Request;
+            HttpCookie cookie = request.Cookies[UserCookieName];
+            if (cookie == null)
+            {
+                return;
+            }
+            FormsAuthenticationTicket ticket = null;
+            try
+            {
+                ticket = FormsAuthentication.Decrypt(cookie.Values["Ticket"]);
+            }
+            catch (Exception)
+            {
+                // a missing or malformed ticket proves nothing
+            }
+            if (ticket == null || ticket.Expired || ticket.Name != cookie.Values["UserID"])
+            {
+                request.Cookies.Remove(UserCookieName);
+            }
         }
 
         /// <summary>

@@ -37,8 +37,8 @@ namespace Web.Shop.UserCenter
             // 编辑地址信息
             if (m_ActionName == "edit")
             {
-                // 判断ID号是否合法
-                if (!string.IsNullOrEmpty(m_DaID) && !PageValidate.IsNumber(m_DaID))
+                // 判断ID号是否合法，且是本人的地址
+                if (!string.IsNullOrEmpty(m_DaID) && (!PageValidate.IsNumber(m_DaID) || !IsOwnAddress(m_DaID)))
                 {
                     Response.Write("非法访问，操作被终止");
                     Response.End();
@@ -72,8 +72,8 @@ namespace Web.Shop.UserCenter
             #region 删除地址
             if (m_ActionName == "del")
             {
-                // 判断ID号是否合法
-                if (!string.IsNullOrEmpty(m_DaID) && !PageValidate.IsNumber(m_DaID))
+                // 判断ID号是否合法，且是本人的地址
+                if (!string.IsNullOrEmpty(m_DaID) && (!PageValidate.IsNumber(m_DaID) || !IsOwnAddress(m_DaID)))
                 {
                     Response.Write("非法访问，操作被终止");
                     Response.End();
@@ -108,6 +108,15 @@ namespace Web.Shop.UserCenter
 
             }
             dt.Dispose();
+        }
+
+        /// <summary>
+        /// Whether address daID belongs to the logged-in member.
+        /// </summary>
+        private bool IsOwnAddress(string daID)
+        {
+            DataTable dt = uc.User_DeliveryAddress_Table(daID);
+            return dt.Rows.Count == 1 && dt.Rows[0]["UserID"].ToString() == m_UserID;
         }
 
         private void AuthenticateUser()
@@ -205,10 +214,10 @@ namespace Web.Shop.UserCenter
                         isDefault = "";
                     }
                     strListTable.Append("<tr><td width=\"6\"></td>");
-                    strListTable.Append("<td width=\"62\" valign=\"top\">" + dt.Rows[i]["UserName"] + "</td>");
-                    strListTable.Append("<td width=\"285\" valign=\"top\">" + adds + isDefault + "</td>");
-                    strListTable.Append("<td width=\"104\" valign=\"top\">" + dt.Rows[i]["Phone"] + "</td>");
-                    strListTable.Append("<td width=\"100\" valign=\"top\">" + dt.Rows[i]["Mobile"] + "</td>");
+                    strListTable.Append("<td width=\"62\" valign=\"top\">" + HttpUtility.HtmlEncode(dt.Rows[i]["UserName"].ToString()) + "</td>");
+                    strListTable.Append("<td width=\"285\" valign=\"top\">" + HttpUtility.HtmlEncode(adds) + isDefault + "</td>");
+                    strListTable.Append("<td width=\"104\" valign=\"top\">" + HttpUtility.HtmlEncode(dt.Rows[i]["Phone"].ToString()) + "</td>");
+                    strListTable.Append("<td width=\"100\" valign=\"top\">" + HttpUtility.HtmlEncode(dt.Rows[i]["Mobile"].ToString()) + "</td>");
                     strListTable.Append("<td width=\"170\" align=\"left\" valign=\"top\">");
                     strListTable.Append("<a href=\"/UserCenter/DeliveryAddress.aspx?action=edit&dID=" + dt.Rows[i]["ID"] + "\">");
                     strListTable.Append("<img src=\"/images/addUpdate.gif\" /></a>");

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -14,6 +15,11 @@ namespace Web.Shop.UserCenter
         {
             ibnLogin.Attributes.Add("onclick", "return CehckInputLogin();");
             m_RetUrl = Request.QueryString["returl"];
+            // only a path on this site: one leading '/', no backslash or white space
+            if (m_RetUrl != null && !Regex.IsMatch(m_RetUrl, @"^/(?![/\\])[^\\\s]*\z"))
+            {
+                m_RetUrl = null;
+            }
             if (!IsPostBack)
             {
                 
@@ -34,6 +40,8 @@ namespace Web.Shop.UserCenter
                 verifyStr += "请输入验证码\\n";
             if (string.IsNullOrEmpty(inputCode)||Session["CheckCode"]==null ||inputCode.Trim().ToLower() != (Session["CheckCode"].ToString().ToLower()) )
                     verifyStr += "验证码输入错误，请重新输入\\n";
+            // a captcha is good for one try
+            Session.Remove("CheckCode");
             if (!string.IsNullOrEmpty(verifyStr))
             {
                 MessageBox.Show(this, verifyStr);

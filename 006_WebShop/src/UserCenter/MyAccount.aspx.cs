@@ -78,7 +78,7 @@ namespace Web.Shop.UserCenter
                     this.LiteralAcc.Text = ms.Account;
                     this.txtUserMobile.Value = "";
                     this.txtUserTel.Value = "";
-                    this.txtUserMail.Value = "";
+                    this.txtUserMail.Value = ms.Email;
                     this.LiteralZhiYe.Text = Web.Shop.UserControls.DropDownList.DropDownListZhiYe("1");
                     this.LiteralSex.Text = Web.Shop.UserControls.DropDownList.DropDownListUserSex("1");
                 }
@@ -97,6 +97,12 @@ namespace Web.Shop.UserCenter
             string txtUserTel = PageValidate.GetTrim( this.txtUserTel.Value );
             string txtUserMail = PageValidate.GetTrim( this.txtUserMail.Value) ;
             string txtUserBirthday = PageValidate.GetTrim( this.txtUserBirthday.Value );
+            DateTime birthday;
+            if (!DateTime.TryParse(txtUserBirthday, out birthday))
+            {
+                MessageBox.Show(this, "请输入正确的生日，如 1990-01-31");
+                return;
+            }
 
             ms.Email = PageValidate.GetTrim(txtUserMail);
 
@@ -107,7 +113,7 @@ namespace Web.Shop.UserCenter
                 newmi.Sex = int.Parse(PageValidate.GetTrim(DropDownUserSex));
                 newmi.MobilePhone = PageValidate.GetTrim(txtUserMobile);
                 newmi.HomePhone = PageValidate.GetTrim(txtUserTel);
-                newmi.Birthday = DateTime.Parse(PageValidate.GetTrim(txtUserBirthday));
+                newmi.Birthday = birthday;
                 newmi.UID = int.Parse(m_UserID);
                 new VELTALIX.Shop.BLL.MembersInfo().Add(newmi);
             }
@@ -117,7 +123,7 @@ namespace Web.Shop.UserCenter
                 mi.Sex = int.Parse(PageValidate.GetTrim(DropDownUserSex));
                 mi.MobilePhone = PageValidate.GetTrim(txtUserMobile);
                 mi.HomePhone = PageValidate.GetTrim(txtUserTel);
-                mi.Birthday = DateTime.Parse(PageValidate.GetTrim(txtUserBirthday));
+                mi.Birthday = birthday;
                 new VELTALIX.Shop.BLL.MembersInfo().Update(mi);
             }
             new VELTALIX.Shop.BLL.Members().Update(ms);

@@ -55,8 +55,14 @@ namespace Web.Shop.UserCenter
             VELTALIX.Shop.BLL.OtherShop o = new VELTALIX.Shop.BLL.OtherShop();
             VELTALIX.Shop.BLL.OtherShopBuyRecord r = new VELTALIX.Shop.BLL.OtherShopBuyRecord();
             VELTALIX.Shop.Model.OtherShopBuyRecord m = new VELTALIX.Shop.Model.OtherShopBuyRecord();
+            decimal money;
+            if (Request["DropDownShop"] == "0" || !decimal.TryParse(this.txtMoney.Text, out money))
+            {
+                MessageBox.Show(this, "请选择商城并输入正确的消费金额");
+                return;
+            }
             m.b_SName = PageValidate.GetTrim(o.GetName(int.Parse(Request["DropDownShop"])));
-            m.bMoney = decimal.Parse(this.txtMoney.Text);
+            m.bMoney = money;
             m.UserID = int.Parse(m_UserID);
 
             if (r.Add(m) > 0)

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using VELTALIX.Shop.Common;
 using System.Web;
 using System.Web.UI;
@@ -32,6 +33,11 @@ namespace Web.Shop.UserCenter
         {
             ibnUserReg.Attributes.Add("onclick", "return CehckInput();");
             m_RetUrl = Request.QueryString["returl"];
+            // only a path on this site: one leading '/', no backslash or white space
+            if (m_RetUrl != null && !Regex.IsMatch(m_RetUrl, @"^/(?![/\\])[^\\\s]*\z"))
+            {
+                m_RetUrl = null;
+            }
             if (!IsPostBack)
             {
             }
@@ -64,6 +70,8 @@ namespace Web.Shop.UserCenter
                 //验证码错误
                 strErr += "验证码输入错误，请重新输入\\n";
             }
+            // a captcha is good for one try
+            Session.Remove("CheckCode");
             if (!string.IsNullOrEmpty(strErr))
             {
                 MessageBox.Show(this, strErr);
