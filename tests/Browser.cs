@@ -28,6 +28,7 @@ namespace VELTALIX.Shop.Tests
         {
             var handler = new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true };
             client = new HttpClient(handler) { BaseAddress = new Uri(site), Timeout = TimeSpan.FromSeconds(60) };
+            client.DefaultRequestHeaders.Add("User-Agent", "Mozilla/5.0");
         }
 
         /// <summary>Opens a page and keeps its HTML.</summary>
