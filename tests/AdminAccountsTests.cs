@@ -34,6 +34,26 @@ namespace VELTALIX.Shop.Tests
             admin.Post(Fields("txKeyword", account, "btnSearch", "查询"));
             Assert.Contains("删除成功", admin.Post(Fields(Box(admin.Html, id), "on", "btnDeleteSelecteds", "删除所选")));
             Assert.Null(Db.Scalar("select ID from Admin where ID=@p0", id));
+
+            // a search made from the second page lists its match from the first
+            for (int i = 0; i < 10; i++)
+            {
+                Db.Scalar("insert into Admin (Account, PassWord, RoleID) values (@p0, '', 0)", account + "p" + i);
+            }
+            admin.Get("Admin/List.aspx");
+            admin.PostBack("pager", "2");
+            Assert.Contains("<td>" + account + "p9</td>", admin.Post(Fields("txKeyword", account + "p9", "btnSearch", "查询")));
+            Db.Scalar("delete from Admin where Account like @p0", account + "p%");
+
+            // an admin whose role is not 创造者 may neither open nor save an account of the 创造者 role
+            int role = Convert.ToInt32(Db.Scalar("insert into Role (RName, Intro) values (@p0, '管理员'); select SCOPE_IDENTITY()", account));
+            Db.Scalar("insert into PowerToRoles (RolesID, PowerID, ResourceId) select @p0, ID, ReParentID from Privileges where PowerName in ('后台用户管理浏览', '后台用户管理修改')", role);
+            Db.Scalar("insert into Admin (Account, PassWord, RoleID) values (@p0, @p1, @p2), (@p3, @p1, 1)", account + "m", Md5("pw").ToUpperInvariant(), role, account + "c");
+            int creator = Convert.ToInt32(Db.Scalar("select ID from Admin where Account=@p0", account + "c"));
+            var limited = AdminBackOfficeTests.LogIn(account + "m", "pw");
+            Assert.Contains("权限不足", limited.Get("Admin/Edit.aspx?id=" + creator));
+            Assert.Contains("权限不足", limited.Post(Fields("txPassword", "pw3", "btnSave", "保存")));
+            Assert.Equal(Md5("pw").ToUpperInvariant(), Db.Scalar("select PassWord from Admin where ID=@p0", creator));
         }
 
         [Fact]
@@ -47,6 +67,9 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("保存成功", admin.Post(Fields(members[0], members[1], merchants[0], merchants[1], "btnSave", "保存")));
             int roleId = Convert.ToInt32(Db.Scalar("select ID from Role where RName=@p0", role));
             Assert.Equal(2, Convert.ToInt32(Db.Scalar("select count(*) from PowerToRoles where RolesID=@p0 and ResourceId=2", roleId)));
+            admin.Get("Role/Edit.aspx?RoleId=" + roleId);
+            admin.Post(Fields("txDescription", "新说明", "btnSave", "保存"));
+            Assert.Equal("新说明", Db.Scalar("select Intro from Role where ID=@p0", roleId));
 
             string account = Unique("a");
             Db.Scalar("insert into Admin (Account, PassWord, RoleID) values (@p0, @p1, @p2)", account, Md5("pw").ToUpperInvariant(), roleId);
@@ -139,6 +162,8 @@ namespace VELTALIX.Shop.Tests
         {
             var admin = AdminBackOfficeTests.LogIn("admin", "admin");
             admin.Get("PowerToRoles/add.aspx");
+            Assert.Contains("格式错误", admin.Post(Fields("txtRolesID", "4600", "txtPowerID", "十九", "txtResourceId", "2", "btnSave", "保存")));
+            admin.Get("PowerToRoles/add.aspx");
             Assert.Contains("保存成功", admin.Post(Fields("txtRolesID", "4600", "txtPowerID", "19", "txtResourceId", "2", "btnSave", "保存")));
             long id = Convert.ToInt64(Db.Scalar("select max(ID) from PowerToRoles where RolesID=4600"));
             admin.Get("PowerToRoles/list.aspx");
@@ -229,13 +254,18 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("<td>6.00</td>", admin.Post(Fields("txKeyword", name, "btnSearch", "查询")));
         }
 
-        /// <summary>A Pattern S row: Modify.aspx saves the field, Show.aspx shows it, delete.aspx removes the row.</summary>
+        /// <summary>A Pattern S row: Modify.aspx saves the field, Show.aspx shows it, the list's link to delete.aspx removes the row.</summary>
         private static void ModifyShowAndDelete(Browser admin, string folder, long id, string field, string value)
         {
             admin.Get(folder + "/Modify.aspx?id=" + id);
             Assert.Equal("list.aspx", Redirect(admin.Post(Fields(field, value, "btnSave", "保存"))));
             Assert.Contains(">" + value + "<", admin.Get(folder + "/Show.aspx?id=" + id));
-            admin.Get(folder + "/delete.aspx?id=" + id);
+            admin.Get(folder + "/list.aspx");
+            if (admin.Html.Contains("Page$Last"))
+            {
+                admin.PostBack("gridView", "Page$Last");
+            }
+            AdminBackOfficeTests.ClickDelete(admin, id);
             Assert.EndsWith("list.aspx", admin.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
             Assert.Null(Db.Scalar("select ID from " + folder + " where ID=@p0", id));
         }

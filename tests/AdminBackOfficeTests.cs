@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace VELTALIX.Shop.Tests
@@ -19,6 +20,17 @@ namespace VELTALIX.Shop.Tests
                 { "txUsername", account }, { "txPassword", password }, { "ImageButton1.x", "5" }, { "ImageButton1.y", "5" }
             });
             return browser;
+        }
+
+        /// <summary>
+        /// Clicks the 删除 link of a generated list's row, as a browser does: the list's form goes to
+        /// delete.aspx?id=, with the list as the Referer.
+        /// </summary>
+        internal static string ClickDelete(Browser browser, long id)
+        {
+            var link = Regex.Match(browser.Html, "WebForm_DoPostback\\(&quot;([^&]+)&quot;,&quot;&quot;,&quot;(delete\\.aspx\\?id=" + id + ")&quot;", RegexOptions.IgnoreCase);
+            Assert.True(link.Success);
+            return browser.Post(new Dictionary<string, string> { { "__EVENTTARGET", link.Groups[1].Value }, { "__EVENTARGUMENT", "" } }, link.Groups[2].Value);
         }
 
         [Fact]

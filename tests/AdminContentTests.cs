@@ -18,6 +18,7 @@ namespace VELTALIX.Shop.Tests
     {
         private const string Agents = "http://127.0.0.1:8083/";
         private const string Storefront = "http://127.0.0.1:8081/";
+        private const string Manage = "http://127.0.0.1:8082/";
 
         [Fact]
         public void J25_AddsNoticeNewsAndStaticPageEditsAndDeletesAndShownNoticeReachesHomePage()
@@ -36,10 +37,13 @@ namespace VELTALIX.Shop.Tests
 
             Assert.Contains(title + "1", new Browser(Storefront).Get("Default.aspx"));
 
+            Db.Scalar("update Article set CreateTIme='2020-01-02 03:04:05' where ID=@p0", ids[2]);
             browser.Get("Article/Edit.aspx?Type=2&id=" + ids[2]);
             Assert.Contains("内容2", browser.Html);
-            Assert.Contains("保存成功", browser.Post(Fields("txTitle", title + "改", "btnSave", "保存")));
+            Assert.Contains("排序数值只能为数字", browser.Post(Fields("txtSortNum", "", "btnSave", "保存")));
+            Assert.Contains("保存成功", browser.Post(Fields("txTitle", title + "改", "txtSortNum", "1", "btnSave", "保存")));
             Assert.Equal(title + "改", Db.Scalar("select Title from Article where ID=@p0", ids[2]));
+            Assert.Equal(2020, Convert.ToDateTime(Db.Scalar("select CreateTIme from Article where ID=@p0", ids[2])).Year);
 
             browser.Get("Article/List.aspx?Type=3");
             browser.Post(Fields(Tick(browser.Html, ids[3]), "on", "__EVENTTARGET", "lnkDeleteSelecteds", "__EVENTARGUMENT", ""));
@@ -59,12 +63,27 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("alert('权限不足');window.location.href='List.aspx?Type=1'", browser.PostBack("lnkDeleteSelecteds", ""));
             browser.Get("PayMethod/Edit.aspx?id=2");
             Assert.Contains("alert('权限不足');window.location.href='List.aspx'", browser.Post(Fields("btnSave", "保存")));
+
+            browser.Get("Article/Edit.aspx");
+            browser.Post(Fields("txTitle", account, "Textarea1", "内容", "btnSave", "保存"));
+            Assert.Equal(0, Db.Scalar("select count(*) from Article where Title=@p0", account));
+            int untyped = Convert.ToInt32(Db.Scalar("insert into Article (TypeID, Title, Contents) values (0, @p0, '内容'); select SCOPE_IDENTITY()", account + "0"));
+            browser.Get("Article/List.aspx");
+            browser.Post(Fields(Tick(browser.Html, untyped), "on", "__EVENTTARGET", "lnkDeleteSelecteds", "__EVENTARGUMENT", ""));
+            Assert.Equal(1, Db.Scalar("select count(*) from Article where ID=@p0", untyped));
+            Db.Scalar("delete from Article where ID=@p0", untyped);
         }
 
         [Fact]
         public void J26_ArticleTypes()
         {
             Crud("ArticleType", "ID", "TypeName", "TypeName", "#", "ParentID", "0");
+            int id = Convert.ToInt32(Db.Scalar("insert into ArticleType (TypeName, ParentID) values (@p0, 0); select SCOPE_IDENTITY()", Mark()));
+            var browser = LogInWith("文章类型浏览");
+            LastPage(browser, "ArticleType");
+            Assert.Contains("权限不足", AdminBackOfficeTests.ClickDelete(browser, id));
+            Assert.Equal(1, Db.Scalar("select count(*) from ArticleType where ID=@p0", id));
+            Db.Scalar("delete from ArticleType where ID=@p0", id);
         }
 
         [Fact]
@@ -72,6 +91,8 @@ namespace VELTALIX.Shop.Tests
         {
             var browser = AdminBackOfficeTests.LogIn("admin", "admin");
             string name = Mark();
+            browser.Get("Bank/Edit.aspx");
+            Assert.Contains("限额只能为数字", browser.Post(Fields("tbxName", name, "tbxSysName", "X", "tbxDailyLimit", "五千", "tbxSortNum", "1", "btnSave", "保存")));
             browser.Get("Bank/Edit.aspx");
             Assert.Contains("添加成功", browser.Post(Fields("tbxName", name, "tbxCode", "T27", "tbxSysName", name.ToUpperInvariant(),
                 "tbxDailyLimit", "5000", "tbxSortNum", "99", "chkIsEnable", "on", "btnSave", "保存")));
@@ -145,8 +166,11 @@ namespace VELTALIX.Shop.Tests
         [Fact]
         public void J30_AreaCN()
         {
-            Crud("AreaCN", "AreaID", "AreaCity", "ParentID", "0", "AreaState", "测试省", "AreaStateAB", "测", "AreaCity", "#", "AreaCode", "990100",
-                "AreaSpellCN", "ceshi", "zm_code", "C", "AreaRecommend", "0");
+            string[] pairs = { "ParentID", "0", "AreaState", "测试省", "AreaStateAB", "测", "AreaCity", "#", "AreaCode", "990100",
+                "AreaSpellCN", "ceshi", "zm_code", "C", "AreaRecommend", "0" };
+            Crud("AreaCN", "AreaID", "AreaCity", pairs);
+            AddAsVisitor("AreaCN", "AreaCity", pairs);
+            Search("AreaCN/List.aspx", "AreaCN", "AreaCity");
         }
 
         [Fact]
@@ -158,6 +182,7 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("保存成功", browser.Post(Fields("txtAreaCode", "99" + name, "txtAreaName", name, "txtParentCode", "0", "txtQuickCode", "T", "btnSave", "保存")));
             Assert.Contains(name, browser.Get("AreaDetailCN/list.aspx"));
             Db.Scalar("delete from AreaDetailCN where AreaName=@p0", name);
+            Search("AreaDetailCN/list.aspx", "AreaDetailCN", "AreaName");
         }
 
         [Fact]
@@ -165,6 +190,7 @@ namespace VELTALIX.Shop.Tests
         {
             Crud("Deliver", "id", "name", "name", "#", "inceptprice", "10", "inceptweight", "1", "arrivepay", "0", "description", "说明",
                 "addpriceladder", "5", "addweightladder", "1", "boundprice", "0", "isspecial", "0", "isused", "1", "putoutid", "0", "putouttyid", "0", "sort", "1");
+            Search("Deliver/List.aspx", "Deliver", "name");
         }
 
         [Fact]
@@ -180,6 +206,10 @@ namespace VELTALIX.Shop.Tests
             Crud("DeliveryAreaSet", "Id", "AreaName", "DeliveryMode", "1", "AreaName", "#", "AreaId", "110000", "BasicFees", "8", "FreeAmount", "99",
                 "CODPayFees", "0", "FeesCalculationWay", "0", "SingleProductFees", "0", "Overweight", "0", "PackagingCosts", "0", "putouttyid", "0",
                 "putoutid", "0", "Overweight2", "0");
+            int id = Convert.ToInt32(Db.Scalar("insert into DeliveryAreaSet (AreaName) values (@p0); select SCOPE_IDENTITY()", Mark()));
+            Assert.Contains("非法进入", AdminBackOfficeTests.LogIn("admin", "admin").Get("DeliveryAreaSet/delete.aspx?id=" + id));
+            Assert.Equal(1, Db.Scalar("select count(*) from DeliveryAreaSet where Id=@p0", id));
+            Db.Scalar("delete from DeliveryAreaSet where Id=@p0", id);
         }
 
         [Fact]
@@ -193,6 +223,13 @@ namespace VELTALIX.Shop.Tests
         public void J36_CommentFields()
         {
             Crud("CommentForm", "id", "filed", "filed", "#", "datavalue", "好,中,差", "type", "1", "isrequire", "1");
+            string mark = Mark();
+            int id = Convert.ToInt32(Db.Scalar("insert into CommentForm (filed, datavalue, type, isrequire) values (@p0, '好', 1, 1); select SCOPE_IDENTITY()", mark));
+            var visitor = new Browser(Manage);
+            visitor.Get("CommentForm/Modify.aspx?id=" + id);
+            visitor.Post(Fields("txtfiled", mark + "m", "btnSave", "保存"));
+            Assert.Equal(mark, Db.Scalar("select filed from CommentForm where id=@p0", id));
+            Db.Scalar("delete from CommentForm where id=@p0", id);
         }
 
         [Fact]
@@ -200,6 +237,11 @@ namespace VELTALIX.Shop.Tests
         {
             Crud("CommentInfo", "id", "title", "type", "1", "username", "member1", "uid", "1", "isreguser", "1", "grade", "5", "title", "#", "tag", "好",
                 "contentlist", "很好", "commenttime", "2024-01-01 10:00:00", "commentid", "1", "againstnum", "0", "supportnum", "0", "flowernum", "0");
+            int id = Convert.ToInt32(Db.Scalar("insert into CommentInfo (type, username, uid, title, tag, contentlist) values (1, '<b>会员</b>', 1, '<b>标题</b>', '<b>好</b>', '<b>很好</b>'); select SCOPE_IDENTITY()"));
+            string shown = AdminBackOfficeTests.LogIn("admin", "admin").Get("CommentInfo/Show.aspx?id=" + id);
+            Assert.Contains("&lt;b&gt;很好&lt;/b&gt;", shown);
+            Assert.DoesNotContain("<b>", shown);
+            Db.Scalar("delete from CommentInfo where id=@p0", id);
         }
 
         [Fact]
@@ -211,8 +253,11 @@ namespace VELTALIX.Shop.Tests
         [Fact]
         public void J39_CmsEntries()
         {
-            Crud("SYS_Function_Cms", "CommID", "FuncName", "FuncCode", "F39", "FuncName", "#", "FuncURL", "/cms.aspx", "TemplateID", "1", "FuncStatus", "1",
-                "FuncAD", "0", "FunOrder", "1", "CommMemo", "备注", "CommFlag", "0", "CommVer", "1");
+            string[] pairs = { "FuncCode", "F39", "FuncName", "#", "FuncURL", "/cms.aspx", "TemplateID", "1", "FuncStatus", "1",
+                "FuncAD", "0", "FunOrder", "1", "CommMemo", "备注", "CommFlag", "0", "CommVer", "1" };
+            Crud("SYS_Function_Cms", "CommID", "FuncName", pairs);
+            AddAsVisitor("SYS_Function_Cms", "FuncName", pairs);
+            Search("SYS_Function_Cms/List.aspx", "SYS_Function_Cms", "FuncName");
         }
 
         [Fact]
@@ -224,8 +269,8 @@ namespace VELTALIX.Shop.Tests
 
         /// <summary>
         /// A generated (Pattern S) folder, whose table is named as the folder: adds two rows ("#" in the pairs is the
-        /// marked field's value), finds them on the list's last page, shows and modifies the first and deletes it through
-        /// delete.aspx, then deletes the second by ticking it on the list.
+        /// marked field's value), finds them on the list's last page, shows and modifies the first and deletes it by its
+        /// link to delete.aspx, then deletes the second by ticking it on the list.
         /// </summary>
         private static void Crud(string folder, string key, string field, params string[] pairs)
         {
@@ -249,11 +294,50 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("保存成功", browser.Post(Fields("txt" + field, mark + "m", "btnSave", "保存")));
             Assert.Equal(mark + "m", Db.Scalar("select " + field + " from " + folder + " where " + key + "=@p0", ids[0]));
 
-            browser.Get(folder + "/delete.aspx?id=" + ids[0]);
+            LastPage(browser, folder);
+            AdminBackOfficeTests.ClickDelete(browser, ids[0]);
             LastPage(browser, folder);
             string box = Regex.Match(browser.Html, "name=\"([^\"]+DeleteThis)\"[^>]*></td><td><a href=\"Show.aspx\\?id=" + ids[1] + "\"").Groups[1].Value;
             browser.Post(Fields(box, "on", "btnDelete", "删除所选"));
             Assert.Equal(0, Db.Scalar("select count(*) from " + folder + " where " + key + " in (@p0, @p1)", ids[0], ids[1]));
+        }
+
+        /// <summary>A visitor who has not logged in posts a generated Add form (pairs as for Crud): no row is added.</summary>
+        private static void AddAsVisitor(string folder, string field, params string[] pairs)
+        {
+            string mark = Mark();
+            var form = Fields(pairs.Select((p, i) => i % 2 == 0 ? "txt" + p : p.Replace("#", mark)).ToArray());
+            form["btnSave"] = "保存";
+            var visitor = new Browser(Manage);
+            visitor.Get(folder + "/Add.aspx");
+            visitor.Post(form);
+            Assert.Equal(0, Db.Scalar("select count(*) from " + folder + " where " + field + "=@p0", mark));
+        }
+
+        /// <summary>Two rows with different marks in the column: the generated list searched for the first lists it alone.</summary>
+        private static void Search(string list, string table, string column)
+        {
+            string mark = Mark(), other = Mark();
+            Db.Scalar("insert into " + table + " (" + column + ") values (@p0), (@p1)", mark, other);
+            var browser = AdminBackOfficeTests.LogIn("admin", "admin");
+            browser.Get(list);
+            string found = browser.Post(Fields("txtKeyword", mark, "btnSearch", "查询"));
+            Assert.Contains(mark + "<", found);
+            Assert.Single(Regex.Matches(found, "DeleteThis\"").Cast<Match>());
+            Db.Scalar("delete from " + table + " where " + column + " in (@p0, @p1)", mark, other);
+        }
+
+        /// <summary>Logs in as a new admin whose new role holds only the named privileges.</summary>
+        private static Browser LogInWith(params string[] privileges)
+        {
+            string account = Mark();
+            int role = Convert.ToInt32(Db.Scalar("insert into Role (RName, Intro) values (@p0, '受限'); select SCOPE_IDENTITY()", account));
+            foreach (string privilege in privileges)
+            {
+                Db.Scalar("insert into PowerToRoles (RolesID, PowerID, ResourceId) select @p0, ID, ReParentID from Privileges where PowerName=@p1", role, privilege);
+            }
+            Db.Scalar("insert into Admin (Account, PassWord, RoleID) values (@p0, '21232F297A57A5A743894A0E4A801FC3', @p1)", account, role);
+            return AdminBackOfficeTests.LogIn(account, "admin");
         }
 
         /// <summary>A generated list, turned to its last page when it has more than one.</summary>

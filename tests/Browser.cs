@@ -38,9 +38,10 @@ namespace VELTALIX.Shop.Tests
 
         /// <summary>
         /// Posts the page's form back: its hidden fields and the inputs it carries, with the given
-        /// fields laid over them (a button's name and value among them).
+        /// fields laid over them (a button's name and value among them). Given a url, the form goes there
+        /// instead, as a button's PostBackUrl sends it. The page is sent as the Referer, as browsers do.
         /// </summary>
-        public string Post(IDictionary<string, string> fields)
+        public string Post(IDictionary<string, string> fields, string url = null)
         {
             var form = Inputs(Html);
             foreach (var field in fields)
@@ -48,8 +49,10 @@ namespace VELTALIX.Shop.Tests
                 form[field.Key] = field.Value;
             }
             var action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"", RegexOptions.IgnoreCase);
-            var target = action.Success ? new Uri(Url, WebUtility.HtmlDecode(action.Groups[1].Value)) : Url;
-            return Keep(client.PostAsync(target, new FormUrlEncodedContent(form)).Result);
+            var target = url != null ? new Uri(Url, url) : action.Success ? new Uri(Url, WebUtility.HtmlDecode(action.Groups[1].Value)) : Url;
+            var request = new HttpRequestMessage(HttpMethod.Post, target) { Content = new FormUrlEncodedContent(form) };
+            request.Headers.Referrer = Url;
+            return Keep(client.SendAsync(request).Result);
         }
 
         /// <summary>Posts the page's form back as multipart/form-data with one file, as a file input does.</summary>

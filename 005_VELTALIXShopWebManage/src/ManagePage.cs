@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -50,6 +51,28 @@ namespace VELTALIX.Shop.Web.Manage
             {
                 throw new Exception("登录超时！");
             }
+        }
+
+        /// <summary>
+        /// Throws unless the request was sent by a page of this site: its Origin, or else its Referer, names this
+        /// site's scheme, host and port. So a link or form on another site cannot make an admin's browser delete.
+        /// </summary>
+        protected void CheckReferrer()
+        {
+            string from = Request.Headers["Origin"] ?? (Request.UrlReferrer == null ? null : Request.UrlReferrer.GetLeftPart(UriPartial.Authority));
+            if (from != Request.Url.GetLeftPart(UriPartial.Authority))
+            {
+                throw new Exception("非法进入");
+            }
+        }
+
+        /// <summary>
+        /// A DataView RowFilter keeping the rows whose column holds the keyword; quotes, brackets and the
+        /// wildcards * and % in the keyword are taken as plain characters.
+        /// </summary>
+        protected static string LikeFilter(string column, string keyword)
+        {
+            return column + " like '%" + Regex.Replace(keyword, @"[\[\]*%]", "[$0]").Replace("'", "''") + "%'";
         }
     }
 }

@@ -8,6 +8,7 @@ namespace VELTALIX.Shop.IDAL
     public interface IRole
     {
         int Add(Model.Role model);
+        bool Update(Model.Role model);
         bool DeleteList(string idlist);
         Model.Role GetModel(int ID);
         DataSet GetList(string strWhere);

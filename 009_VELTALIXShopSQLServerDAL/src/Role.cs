@@ -28,6 +28,23 @@ namespace VELTALIX.Shop.SQLServerDAL
         }
 
         /// <summary>
+        /// 更新一条数据（按 ID 改 RName、Intro），有行改动时为 true
+        /// </summary>
+        public bool Update(Model.Role model)
+        {
+            string strSql = "update Role set RName=@RName,Intro=@Intro where ID=@ID";
+            SqlParameter[] parameters = {
+                new SqlParameter("@RName", SqlDbType.NVarChar, 50),
+                new SqlParameter("@Intro", SqlDbType.NVarChar, 200),
+                new SqlParameter("@ID", SqlDbType.Int, 4)
+            };
+            parameters[0].Value = model.RName;
+            parameters[1].Value = model.Intro;
+            parameters[2].Value = model.ID;
+            return DbHelperSQL.ExecuteSql(strSql, parameters) > 0;
+        }
+
+        /// <summary>
         /// 批量删除数据（idlist: "1,2,3"）
         /// </summary>
         public bool DeleteList(string idlist)

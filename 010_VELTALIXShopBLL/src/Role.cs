@@ -17,6 +17,12 @@ namespace VELTALIX.Shop.BLL
             return dal.Add(model);
         }
 
+        /// <summary>更新一条数据（按 ID 改 RName、Intro），有行改动时为 true</summary>
+        public bool Update(Model.Role model)
+        {
+            return dal.Update(model);
+        }
+
         /// <summary>批量删除数据</summary>
         public bool DeleteList(string idlist)
         {

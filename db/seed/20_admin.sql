@@ -3,7 +3,7 @@ SET NAMES utf8mb4;
 -- holding every privilege, the menu (Resource), the privilege library and a few reference rows.
 -- Resource children are named exactly as the pages' CheckPower(RName, OpName) strings; RUrl is relative
 -- to the admin site root. Id 1 is the first category (Role/Edit binds category 1 first); ids 7, 9, 10
--- are the security links Role/Edit lets only 创造者 grant. Pages without a CheckPower get 浏览 only.
+-- are the security links Role/Edit lets only 创造者 grant. Links whose pages check no operation get 浏览 only.
 
 INSERT INTO Role (ID, RName, Intro) VALUES (1, '创造者', '系统最高权限，拥有全部权限');
 
@@ -112,6 +112,17 @@ INSERT INTO Privileges (ID, PowerName, ResourceID, OperationID, ReParentID) VALU
 (97, '站点配置浏览', 48, 1, 6), (98, '站点配置修改', 48, 3, 6),
 (99, 'CMS功能浏览', 49, 1, 6),
 (100, '页面模板浏览', 50, 1, 6);
+-- The generated pages' saves and deletes check 添加 / 修改 / 删除 on their links
+INSERT INTO Privileges (PowerName, ResourceID, OperationID, ReParentID) VALUES
+('角色权限添加', 12, 2, 1), ('角色权限修改', 12, 3, 1), ('角色权限删除', 12, 4, 1),
+('评论表单添加', 25, 2, 3), ('评论表单修改', 25, 3, 3), ('评论表单删除', 25, 4, 3),
+('商品评论添加', 26, 2, 3), ('商品评论修改', 26, 3, 3), ('商品评论删除', 26, 4, 3),
+('配送公司添加', 30, 2, 4), ('配送公司修改', 30, 3, 4), ('配送公司删除', 30, 4, 4),
+('配送地区费用添加', 32, 2, 4), ('配送地区费用修改', 32, 3, 4), ('配送地区费用删除', 32, 4, 4),
+('地区管理添加', 34, 2, 4), ('地区管理修改', 34, 3, 4), ('地区管理删除', 34, 4, 4),
+('地区明细添加', 35, 2, 4), ('地区明细修改', 35, 3, 4),
+('文章类型添加', 45, 2, 6), ('文章类型修改', 45, 3, 6), ('文章类型删除', 45, 4, 6),
+('CMS功能添加', 49, 2, 6), ('CMS功能修改', 49, 3, 6), ('CMS功能删除', 49, 4, 6);
 
 -- Role 1 holds every privilege; ResourceId = the category, as Role/Edit stores it
 INSERT INTO PowerToRoles (ID, RolesID, PowerID, ResourceId)

@@ -35,6 +35,7 @@ namespace VELTALIX.Shop.Web.Manage.Admin
                 {
                     userid = int.Parse(Request.QueryString["Id"].ToString());
                     Ent_admin = admin.GetModel(userid);
+                    CheckEditable();
                 }
 
                 if (!IsPostBack)
@@ -78,6 +79,19 @@ namespace VELTALIX.Shop.Web.Manage.Admin
             radRolesList.DataValueField = "Id";
             radRolesList.DataBind();
         }
+        /// <summary>
+        /// Throws for an account the list hides (sysowner), and for an account of the 创造者 role when the
+        /// current admin's role is not 创造者 (its role list leaves that role out).
+        /// </summary>
+        private void CheckEditable()
+        {
+            VELTALIX.Shop.Model.Role edited = roles.GetModel(Ent_admin.RoleID);
+            if (Ent_admin.Account == "sysowner" || (edited != null && edited.RName == "创造者"
+                && roles.GetModel(admin.GetModel(int.Parse(Session["AdminID"].ToString())).RoleID).RName != "创造者"))
+            {
+                throw new Exception("权限不足");
+            }
+        }
         protected void btnSave_Click(object sender, EventArgs e)
         {
             string name = txName.Text.Trim();
@@ -92,6 +106,7 @@ namespace VELTALIX.Shop.Web.Manage.Admin
             {
                 try
                 {
+                    CheckEditable();
                     Ent_admin.Account = name;
                     if (pass != "")
                     {

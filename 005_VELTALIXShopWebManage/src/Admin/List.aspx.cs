@@ -114,6 +114,7 @@ namespace VELTALIX.Shop.Web.Manage.Admin
                 strWhere = strWhere + " and Account like '%" + this.txKeyword.Text.Trim().Replace("'", "''") + "%'";
             }
             this.ViewState[vsKey] = strWhere + " and Account<>'sysowner'";
+            this.pager.CurrentPageIndex = 1;
             this.BinUser(strWhere);
         }
     }

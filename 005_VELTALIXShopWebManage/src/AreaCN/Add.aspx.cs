@@ -14,7 +14,7 @@ namespace VELTALIX.Shop.Web.Manage.AreaCN
     /// <summary>
     /// 添加区域管理（省份，城市）
     /// </summary>
-    public partial class Add : System.Web.UI.Page
+    public partial class Add : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -26,6 +26,15 @@ namespace VELTALIX.Shop.Web.Manage.AreaCN
         /// </summary>
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("地区管理", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr = "";
             if(!PageValidate.IsNumber(this.txtParentID.Text))
             {

@@ -17,7 +17,7 @@ namespace VELTALIX.Shop.Web.Manage.AreaCN
     /// <summary>
     /// 区域管理（省份，城市）
     /// </summary>
-    public partial class List : System.Web.UI.Page
+    public partial class List : ManagePage
     {
         VELTALIX.Shop.BLL.AreaCN bll = new VELTALIX.Shop.BLL.AreaCN();
 
@@ -48,6 +48,15 @@ namespace VELTALIX.Shop.Web.Manage.AreaCN
         /// </summary>
         protected void btnDelete_Click(object sender, System.EventArgs e)
         {
+            try
+            {
+                CheckPower("地区管理", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string strIDlist = GetSelIDlist();
             if (strIDlist.Trim().Length == 0)
                 return;
@@ -65,7 +74,11 @@ namespace VELTALIX.Shop.Web.Manage.AreaCN
             //查询
             StringBuilder strSql = new StringBuilder();
             ds = bll.GetList(strSql.ToString());
-            this.gridView.DataSource = ds;
+            if (this.txtKeyword.Text.Trim() != "")
+            {
+                ds.Tables[0].DefaultView.RowFilter = LikeFilter("AreaCity", this.txtKeyword.Text.Trim());
+            }
+            this.gridView.DataSource = ds.Tables[0].DefaultView;
             this.gridView.DataBind();
         }
         #region 分页方法

@@ -9,7 +9,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.AreaCN 
 {
-	public partial class Modify : System.Web.UI.Page
+	public partial class Modify : ManagePage
 	{
 		
 		protected void Page_Load(object sender, EventArgs e)
@@ -41,6 +41,15 @@ namespace VELTALIX.Shop.Web.Manage.AreaCN
 		
 		public void btnSave_Click(object sender, EventArgs e)
 		{
+			try
+			{
+				CheckPower("地区管理", "修改");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+				return;
+			}
 			string msg = "";
 			
 			

@@ -53,12 +53,12 @@ namespace VELTALIX.Shop.Web.Manage.AreaCN
             VELTALIX.Shop.Model.AreaCN model = bll.GetModel(AreaID);
             this.lblAreaID.Text = model.AreaID.ToString();
             this.lblParentID.Text = model.ParentID.ToString();
-            this.lblAreaState.Text = model.AreaState;
-            this.lblAreaStateAB.Text = model.AreaStateAB;
-            this.lblAreaCity.Text = model.AreaCity;
-            this.lblAreaCode.Text = model.AreaCode;
-            this.lblAreaSpellCN.Text = model.AreaSpellCN;
-            this.lblzm_code.Text = model.zm_code;
+            this.lblAreaState.Text = HttpUtility.HtmlEncode(model.AreaState);
+            this.lblAreaStateAB.Text = HttpUtility.HtmlEncode(model.AreaStateAB);
+            this.lblAreaCity.Text = HttpUtility.HtmlEncode(model.AreaCity);
+            this.lblAreaCode.Text = HttpUtility.HtmlEncode(model.AreaCode);
+            this.lblAreaSpellCN.Text = HttpUtility.HtmlEncode(model.AreaSpellCN);
+            this.lblzm_code.Text = HttpUtility.HtmlEncode(model.zm_code);
             this.lblAreaRecommend.Text = model.AreaRecommend.ToString();
         }
     }

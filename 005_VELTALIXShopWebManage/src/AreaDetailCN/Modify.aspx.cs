@@ -6,7 +6,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.AreaDetailCN
 {
-	public partial class Modify : System.Web.UI.Page
+	public partial class Modify : ManagePage
 	{
 
 		#region Method - Page_Load
@@ -54,6 +54,15 @@ namespace VELTALIX.Shop.Web.Manage.AreaDetailCN
 		/// <param name="e"></param>
 		public void btnSave_Click(object sender, EventArgs e)
 		{
+			try
+			{
+				CheckPower("地区明细", "修改");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+				return;
+			}
 			string strErr = "";
 			if (this.txtAreaCode.Text.Trim().Length == 0)
 			{

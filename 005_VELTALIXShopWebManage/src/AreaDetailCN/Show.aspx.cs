@@ -31,10 +31,10 @@ namespace VELTALIX.Shop.Web.Manage.AreaDetailCN
 		{
 			VELTALIX.Shop.BLL.AreaDetailCN bll=new VELTALIX.Shop.BLL.AreaDetailCN();
 		    Model.AreaDetailCN model=bll.GetModel();
-			lblAreaCode.Text=model.AreaCode;
-			lblAreaName.Text=model.AreaName;
-			lblParentCode.Text=model.ParentCode;
-			lblQuickCode.Text=model.QuickCode;
+			lblAreaCode.Text=HttpUtility.HtmlEncode(model.AreaCode);
+			lblAreaName.Text=HttpUtility.HtmlEncode(model.AreaName);
+			lblParentCode.Text=HttpUtility.HtmlEncode(model.ParentCode);
+			lblQuickCode.Text=HttpUtility.HtmlEncode(model.QuickCode);
 
 		}
 

@@ -13,7 +13,7 @@ using System.Drawing;
 
 namespace VELTALIX.Shop.Web.Manage.AreaDetailCN
 {
-    public class List : System.Web.UI.Page
+    public class List : ManagePage
     {
         protected System.Web.UI.WebControls.TextBox txtKeyword;
         protected System.Web.UI.WebControls.Button btnSearch;
@@ -48,7 +48,11 @@ namespace VELTALIX.Shop.Web.Manage.AreaDetailCN
             DataSet ds = new DataSet();
             System.Text.StringBuilder strWhere = new System.Text.StringBuilder();
             ds = bll.GetList(strWhere.ToString());
-            gridView.DataSource = ds;
+            if (txtKeyword.Text.Trim() != "")
+            {
+                ds.Tables[0].DefaultView.RowFilter = LikeFilter("AreaName", txtKeyword.Text.Trim());
+            }
+            gridView.DataSource = ds.Tables[0].DefaultView;
             gridView.DataBind();
         }
 

@@ -83,10 +83,18 @@ namespace VELTALIX.Shop.Web.Manage.Article
                 MessageBox.Show(this, "请正确填写信息！");
                 return;
             }
+            if (!PageValidate.IsNumber(sortNum))
+            {
+                MessageBox.Show(this, "排序数值只能为数字！");
+                return;
+            }
            
             Ent_Arc.Title = title;
             Ent_Arc.Contents = contents;
-            Ent_Arc.CreateTIme = DateTime.Now;
+            if (Ent_Arc.ID == 0)
+            {
+                Ent_Arc.CreateTIme = DateTime.Now;
+            }
             Ent_Arc.UpdateTime = DateTime.Now;
             Ent_Arc.IsHot = IsHot;
             Ent_Arc.IsShow = IsVisble;
@@ -96,6 +104,10 @@ namespace VELTALIX.Shop.Web.Manage.Article
             bool bl = false;
             try
             {
+                if (TypeID < 1 || TypeID > 3)
+                {
+                    throw new Exception("非法进入");
+                }
                 if (Ent_Arc.ID > 0)
                 {
                     if (TypeID == 1)

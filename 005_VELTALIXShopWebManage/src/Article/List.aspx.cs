@@ -71,12 +71,17 @@ namespace VELTALIX.Shop.Web.Manage.Article
                 strWhere = "TypeID=" + TypeID + " and Title like '%" + txKeyword.Text.Trim().Replace("'", "''") + "%'";
             }
             this.ViewState[vsKey] = strWhere;
+            this.pager.CurrentPageIndex = 1;
             BindNews(strWhere);
         }
         protected void lnkDeleteSelecteds_Click(object sender, EventArgs e)
         {
             try
             {
+                if (TypeID < 1 || TypeID > 3)
+                {
+                    throw new Exception("非法进入");
+                }
                 string Title = "";
                 if (TypeID == 1)
                 {

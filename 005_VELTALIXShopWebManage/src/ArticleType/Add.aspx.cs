@@ -11,7 +11,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.ArticleType
 {
-    public partial class Add : System.Web.UI.Page
+    public partial class Add : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -19,6 +19,15 @@ namespace VELTALIX.Shop.Web.Manage.ArticleType
 
 	protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("文章类型", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr="";
             if(this.txtTypeName.Text.Trim().Length==0)
             {

@@ -6,7 +6,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.ArticleType
 {
-    public class List : System.Web.UI.Page
+    public class List : ManagePage
     {
         protected System.Web.UI.WebControls.TextBox txtKeyword;
         protected System.Web.UI.WebControls.Button btnSearch;
@@ -34,6 +34,15 @@ namespace VELTALIX.Shop.Web.Manage.ArticleType
 
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("文章类型", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string strID = GetSelIDlist();
             if (strID.Trim().Length > 0)
             {
@@ -51,7 +60,11 @@ namespace VELTALIX.Shop.Web.Manage.ArticleType
             {
             }
             ds = bll.GetList(strWhere.ToString());
-            this.gridView.DataSource = ds;
+            if (this.txtKeyword.Text.Trim() != "")
+            {
+                ds.Tables[0].DefaultView.RowFilter = LikeFilter("TypeName", this.txtKeyword.Text.Trim());
+            }
+            this.gridView.DataSource = ds.Tables[0].DefaultView;
             this.gridView.DataBind();
         }
 

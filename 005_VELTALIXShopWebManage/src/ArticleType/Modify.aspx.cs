@@ -11,7 +11,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.ArticleType
 {
-    public partial class Modify : System.Web.UI.Page
+    public partial class Modify : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -36,6 +36,15 @@ namespace VELTALIX.Shop.Web.Manage.ArticleType
 
 		public void btnSave_Click(object sender, System.EventArgs e)
         {
+            try
+            {
+                CheckPower("文章类型", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr="";
             if(this.txtTypeName.Text.Trim().Length==0)
             {

@@ -31,7 +31,7 @@ private void ShowInfo(int ID)
 				VELTALIX.Shop.BLL.ArticleType bll=new VELTALIX.Shop.BLL.ArticleType();
 				VELTALIX.Shop.Model.ArticleType model=bll.GetModel(ID);
 				this.lblID.Text=model.ID.ToString();
-				this.lblTypeName.Text=model.TypeName;
+				this.lblTypeName.Text=HttpUtility.HtmlEncode(model.TypeName);
 				this.lblParentID.Text=model.ParentID.ToString();
 						
 						}

@@ -2,10 +2,11 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.ArticleType
 {
-	public partial class delete : System.Web.UI.Page
+	public partial class delete : ManagePage
 	{
 		#region Method - Page_Load
 
@@ -22,6 +23,16 @@ namespace VELTALIX.Shop.Web.Manage.ArticleType
 				VELTALIX.Shop.BLL.ArticleType bll = new VELTALIX.Shop.BLL.ArticleType();
 				if ((Request.Params["id"] != null) && (Request.Params["id"].Trim() != ""))
 				{
+					try
+					{
+						CheckReferrer();
+						CheckPower("文章类型", "删除");
+					}
+					catch (Exception ex)
+					{
+						MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+						return;
+					}
 					int ST_ID = Convert.ToInt32(Request.Params["id"]);
 					bll.Delete(ST_ID);
 					Response.Redirect("list.aspx");

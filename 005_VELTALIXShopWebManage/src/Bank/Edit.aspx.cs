@@ -65,6 +65,12 @@ namespace VELTALIX.Shop.Web.Manage.Bank
             Ent_bank.BankName = this.tbxName.Text.Trim();
             Ent_bank.Code = this.tbxCode.Text.Trim();
             Ent_bank.SysName = this.tbxSysName.Text.Trim();
+            if ((this.tbxDailyLimit.Text.Trim() != "" && !PageValidate.IsDecimal(this.tbxDailyLimit.Text.Trim()))
+                || (this.tbxSingleLimit.Text.Trim() != "" && !PageValidate.IsDecimal(this.tbxSingleLimit.Text.Trim())))
+            {
+                MessageBox.Show(this, "限额只能为数字！");
+                return;
+            }
             if (this.tbxDailyLimit.Text.Trim() != "")
                 Ent_bank.DailyLimit = Convert.ToDecimal(this.tbxDailyLimit.Text.Trim());
             if (this.tbxSingleLimit.Text.Trim() != "")

@@ -10,7 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 
 namespace VELTALIX.Shop.Web.Manage.CommentForm
 {
-    public class Add : System.Web.UI.Page
+    public class Add : ManagePage
     {
         protected TextBox txtfiled;
         protected TextBox txtdatavalue;
@@ -26,6 +26,15 @@ namespace VELTALIX.Shop.Web.Manage.CommentForm
 
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("评论表单", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr = "";
             if (txtfiled.Text.Trim().Length == 0)
             {

@@ -11,7 +11,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.CommentForm
 {
-    public partial class Modify : System.Web.UI.Page
+    public partial class Modify : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -38,6 +38,15 @@ namespace VELTALIX.Shop.Web.Manage.CommentForm
 
 		public void btnSave_Click(object sender, System.EventArgs e)
         {
+            try
+            {
+                CheckPower("评论表单", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr="";
             if(this.txtfiled.Text.Trim().Length==0)
             {

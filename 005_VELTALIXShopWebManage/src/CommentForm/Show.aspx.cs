@@ -38,8 +38,8 @@ namespace VELTALIX.Shop.Web.Manage.CommentForm
             VELTALIX.Shop.BLL.CommentForm bll = new VELTALIX.Shop.BLL.CommentForm();
             Model.CommentForm model = bll.GetModel(id);
             lblid.Text = model.id.ToString();
-            lblfiled.Text = model.filed;
-            lbldatavalue.Text = model.datavalue;
+            lblfiled.Text = HttpUtility.HtmlEncode(model.filed);
+            lbldatavalue.Text = HttpUtility.HtmlEncode(model.datavalue);
             lbltype.Text = model.type.ToString();
             lblisrequire.Text = model.isrequire.ToString();
 

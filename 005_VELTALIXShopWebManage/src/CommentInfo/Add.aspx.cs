@@ -10,7 +10,7 @@ using VELTALIX.Shop.BLL;
 using VELTALIX.Shop.Model;
 namespace VELTALIX.Shop.Web.Manage.CommentInfo
 {
-    public partial class Add : System.Web.UI.Page
+    public partial class Add : ManagePage
     {
         protected TextBox txttype;
         protected TextBox txtusername;
@@ -33,6 +33,15 @@ namespace VELTALIX.Shop.Web.Manage.CommentInfo
         }
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("商品评论", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strerr = "";
             if (!PageValidate.IsNumber(txttype.Text))
             {

@@ -8,13 +8,14 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
 using System.Drawing;
+using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.CommentInfo
 {
 	/// <summary>
 	/// CommentInfo
 	/// </summary>
-	public partial class List : System.Web.UI.Page
+	public partial class List : ManagePage
 	{
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -40,6 +41,15 @@ namespace VELTALIX.Shop.Web.Manage.CommentInfo
         }
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("商品评论", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             //获得选中项
             string strIDlist = GetSelIDlist();
             if (strIDlist.Trim().Length == 0)
@@ -66,7 +76,11 @@ namespace VELTALIX.Shop.Web.Manage.CommentInfo
             }
 
             ds = bll.GetList(sb.ToString());
-            gridView.DataSource = ds;
+            if (txtKeyword.Text.Trim() != "")
+            {
+                ds.Tables[0].DefaultView.RowFilter = LikeFilter("title", txtKeyword.Text.Trim());
+            }
+            gridView.DataSource = ds.Tables[0].DefaultView;
             gridView.DataBind();
         }
 

@@ -31,13 +31,13 @@ namespace VELTALIX.Shop.Web.Manage.CommentInfo
 		VELTALIX.Shop.Model.CommentInfo model=bll.GetModel(id);
 		this.lblid.Text=model.id.ToString();
 		this.lbltype.Text=model.type.ToString();
-		this.lblusername.Text=model.username;
+		this.lblusername.Text=HttpUtility.HtmlEncode(model.username);
 		this.lbluid.Text=model.uid.ToString();
 		this.lblisreguser.Text=model.isreguser.ToString();
 		this.lblgrade.Text=model.grade.ToString();
-		this.lbltitle.Text=model.title;
-		this.lbltag.Text=model.tag;
-		this.lblcontentlist.Text=model.contentlist;
+		this.lbltitle.Text=HttpUtility.HtmlEncode(model.title);
+		this.lbltag.Text=HttpUtility.HtmlEncode(model.tag);
+		this.lblcontentlist.Text=HttpUtility.HtmlEncode(model.contentlist);
 		this.lblcommenttime.Text=model.commenttime.ToString();
 		this.lblcommentid.Text=model.commentid.ToString();
 		this.lblagainstnum.Text=model.againstnum.ToString();

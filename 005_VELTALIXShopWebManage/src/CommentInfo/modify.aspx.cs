@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 using VELTALIX.Shop.Common;
 namespace VELTALIX.Shop.Web.Manage.CommentInfo
 {
-    public partial class Modify : System.Web.UI.Page
+    public partial class Modify : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -44,6 +44,15 @@ namespace VELTALIX.Shop.Web.Manage.CommentInfo
 
         public void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("商品评论", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr = "";
             if (!PageValidate.IsNumber(this.txttype.Text))
             {
@@ -145,7 +154,7 @@ namespace VELTALIX.Shop.Web.Manage.CommentInfo
 
     }
 
-    public class delete : System.Web.UI.Page
+    public class delete : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -154,6 +163,16 @@ namespace VELTALIX.Shop.Web.Manage.CommentInfo
                 VELTALIX.Shop.BLL.CommentInfo bll = new VELTALIX.Shop.BLL.CommentInfo();
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
+                    try
+                    {
+                        CheckReferrer();
+                        CheckPower("商品评论", "删除");
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                        return;
+                    }
                     int id = Convert.ToInt32(Request.Params["id"]);
                     bll.Delete(id);
                     Response.Redirect("list.aspx");

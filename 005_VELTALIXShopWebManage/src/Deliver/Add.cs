@@ -11,7 +11,7 @@ namespace VELTALIX.Shop.Web.Manage.Deliver
     using System.Web.UI.WebControls.WebParts;
     using System.Web.UI.HtmlControls;
 
-    public class Add : System.Web.UI.Page
+    public class Add : ManagePage
     {
         protected TextBox txtname;
         protected TextBox txtinceptprice;
@@ -40,6 +40,15 @@ namespace VELTALIX.Shop.Web.Manage.Deliver
 
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("配送公司", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string str = "";
             if (this.txtname.Text.Trim().Length == 0)
             {

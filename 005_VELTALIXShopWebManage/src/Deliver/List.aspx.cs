@@ -10,10 +10,11 @@ using System.Web.UI.HtmlControls;
 using System.Text;
 using VELTALIX.Shop.BLL;
 using VELTALIX.Shop.Model;
+using VELTALIX.Shop.Common;
  
 namespace VELTALIX.Shop.Web.Manage.Deliver
 {
-    public class List : System.Web.UI.Page
+    public class List : ManagePage
     {
         protected System.Web.UI.WebControls.TextBox txtKeyword;
         protected System.Web.UI.WebControls.Button btnSearch;
@@ -37,6 +38,15 @@ namespace VELTALIX.Shop.Web.Manage.Deliver
         }
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("配送公司", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string strId = GetSelIDlist();
             if (strId.Trim().Length == 0) return;
             bll.DeleteList(strId);
@@ -51,7 +61,11 @@ namespace VELTALIX.Shop.Web.Manage.Deliver
             {
             }
             ds = bll.GetList(strTemp.ToString());
-            gridView.DataSource = ds;
+            if (txtKeyword.Text.Trim() != "")
+            {
+                ds.Tables[0].DefaultView.RowFilter = LikeFilter("name", txtKeyword.Text.Trim());
+            }
+            gridView.DataSource = ds.Tables[0].DefaultView;
             gridView.DataBind();
         }
 

@@ -14,7 +14,7 @@ namespace VELTALIX.Shop.Web.Manage.Deliver
     /// <summary>
     /// 物流公司
     /// </summary>
-    public partial class Modify : System.Web.UI.Page
+    public partial class Modify : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -49,6 +49,15 @@ namespace VELTALIX.Shop.Web.Manage.Deliver
 
         public void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("配送公司", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr = "";
             if (this.txtname.Text.Trim().Length == 0)
             {

@@ -46,14 +46,14 @@ namespace VELTALIX.Shop.Web.Manage.Deliver
             BLL.Deliver bll = new BLL.Deliver();
             Model.Deliver model = bll.GetModel(id);
             lblid.Text = model.id.ToString();
-            lblname.Text = model.name;
+            lblname.Text = HttpUtility.HtmlEncode(model.name);
             lblinceptprice.Text = model.inceptprice.ToString();
             lblinceptweight.Text = model.inceptweight.ToString();
             lblarrivepay.Text = model.arrivepay.ToString();
-            lbldescription.Text = model.description;
+            lbldescription.Text = HttpUtility.HtmlEncode(model.description);
             lbladdpriceladder.Text = model.addpriceladder.ToString();
             lbladdweightladder.Text = model.addweightladder.ToString();
-            lblboundprice.Text = model.boundprice;
+            lblboundprice.Text = HttpUtility.HtmlEncode(model.boundprice);
             lblisspecial.Text = model.isspecial.ToString();
             lblisused.Text = model.isused.ToString();
             lblputoutid.Text = model.putoutid.ToString();

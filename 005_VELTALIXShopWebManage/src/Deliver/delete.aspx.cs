@@ -2,10 +2,11 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.Deliver
 {
-	public partial class delete : System.Web.UI.Page
+	public partial class delete : ManagePage
 	{
 		#region Method - Page_Load
 
@@ -22,6 +23,16 @@ namespace VELTALIX.Shop.Web.Manage.Deliver
 				VELTALIX.Shop.BLL.Deliver bll = new VELTALIX.Shop.BLL.Deliver();
 				if ((Request.Params["id"] != null) && (Request.Params["id"].Trim() != ""))
 				{
+					try
+					{
+						CheckReferrer();
+						CheckPower("配送公司", "删除");
+					}
+					catch (Exception ex)
+					{
+						MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+						return;
+					}
 					int ST_ID = Convert.ToInt32(Request.Params["id"]);
 					bll.Delete(ST_ID);
 					Response.Redirect("list.aspx");

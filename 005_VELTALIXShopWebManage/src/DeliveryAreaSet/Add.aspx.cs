@@ -11,7 +11,7 @@ using VELTALIX.Shop.Common;
 #endregion
 namespace VELTALIX.Shop.Web.Manage.DeliveryAreaSet
 {
-    public class Add : System.Web.UI.Page
+    public class Add : ManagePage
     {
         protected TextBox txtDeliveryMode;
         protected TextBox txtAreaName;
@@ -33,6 +33,15 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryAreaSet
         { }
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("配送地区费用", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
 
             string strErr = "";
             if (!PageValidate.IsNumber(txtDeliveryMode.Text))

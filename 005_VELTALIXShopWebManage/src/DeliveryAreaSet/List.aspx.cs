@@ -14,7 +14,7 @@ using VELTALIX.Shop.BLL;
 using VELTALIX.Shop.Model;
 namespace VELTALIX.Shop.Web.Manage.DeliveryAreaSet
 {
-    public partial class List : System.Web.UI.Page
+    public partial class List : ManagePage
     {
         protected TextBox txtKeyword;
         protected Button btnSearch;
@@ -45,6 +45,15 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryAreaSet
 
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("配送地区费用", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string strDelList = GetSelIDlist();
             if (strDelList.Trim().Length == 0)
                 return;
@@ -61,7 +70,11 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryAreaSet
             {
             }
             objDs = bll.GetList(strSql.ToString());
-            gridView.DataSource = objDs;
+            if (txtKeyword.Text.Trim() != "")
+            {
+                objDs.Tables[0].DefaultView.RowFilter = LikeFilter("AreaName", txtKeyword.Text.Trim());
+            }
+            gridView.DataSource = objDs.Tables[0].DefaultView;
             gridView.DataBind();
         }
         protected void gridView_PageIndexChanging(object sender, GridViewPageEventArgs e)

@@ -12,7 +12,7 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryAreaSet
 	/// <summary>
 	/// DeliveryAreaSet
 	/// </summary>
-	public partial class Modify : System.Web.UI.Page
+	public partial class Modify : ManagePage
 	{
 		protected void Page_Load(object sender, EventArgs e)
 		{
@@ -49,6 +49,15 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryAreaSet
 
 	public void btnSave_Click(object sender, EventArgs e)
 	{
+		try
+		{
+			CheckPower("配送地区费用", "修改");
+		}
+		catch (Exception ex)
+		{
+			MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+			return;
+		}
 		string strErr="";
 		if(!PageValidate.IsNumber(this.txtDeliveryMode.Text))
 		{ 

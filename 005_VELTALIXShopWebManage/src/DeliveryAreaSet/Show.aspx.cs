@@ -47,8 +47,8 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryAreaSet
             Model.DeliveryAreaSet model = bll.GetModel(Id);
             lblId.Text = model.Id.ToString();
             lblDeliveryMode.Text = model.DeliveryMode.ToString();
-            lblAreaName.Text = model.AreaName;
-            lblAreaId.Text = model.AreaId;
+            lblAreaName.Text = HttpUtility.HtmlEncode(model.AreaName);
+            lblAreaId.Text = HttpUtility.HtmlEncode(model.AreaId);
             lblBasicFees.Text = model.BasicFees.ToString();
             lblFreeAmount.Text = model.FreeAmount.ToString();
             lblCODPayFees.Text = model.CODPayFees.ToString();

@@ -14,7 +14,7 @@ namespace VELTALIX.Shop.Web.Manage.PowerToRoles
     /// <summary>
     /// 添加角色、权限关系
     /// </summary>
-    public partial class Add : System.Web.UI.Page
+    public partial class Add : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -26,18 +26,27 @@ namespace VELTALIX.Shop.Web.Manage.PowerToRoles
         /// </summary>
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("角色权限", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr = "";
             if(!PageValidate.IsNumber(this.txtRolesID.Text))
             {
                 strErr+="角色ID（引用Roles表ID格式错误！\\n";	
             }
-            if(this.txtPowerID.Text.Trim().Length==0)
+            if(!PageValidate.IsNumber(this.txtPowerID.Text))
             {
-                strErr+="权限ID（引用Power表ID不能为空！\\n";	
+                strErr+="权限ID（引用Power表ID格式错误！\\n";	
             }
-            if(this.txtResourceId.Text.Trim().Length==0)
+            if(!PageValidate.IsNumber(this.txtResourceId.Text))
             {
-                strErr+="ResourceId不能为空！\\n";	
+                strErr+="ResourceId格式错误！\\n";	
             }
             if(strErr!="")
             {

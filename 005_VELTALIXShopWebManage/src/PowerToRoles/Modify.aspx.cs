@@ -11,7 +11,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.PowerToRoles
 {
-    public class Modify : System.Web.UI.Page
+    public class Modify : ManagePage
     {
         protected System.Web.UI.WebControls.Label lblID;
         protected System.Web.UI.WebControls.TextBox txtRolesID;
@@ -49,6 +49,15 @@ namespace VELTALIX.Shop.Web.Manage.PowerToRoles
         /// <param name="e"></param>
         public void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("角色权限", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string msg = "";
             if (!PageValidate.IsNumber(txtRolesID.Text))
             {

@@ -16,7 +16,7 @@ using VELTALIX.Shop.Model;
 
 namespace VELTALIX.Shop.Web.Manage.PowerToRoles
 {
-    public partial class List : System.Web.UI.Page
+    public partial class List : ManagePage
     {
         VELTALIX.Shop.BLL.PowerToRoles bll = new VELTALIX.Shop.BLL.PowerToRoles();
 
@@ -42,6 +42,15 @@ namespace VELTALIX.Shop.Web.Manage.PowerToRoles
         //删除
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("角色权限", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string idlist = GetSelIDlist();
             if (idlist.Trim().Length == 0)
                 return;

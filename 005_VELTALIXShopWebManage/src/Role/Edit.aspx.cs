@@ -35,7 +35,10 @@ namespace VELTALIX.Shop.Web.Manage.Role
                     RoleId = int.Parse(Request.QueryString["RoleId"].ToString());
                     Ent_role = role.GetModel(RoleId);
                     txName.Text = Ent_role.RName;
-                    txDescription.Text = Ent_role.Intro;
+                    if (!IsPostBack)
+                    {
+                        txDescription.Text = Ent_role.Intro;
+                    }
                     txName.Enabled = false;
                 }
                 if (!IsPostBack)
@@ -155,6 +158,8 @@ namespace VELTALIX.Shop.Web.Manage.Role
                     {
                         CheckPower("角色管理", "修改");
                         roleid = int.Parse(dt.Rows[0]["ID"].ToString());
+                        Ent_role.ID = roleid;
+                        role.Update(Ent_role);
                         foreach (ListItem item in CbkPowerList.Items)
                         {
                             Ent_ptr.PowerID = int.Parse(item.Value);

@@ -65,6 +65,7 @@ namespace VELTALIX.Shop.Web.Manage.Role
                 strWhere += " and RName like '%" + txKeyword.Text.Trim().Replace("'", "''") + "%'";
             }
             this.ViewState[vsKey] = strWhere + " and RName<>'创造者'";
+            this.pager.CurrentPageIndex = 1;
             BindrptRoles(strWhere);
         }
 

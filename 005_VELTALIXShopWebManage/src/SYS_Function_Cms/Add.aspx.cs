@@ -10,7 +10,7 @@ using VELTALIX.Shop.BLL;
 using VELTALIX.Shop.Model;
 namespace VELTALIX.Shop.Web.Manage.SYS_Function_Cms
 {
-    public partial class Add : System.Web.UI.Page
+    public partial class Add : ManagePage
     {
         protected TextBox txtFuncCode;
         protected TextBox txtFuncName;
@@ -30,6 +30,15 @@ namespace VELTALIX.Shop.Web.Manage.SYS_Function_Cms
         }
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("CMS功能", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strerr = "";
             if (txtFuncCode.Text.Trim().Length == 0)
             {

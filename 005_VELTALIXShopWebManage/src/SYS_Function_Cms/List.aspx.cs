@@ -11,7 +11,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.SYS_Function_Cms 
 {
-	public partial class List : System.Web.UI.Page
+	public partial class List : ManagePage
 	{
 		VELTALIX.Shop.BLL.SYS_Function_Cms bll = new VELTALIX.Shop.BLL.SYS_Function_Cms();
 		
@@ -31,6 +31,15 @@ namespace VELTALIX.Shop.Web.Manage.SYS_Function_Cms
 		}
 		protected void btnDelete_Click(object sender, EventArgs e)
 		{
+			try
+			{
+				CheckPower("CMS功能", "删除");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, ex.Message);
+				return;
+			}
 			string ids = GetSelIDlist();
 			if (ids.Trim().Length == 0) return;
 			bll.DeleteList(ids);
@@ -43,7 +52,11 @@ namespace VELTALIX.Shop.Web.Manage.SYS_Function_Cms
 				DataSet ds =new DataSet();
 			StringBuilder strWhere = new StringBuilder();
 			ds = bll.GetList(strWhere.ToString());
-			gridView.DataSource = ds;
+			if (txtKeyword.Text.Trim() != "")
+			{
+				ds.Tables[0].DefaultView.RowFilter = LikeFilter("FuncName", txtKeyword.Text.Trim());
+			}
+			gridView.DataSource = ds.Tables[0].DefaultView;
 			gridView.DataBind();
 		}
 		

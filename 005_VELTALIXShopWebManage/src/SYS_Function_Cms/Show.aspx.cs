@@ -40,16 +40,16 @@ namespace VELTALIX.Shop.Web.Manage.SYS_Function_Cms
             VELTALIX.Shop.BLL.SYS_Function_Cms bll = new VELTALIX.Shop.BLL.SYS_Function_Cms();
             VELTALIX.Shop.Model.SYS_Function_Cms model = bll.GetModel(CommID);
             lblCommID.Text = model.CommID.ToString();
-            lblFuncCode.Text = model.FuncCode;
-            lblFuncName.Text = model.FuncName;
-            lblFuncURL.Text = model.FuncURL;
+            lblFuncCode.Text = HttpUtility.HtmlEncode(model.FuncCode);
+            lblFuncName.Text = HttpUtility.HtmlEncode(model.FuncName);
+            lblFuncURL.Text = HttpUtility.HtmlEncode(model.FuncURL);
             lblTemplateID.Text = model.TemplateID.ToString();
             lblFuncStatus.Text = model.FuncStatus.ToString();
             lblFuncAD.Text = model.FuncAD.ToString();
             lblFunOrder.Text = model.FunOrder.ToString();
-            lblCommMemo.Text = model.CommMemo;
+            lblCommMemo.Text = HttpUtility.HtmlEncode(model.CommMemo);
             lblCommFlag.Text = model.CommFlag.ToString();
-            lblCommVer.Text = model.CommVer;
+            lblCommVer.Text = HttpUtility.HtmlEncode(model.CommVer);
         }
     }
 }

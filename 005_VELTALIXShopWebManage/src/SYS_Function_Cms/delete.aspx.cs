@@ -5,9 +5,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using VELTALIX.Shop.Common;
 namespace VELTALIX.Shop.Web.Manage.SYS_Function_Cms
 {
-	public partial class delete : System.Web.UI.Page
+	public partial class delete : ManagePage
 	{
 	
 		protected void Page_Load(object sender, System.EventArgs e)
@@ -17,6 +18,16 @@ namespace VELTALIX.Shop.Web.Manage.SYS_Function_Cms
                 VELTALIX.Shop.BLL.SYS_Function_Cms bll = new VELTALIX.Shop.BLL.SYS_Function_Cms();
                if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                {                 
+                    try
+                    {
+                        CheckReferrer();
+                        CheckPower("CMS功能", "删除");
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                        return;
+                    }
                     int ID = Convert.ToInt32(Request.Params["id"]);
                     bll.Delete(ID);                    
                }               

@@ -3,7 +3,7 @@ using System.Web.UI;
 
 namespace VELTALIX.Shop.Web.Manage.SYS_Function_Cms
 {
-    public class Modify : System.Web.UI.Page
+    public class Modify : ManagePage
     {
         protected System.Web.UI.WebControls.Label lblCommID;
         protected System.Web.UI.WebControls.Label lblFuncCode;
@@ -54,6 +54,15 @@ namespace VELTALIX.Shop.Web.Manage.SYS_Function_Cms
         #region 按钮事件
         public void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("CMS功能", "修改");
+            }
+            catch (Exception ex)
+            {
+                VELTALIX.Shop.Common.MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr = "";
 
             if (this.txtFuncName.Text.Trim().Length == 0)
