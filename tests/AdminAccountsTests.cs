@@ -153,6 +153,8 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("txtOpName", admin.Get("Operation/" + Redirect(saved)));
             int id = Convert.ToInt32(Db.Scalar("select id from Operation where Code=@p0", code));
             Assert.Contains("Modify.aspx?id=" + id + "\"", admin.Get("Operation/list.aspx"));
+            Assert.DoesNotContain(">浏览<", admin.Post(Fields("txtKeyword", "审核", "btnSearch", "查询")));
+            Assert.Contains("非法进入", admin.Get("Operation/delete.aspx?id=" + id));
 
             ModifyShowAndDelete(admin, "Operation", id, "txtOpName", "复核");
         }

@@ -194,7 +194,8 @@ namespace VELTALIX.Shop.Tests
             // the row's delete link leads to delete.aspx?id=, which deletes and goes back to the list
             int other = Id("insert into ProductProperty (cid, filed, datavalue, type) values ('3', @p0, '麻', 1); select @@IDENTITY", "另" + tag);
             var browser = LogIn();
-            browser.Get("ProductProperty/delete.aspx?id=" + other);
+            browser.Get("ProductProperty/List.aspx");
+            AdminBackOfficeTests.ClickDelete(browser, other);
             Assert.EndsWith("list.aspx", browser.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
             Assert.Equal(0, Db.Scalar("select count(1) from ProductProperty where id=@p0", other));
         }
@@ -236,7 +237,7 @@ namespace VELTALIX.Shop.Tests
             Assert.Contains("delete.aspx?id=" + id, browser.Post(Form("txtKeyword", fields["txt" + key], "btnSearch", "搜索")));
             Assert.DoesNotContain("delete.aspx?id=" + id, browser.Post(Form("txtKeyword", "无" + fields["txt" + key], "btnSearch", "搜索")));
 
-            // an administrator whose role holds none of these rights adds, changes and deletes nothing
+            // an administrator whose role holds none of these rights adds, changes and deletes nothing, nor does a delete link from outside the site
             var other = LogInWith();
             other.Get(folder + "/" + add);
             other.Post(fields);
@@ -244,12 +245,15 @@ namespace VELTALIX.Shop.Tests
             other.Get(folder + "/Modify.aspx?id=" + id);
             other.Post(Form(box, value, "btnSave", "保存"));
             DeleteSelected(other, folder, id);
+            Assert.Contains("非法进入", browser.Get(folder + "/delete.aspx?id=" + id));
             Assert.Equal(1, Db.Scalar("select count(1) from " + folder + " where " + key + "=@p0", fields["txt" + key]));
             Assert.DoesNotContain(">" + value + "<", browser.Get(folder + "/" + show + "?id=" + id));
 
             browser.Get(folder + "/Modify.aspx?id=" + id);
             Assert.Contains("list.aspx", browser.Post(Form(box, value, "btnSave", "保存")));
             Assert.Contains(">" + value + "<", browser.Get(folder + "/" + show + "?id=" + id));
+            Db.Scalar("update " + folder + " set " + key + "='<b>' where id=@p0", id);
+            Assert.Contains("&lt;b&gt;", browser.Get(folder + "/" + show + "?id=" + id));
 
             DeleteSelected(browser, folder, id);
             Assert.Equal(0, Db.Scalar("select count(1) from " + folder + " where id=@p0", id));

@@ -198,6 +198,7 @@ namespace VELTALIX.Shop.Tests
         {
             Crud("DeliveryMode", "Id", "DistributionName", "DistributionName", "#", "DistributionDescription", "说明", "InsuredCosts", "1.5",
                 "IsCOD", "0", "Author", "admin", "Version", "1.0", "IsInstallation", "0");
+            Search("DeliveryMode/List.aspx", "DeliveryMode", "DistributionName");
         }
 
         [Fact]
@@ -217,6 +218,7 @@ namespace VELTALIX.Shop.Tests
         {
             Crud("DeliveryUserAddress", "ID", "UserName", "UserID", "1", "UserName", "#", "AreaCode", "110101", "AreaCodeInfo", "东城区示例路",
                 "Phone", "010-80000000", "Mobile", "13900000000", "Default", "0", "CommMemo", "备注", "CommFlag", "0", "CommVet", "1");
+            Search("DeliveryUserAddress/List.aspx", "DeliveryUserAddress", "UserName");
         }
 
         [Fact]
@@ -248,6 +250,7 @@ namespace VELTALIX.Shop.Tests
         public void J38_Replies()
         {
             Crud("CommentReply", "rid", "content", "commentid", "1", "uid", "1", "content", "#", "replytime", "2024-01-02 10:00:00");
+            Search("CommentReply/List.aspx", "CommentReply", "content");
         }
 
         [Fact]
@@ -265,15 +268,18 @@ namespace VELTALIX.Shop.Tests
         {
             Crud("SYS_Template", "T_ID", "T_PageTypeCN", "T_PageType", "1", "T_PageTypeCN", "#", "T_Note", "说明", "T_PageNo", "1", "T_Body", "<div>模板</div>",
                 "CommMemo", "备注", "CommFlag", "0", "CommVet", "1");
+            Search("SYS_Template/List.aspx", "SYS_Template", "T_PageTypeCN");
         }
 
         /// <summary>
         /// A generated (Pattern S) folder, whose table is named as the folder: adds two rows ("#" in the pairs is the
         /// marked field's value), finds them on the list's last page, shows and modifies the first and deletes it by its
-        /// link to delete.aspx, then deletes the second by ticking it on the list.
+        /// link to delete.aspx, then deletes the second by ticking it on the list. A visitor adds nothing, delete.aspx
+        /// opened from outside the site deletes nothing, and Show.aspx shows markup in the field as text.
         /// </summary>
         private static void Crud(string folder, string key, string field, params string[] pairs)
         {
+            AddAsVisitor(folder, field, pairs);
             var browser = AdminBackOfficeTests.LogIn("admin", "admin");
             string mark = Mark();
             var ids = new List<int>();
@@ -293,6 +299,9 @@ namespace VELTALIX.Shop.Tests
             browser.Get(folder + "/modify.aspx?id=" + ids[0]);
             Assert.Contains("保存成功", browser.Post(Fields("txt" + field, mark + "m", "btnSave", "保存")));
             Assert.Equal(mark + "m", Db.Scalar("select " + field + " from " + folder + " where " + key + "=@p0", ids[0]));
+            Db.Scalar("update " + folder + " set " + field + "=@p0 where " + key + "=@p1", "<b>" + mark + "</b>", ids[0]);
+            Assert.Contains("&lt;b&gt;" + mark, browser.Get(folder + "/Show.aspx?id=" + ids[0]));
+            Assert.Contains("非法进入", browser.Get(folder + "/delete.aspx?id=" + ids[0]));
 
             LastPage(browser, folder);
             AdminBackOfficeTests.ClickDelete(browser, ids[0]);
@@ -328,7 +337,7 @@ namespace VELTALIX.Shop.Tests
         }
 
         /// <summary>Logs in as a new admin whose new role holds only the named privileges.</summary>
-        private static Browser LogInWith(params string[] privileges)
+        internal static Browser LogInWith(params string[] privileges)
         {
             string account = Mark();
             int role = Convert.ToInt32(Db.Scalar("insert into Role (RName, Intro) values (@p0, '受限'); select SCOPE_IDENTITY()", account));

@@ -31,6 +31,10 @@ namespace VELTALIX.Shop.Tests
             browser.Get("Orders/Edit.aspx?oid=" + unpaid.Item1);
             Assert.Contains("买家未付款", browser.Post(ship));
             Assert.Equal(0, Db.Scalar("select O_Status from SYS_Order where O_CommID=@p0", unpaid.Item1));
+            var visitor = new Browser("http://127.0.0.1:8082/");
+            visitor.Get("Orders/Edit.aspx?oid=" + paid.Item1);
+            visitor.Post(ship);
+            Assert.Equal(1, Db.Scalar("select O_Status from SYS_Order where O_CommID=@p0", paid.Item1));
             browser.Get("Orders/Edit.aspx?oid=" + paid.Item1);
             Assert.Contains("处理成功", browser.Post(ship));
             var row = Db.Rows("select O_Status, O_ExpressCompanyCN, O_ExpressNumber from SYS_Order where O_CommID=@p0", paid.Item1).Rows[0];
@@ -47,6 +51,10 @@ namespace VELTALIX.Shop.Tests
             string list = browser.Get("Orders/AgentOrderList.aspx");
             Assert.Contains(agent.Item2, list);
             Assert.Contains("商品" + order.Item2, browser.PostBack(RowLink(list, order.Item2, "lnkShowOrder"), ""));
+            Assert.DoesNotContain(agent.Item2, new Browser("http://127.0.0.1:8082/").Get("Orders/AgentOrderList.aspx"));
+            var clerk = AdminContentTests.LogInWith("代理商订单浏览");
+            clerk.Get("Orders/AgentOrderOp.aspx?oid=" + order.Item1);
+            Assert.Contains("权限不足", clerk.Post(AgentPortalTests.Fields("btnSave", "结算")));
 
             browser.Get("Orders/AgentOrderOp.aspx?oid=" + order.Item1);
             Assert.Contains(order.Item2, browser.Html);

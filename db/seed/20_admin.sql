@@ -131,6 +131,16 @@ INSERT INTO Privileges (PowerName, ResourceID, OperationID, ReParentID) VALUES
 ('商品拍卖添加', 23, 2, 3), ('商品拍卖修改', 23, 3, 3), ('商品拍卖删除', 23, 4, 3),
 ('商品团购添加', 24, 2, 3), ('商品团购修改', 24, 3, 3), ('商品团购删除', 24, 4, 3);
 
+-- The saves and deletes of operations, comment replies, delivery modes, addresses and templates, and the order
+-- pages that ship a shop order or settle an agent order, check these too
+INSERT INTO Privileges (PowerName, ResourceID, OperationID, ReParentID) VALUES
+('权限操作添加', 11, 2, 1), ('权限操作修改', 11, 3, 1), ('权限操作删除', 11, 4, 1),
+('评论回复添加', 27, 2, 3), ('评论回复修改', 27, 3, 3), ('评论回复删除', 27, 4, 3),
+('商城订单修改', 28, 3, 4), ('代理商订单修改', 29, 3, 4),
+('配送方式添加', 31, 2, 4), ('配送方式修改', 31, 3, 4), ('配送方式删除', 31, 4, 4),
+('收货地址添加', 33, 2, 4), ('收货地址修改', 33, 3, 4), ('收货地址删除', 33, 4, 4),
+('页面模板添加', 50, 2, 6), ('页面模板修改', 50, 3, 6), ('页面模板删除', 50, 4, 6);
+
 -- Role 1 holds every privilege; ResourceId = the category, as Role/Edit stores it
 INSERT INTO PowerToRoles (ID, RolesID, PowerID, ResourceId)
 SELECT ID, 1, ID, ReParentID FROM Privileges ORDER BY ID;

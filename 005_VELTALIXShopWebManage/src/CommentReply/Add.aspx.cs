@@ -14,7 +14,7 @@ namespace VELTALIX.Shop.Web.Manage.CommentReply
     /// <summary>
     /// 评论回复表管理-新增
     /// </summary>
-    public class Add : System.Web.UI.Page
+    public class Add : ManagePage
     {
         protected TextBox txtcommentid;
         protected TextBox txtuid;
@@ -35,6 +35,15 @@ namespace VELTALIX.Shop.Web.Manage.CommentReply
         /// <param name="e">e</param>
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("评论回复", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr = "";
             if (!PageValidate.IsNumber(txtcommentid.Text))
             {

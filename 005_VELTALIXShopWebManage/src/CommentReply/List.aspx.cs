@@ -13,7 +13,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.CommentReply
 {
-    public partial class List : System.Web.UI.Page
+    public partial class List : ManagePage
     {
         private VELTALIX.Shop.BLL.CommentReply bll = new VELTALIX.Shop.BLL.CommentReply();
       
@@ -36,6 +36,15 @@ namespace VELTALIX.Shop.Web.Manage.CommentReply
 
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("评论回复", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string idlist = GetSelIDlist();
             if (idlist.Trim().Length == 0)
                 return;
@@ -51,7 +60,11 @@ namespace VELTALIX.Shop.Web.Manage.CommentReply
             {            
             }
             ds = bll.GetList(where.ToString());
-            gridView.DataSource = ds;
+            if (txtKeyword.Text.Trim() != "")
+            {
+                ds.Tables[0].DefaultView.RowFilter = LikeFilter("content", txtKeyword.Text.Trim());
+            }
+            gridView.DataSource = ds.Tables[0].DefaultView;
             gridView.DataBind();
 
         }

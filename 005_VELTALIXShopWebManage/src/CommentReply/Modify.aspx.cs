@@ -10,7 +10,7 @@ using VELTALIX.Shop.BLL;
 using VELTALIX.Shop.Model;
 namespace VELTALIX.Shop.Web.Manage.CommentReply
 {
-    public partial class Modify : System.Web.UI.Page
+    public partial class Modify : ManagePage
     {
         protected Label lblrid;
         protected TextBox txtcommentid;
@@ -49,6 +49,15 @@ namespace VELTALIX.Shop.Web.Manage.CommentReply
 
         public void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("评论回复", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strerr = "";
             if (!PageValidate.IsNumber(txtcommentid.Text))
             {

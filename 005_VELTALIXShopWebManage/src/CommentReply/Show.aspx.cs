@@ -32,7 +32,7 @@ namespace VELTALIX.Shop.Web.Manage.CommentReply
 		this.lblrid.Text=model.rid.ToString();
 		this.lblcommentid.Text=model.commentid.ToString();
 		this.lbluid.Text=model.uid.ToString();
-		this.lblcontent.Text=model.content;
+		this.lblcontent.Text=HttpUtility.HtmlEncode(model.content);
 		this.lblreplytime.Text=model.replytime.ToString();
 	}
 

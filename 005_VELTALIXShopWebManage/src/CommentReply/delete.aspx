@@ -1,1 +1,2 @@
 <%@ Page Language="C#" Inherits="VELTALIX.Shop.Web.Manage.CommentReply.delete" %>
+<html><body><form id="form1" runat="server"></form></body></html>

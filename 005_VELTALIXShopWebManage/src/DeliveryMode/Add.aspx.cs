@@ -11,7 +11,7 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryMode
     using VELTALIX.Shop.Common;
     using VELTALIX.Shop.Model;
 
-    public class Add : System.Web.UI.Page
+    public class Add : ManagePage
     {
         protected System.Web.UI.WebControls.TextBox txtDistributionName;
         protected System.Web.UI.WebControls.TextBox txtDistributionDescription;
@@ -33,6 +33,15 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryMode
         /// <param name="e"></param>
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("配送方式", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string msg = "";
             if (txtDistributionName.Text.Trim().Length == 0)
             {

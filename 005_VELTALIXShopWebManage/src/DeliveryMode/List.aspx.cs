@@ -15,7 +15,7 @@ using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.DeliveryMode
 {
-    public class List : System.Web.UI.Page
+    public class List : ManagePage
     {
         protected TextBox txtKeyword;
         protected Button btnSearch;
@@ -41,6 +41,15 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryMode
         }
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("配送方式", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string idlist = GetSelIDlist();
             if (idlist.Trim().Length == 0)
                 return;
@@ -56,7 +65,11 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryMode
             { }
             
             ds = bll.GetList(strWhere.ToString());
-            this.gridView.DataSource = ds;
+            if (this.txtKeyword.Text.Trim() != "")
+            {
+                ds.Tables[0].DefaultView.RowFilter = LikeFilter("DistributionName", this.txtKeyword.Text.Trim());
+            }
+            this.gridView.DataSource = ds.Tables[0].DefaultView;
             this.gridView.DataBind();
         }
         #endregion

@@ -15,7 +15,7 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryMode
     /// <summary>
     /// 配送方式管理-修改
     /// </summary>
-    public class Modify : System.Web.UI.Page
+    public class Modify : ManagePage
     {
         protected Label lblId;
         protected TextBox txtDistributionName;
@@ -68,6 +68,15 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryMode
         /// <param name="e">e</param>
         public void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("配送方式", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr = "";
             if (this.txtDistributionName.Text.Trim().Length == 0)
             {

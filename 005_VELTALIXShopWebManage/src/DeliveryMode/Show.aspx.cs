@@ -38,12 +38,12 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryMode
             VELTALIX.Shop.BLL.DeliveryMode bll = new VELTALIX.Shop.BLL.DeliveryMode();
             VELTALIX.Shop.Model.DeliveryMode model = bll.GetModel(Id);
             this.lblId.Text = model.Id.ToString();
-            this.lblDistributionName.Text = model.DistributionName;
-            this.lblDistributionDescription.Text = model.DistributionDescription;
+            this.lblDistributionName.Text = HttpUtility.HtmlEncode(model.DistributionName);
+            this.lblDistributionDescription.Text = HttpUtility.HtmlEncode(model.DistributionDescription);
             this.lblInsuredCosts.Text = model.InsuredCosts.ToString();
             this.lblIsCOD.Text = model.IsCOD.ToString();
-            this.lblAuthor.Text = model.Author;
-            this.lblVersion.Text = model.Version;
+            this.lblAuthor.Text = HttpUtility.HtmlEncode(model.Author);
+            this.lblVersion.Text = HttpUtility.HtmlEncode(model.Version);
             this.lblIsInstallation.Text = model.IsInstallation.ToString();
             
         }

@@ -6,10 +6,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using VELTALIX.Shop.BLL; 
+using VELTALIX.Shop.Common;
 
 namespace VELTALIX.Shop.Web.Manage.DeliveryMode
 {
-	public class delete : System.Web.UI.Page
+	public class delete : ManagePage
 	{
 		protected void Page_Load(object sender, EventArgs e)
 		{
@@ -18,6 +19,16 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryMode
 				VELTALIX.Shop.BLL.DeliveryMode bll=new VELTALIX.Shop.BLL.DeliveryMode();
 				if( Request.Params["id"] != null && Request.Params["id"].Trim()!="")
 				{
+					try
+					{
+						CheckReferrer();
+						CheckPower("配送方式", "删除");
+					}
+					catch (Exception ex)
+					{
+						MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+						return;
+					}
 					int ID=System.Convert.ToInt32(Request.Params["id"]);
 					bll.Delete(ID);
 					Response.Redirect("list.aspx");

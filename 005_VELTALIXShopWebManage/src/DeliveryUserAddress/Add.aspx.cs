@@ -11,7 +11,7 @@ using VELTALIX.Shop.Model;
 
 namespace VELTALIX.Shop.Web.Manage.DeliveryUserAddress
 {
-	public class Add : System.Web.UI.Page
+	public class Add : ManagePage
 	{
 		protected System.Web.UI.WebControls.TextBox txtUserID;
 		protected System.Web.UI.WebControls.TextBox txtUserName;
@@ -33,6 +33,15 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryUserAddress
 		
 		protected void btnSave_Click(object sender, EventArgs e)
 		{
+			try
+			{
+				CheckPower("收货地址", "添加");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+				return;
+			}
 							string strErr="";
 					if(!PageValidate.IsNumber(txtUserID.Text))
 					{

@@ -16,7 +16,7 @@ using VELTALIX.Shop.Model;
 
 namespace VELTALIX.Shop.Web.Manage.DeliveryUserAddress
 {
-    public partial class List : System.Web.UI.Page
+    public partial class List : ManagePage
     {
         VELTALIX.Shop.BLL.DeliveryUserAddress bll = new VELTALIX.Shop.BLL.DeliveryUserAddress();
 
@@ -42,6 +42,15 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryUserAddress
         //删除
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("收货地址", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string idlist = GetSelIDlist();
             if (idlist.Trim().Length == 0)
                 return;
@@ -54,7 +63,11 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryUserAddress
             DataSet ds = new DataSet();
             StringBuilder strTemp = new StringBuilder();
             ds = bll.GetList(strTemp.ToString());
-            this.gridView.DataSource = ds;
+            if (this.txtKeyword.Text.Trim() != "")
+            {
+                ds.Tables[0].DefaultView.RowFilter = LikeFilter("UserName", this.txtKeyword.Text.Trim());
+            }
+            this.gridView.DataSource = ds.Tables[0].DefaultView;
             this.gridView.DataBind();
         }
 

@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using VELTALIX.Shop.Common;
 namespace VELTALIX.Shop.Web.Manage.DeliveryUserAddress
 {
-    public class Modify : System.Web.UI.Page
+    public class Modify : ManagePage
     {
         protected System.Web.UI.WebControls.Label lblID;
         protected System.Web.UI.WebControls.TextBox txtUserID;
@@ -55,6 +55,15 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryUserAddress
 
         public void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("收货地址", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr = "";
             if (!PageValidate.IsNumber(txtUserID.Text))
             {

@@ -55,15 +55,15 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryUserAddress
             VELTALIX.Shop.Model.DeliveryUserAddress model = bll.GetModel(ID);
             this.lblID.Text = model.ID.ToString();
             this.lblUserID.Text = model.UserID.ToString();
-            this.lblUserName.Text = model.UserName;
-            this.lblAreaCode.Text = model.AreaCode;
-            this.lblAreaCodeInfo.Text = model.AreaCodeInfo;
-            this.lblPhone.Text = model.Phone;
-            this.lblMobile.Text = model.Mobile;
+            this.lblUserName.Text = HttpUtility.HtmlEncode(model.UserName);
+            this.lblAreaCode.Text = HttpUtility.HtmlEncode(model.AreaCode);
+            this.lblAreaCodeInfo.Text = HttpUtility.HtmlEncode(model.AreaCodeInfo);
+            this.lblPhone.Text = HttpUtility.HtmlEncode(model.Phone);
+            this.lblMobile.Text = HttpUtility.HtmlEncode(model.Mobile);
             this.lblDefault.Text = model.Default.ToString();
-            this.lblCommMemo.Text = model.CommMemo;
+            this.lblCommMemo.Text = HttpUtility.HtmlEncode(model.CommMemo);
             this.lblCommFlag.Text = model.CommFlag.ToString();
-            this.lblCommVet.Text = model.CommVet;
+            this.lblCommVet.Text = HttpUtility.HtmlEncode(model.CommVet);
         }
     }
 }

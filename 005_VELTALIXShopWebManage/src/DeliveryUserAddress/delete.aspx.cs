@@ -14,7 +14,7 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryUserAddress
     /// <summary>
     /// 删除送货地址表
     /// </summary>
-    public class delete : System.Web.UI.Page
+    public class delete : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -23,6 +23,16 @@ namespace VELTALIX.Shop.Web.Manage.DeliveryUserAddress
                 VELTALIX.Shop.BLL.DeliveryUserAddress bll = new VELTALIX.Shop.BLL.DeliveryUserAddress();
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
+                    try
+                    {
+                        CheckReferrer();
+                        CheckPower("收货地址", "删除");
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                        return;
+                    }
                     int id = Convert.ToInt32(Request.Params["id"]);
                     bll.Delete(id);
                     Response.Redirect("list.aspx");

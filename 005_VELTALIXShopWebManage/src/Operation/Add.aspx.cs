@@ -13,7 +13,7 @@ namespace VELTALIX.Shop.Web.Manage.Operation
     /// <summary>
     /// 权限操作表管理-新增
     /// </summary>
-    public class Add : System.Web.UI.Page
+    public class Add : ManagePage
     {
         protected TextBox txtCode;
         protected TextBox txtOpName;
@@ -33,6 +33,15 @@ namespace VELTALIX.Shop.Web.Manage.Operation
         /// <param name="e">e</param>
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("权限操作", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr = "";
             if (this.txtCode.Text.Trim().Length == 0)
             {

@@ -16,7 +16,7 @@ using VELTALIX.Shop.Model;
 
 namespace VELTALIX.Shop.Web.Manage.Operation
 {
-    public partial class List : System.Web.UI.Page
+    public partial class List : ManagePage
     {
         VELTALIX.Shop.BLL.Operation bll = new VELTALIX.Shop.BLL.Operation();
 
@@ -42,6 +42,15 @@ namespace VELTALIX.Shop.Web.Manage.Operation
         //删除
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("权限操作", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string idlist = GetSelIDlist();
             if (idlist.Trim().Length == 0)
                 return;
@@ -54,7 +63,11 @@ namespace VELTALIX.Shop.Web.Manage.Operation
             DataSet ds = new DataSet();
             StringBuilder strTemp = new StringBuilder();
             ds = bll.GetList(strTemp.ToString());
-            this.gridView.DataSource = ds;
+            if (this.txtKeyword.Text.Trim() != "")
+            {
+                ds.Tables[0].DefaultView.RowFilter = LikeFilter("OpName", this.txtKeyword.Text.Trim());
+            }
+            this.gridView.DataSource = ds.Tables[0].DefaultView;
             this.gridView.DataBind();
         }
 

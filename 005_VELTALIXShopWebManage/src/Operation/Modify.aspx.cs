@@ -14,7 +14,7 @@ namespace VELTALIX.Shop.Web.Manage.Operation
     /// <summary>
     /// 用户操作管理（权限引用数据据）
     /// </summary>
-    public partial class Modify : System.Web.UI.Page
+    public partial class Modify : ManagePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -39,6 +39,15 @@ namespace VELTALIX.Shop.Web.Manage.Operation
 
         public void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("权限操作", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr = "";
             if (this.txtCode.Text.Trim().Length == 0)
             {

@@ -47,9 +47,9 @@ namespace VELTALIX.Shop.Web.Manage.Operation
             VELTALIX.Shop.BLL.Operation bll = new VELTALIX.Shop.BLL.Operation();
             VELTALIX.Shop.Model.Operation model = bll.GetModel(id);
             this.lblid.Text = model.id.ToString();
-            this.lblCode.Text = model.Code;
-            this.lblOpName.Text = model.OpName;
-            this.lblnote.Text = model.note;
+            this.lblCode.Text = HttpUtility.HtmlEncode(model.Code);
+            this.lblOpName.Text = HttpUtility.HtmlEncode(model.OpName);
+            this.lblnote.Text = HttpUtility.HtmlEncode(model.note);
         }
     }
 }

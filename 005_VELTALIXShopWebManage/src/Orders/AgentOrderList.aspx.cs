@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 
 namespace VELTALIX.Shop.Web.Manage.Orders
 {
-    public partial class AgentOrderList : System.Web.UI.Page
+    public partial class AgentOrderList : ManagePage
     {
         BLL.SYS_Order od = new BLL.SYS_Order();
         Model.SYS_Order Mod = new Model.SYS_Order();

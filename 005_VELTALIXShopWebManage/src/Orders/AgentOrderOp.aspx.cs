@@ -82,6 +82,15 @@ namespace VELTALIX.Shop.Web.Manage.Orders
         /// <param name="e"></param>
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("代理商订单", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "AgentOrderList.aspx");
+                return;
+            }
             //修改订单信息
             //修改会员账户信息
             if (Mod != null)

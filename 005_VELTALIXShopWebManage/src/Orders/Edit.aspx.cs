@@ -11,7 +11,7 @@ using VELTALIX.Shop.Model;
 
 namespace VELTALIX.Shop.Web.Manage.Orders
 {
-    public partial class Edit : System.Web.UI.Page
+    public partial class Edit : ManagePage
     {
         VELTALIX.Shop.BLL.SYS_Order od = new VELTALIX.Shop.BLL.SYS_Order();
         VELTALIX.Shop.Model.SYS_Order Mod = new VELTALIX.Shop.Model.SYS_Order();
@@ -51,6 +51,15 @@ namespace VELTALIX.Shop.Web.Manage.Orders
         //处理订单
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("商城订单", "修改");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "OrderList.aspx");
+                return;
+            }
 
             string companyC = TextBox1.Text.Trim();
             string companyN = TextBox2.Text.Trim();

@@ -20,6 +20,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductAuction
         {
             try
             {
+                CheckReferrer();
                 CheckPower("商品拍卖", "删除");
             }
             catch (Exception ex)

@@ -31,10 +31,10 @@ namespace VELTALIX.Shop.Web.Manage.ProductAuction
             VELTALIX.Shop.BLL.ProductAuction bll = new VELTALIX.Shop.BLL.ProductAuction();
             VELTALIX.Shop.Model.ProductAuction model = bll.GetModel(id);
             lblid.Text = model.id.ToString();
-            lblauctionname.Text = model.auctionname;
-            lbldescription.Text = model.description;
+            lblauctionname.Text = HttpUtility.HtmlEncode(model.auctionname);
+            lbldescription.Text = HttpUtility.HtmlEncode(model.description);
             lblproductid.Text = model.productid.ToString();
-            lblproductname.Text = model.productname;
+            lblproductname.Text = HttpUtility.HtmlEncode(model.productname);
             lblstarttime.Text = model.starttime.ToString();
             lblendtime.Text = model.endtime.ToString();
             lblprice.Text = model.price.ToString();

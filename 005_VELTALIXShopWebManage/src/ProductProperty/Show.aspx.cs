@@ -38,9 +38,9 @@ namespace VELTALIX.Shop.Web.Manage.ProductProperty
             VELTALIX.Shop.BLL.ProductProperty bll = new VELTALIX.Shop.BLL.ProductProperty();
             VELTALIX.Shop.Model.ProductProperty model = bll.GetModel(id);
             this.lblid.Text = model.id.ToString();
-            this.lblcid.Text = model.cid;
-            this.lblfiled.Text = model.filed;
-            this.lbldatavalue.Text = model.datavalue;
+            this.lblcid.Text = HttpUtility.HtmlEncode(model.cid);
+            this.lblfiled.Text = HttpUtility.HtmlEncode(model.filed);
+            this.lbldatavalue.Text = HttpUtility.HtmlEncode(model.datavalue);
             this.lbltype.Text = model.type.ToString();
             this.lblisrequire.Text = model.isrequire.ToString();
             this.lblsort.Text = model.sort.ToString();

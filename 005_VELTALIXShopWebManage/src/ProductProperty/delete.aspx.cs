@@ -15,6 +15,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductProperty
         {
             try
             {
+                CheckReferrer();
                 CheckPower("商品属性", "删除");
             }
             catch (Exception ex)

@@ -56,15 +56,15 @@ namespace VELTALIX.Shop.Web.Manage.ProductTuanGou
             VELTALIX.Shop.Model.ProductTuanGou model = bll.GetModel(id);
             this.lblid.Text = model.id.ToString();
             this.lblproductid.Text = model.productid.ToString();
-            this.lblproductName.Text = model.productName;
+            this.lblproductName.Text = HttpUtility.HtmlEncode(model.productName);
             this.lblstartime.Text = model.startime.ToString();
             this.lblendtime.Text = model.endtime.ToString();
             this.lbldeposit.Text = model.deposit.ToString();
             this.lblcount.Text = model.count.ToString();
             this.lbldonateintegral.Text = model.donateintegral.ToString();
-            this.lblladdercount.Text = model.laddercount;
-            this.lblladderPrice.Text = model.ladderPrice;
-            this.lbldescription.Text = model.description;
+            this.lblladdercount.Text = HttpUtility.HtmlEncode(model.laddercount);
+            this.lblladderPrice.Text = HttpUtility.HtmlEncode(model.ladderPrice);
+            this.lbldescription.Text = HttpUtility.HtmlEncode(model.description);
             this.lblputoutid.Text = model.putoutid.ToString();
         }
     }

@@ -19,6 +19,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductTuanGou
 		{
 			try
 			{
+				CheckReferrer();
 				CheckPower("商品团购", "删除");
 			}
 			catch (Exception ex)

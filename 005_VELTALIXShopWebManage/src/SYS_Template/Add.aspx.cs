@@ -10,7 +10,7 @@ using VELTALIX.Shop.BLL;
 using VELTALIX.Shop.Model;
 namespace VELTALIX.Shop.Web.Manage.SYS_Template
 {
-    public partial class Add : System.Web.UI.Page
+    public partial class Add : ManagePage
     {
         protected TextBox txtT_PageType;
         protected TextBox txtT_PageTypeCN;
@@ -28,6 +28,15 @@ namespace VELTALIX.Shop.Web.Manage.SYS_Template
         }
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("页面模板", "添加");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strerr = "";
             if (!PageValidate.IsNumber(txtT_PageType.Text))
             {

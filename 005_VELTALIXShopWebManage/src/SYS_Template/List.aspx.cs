@@ -13,7 +13,7 @@ using System.Web.UI.WebControls.WebParts;
 
 namespace VELTALIX.Shop.Web.Manage.SYS_Template
 {
-    public class List : System.Web.UI.Page
+    public class List : ManagePage
     {
         protected TextBox txtKeyword;
         protected Button btnSearch;
@@ -42,6 +42,15 @@ namespace VELTALIX.Shop.Web.Manage.SYS_Template
 
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("页面模板", "删除");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message);
+                return;
+            }
             string strid = GetSelIDlist();
             if (strid.Trim().Length == 0)
                 return;
@@ -57,7 +66,11 @@ namespace VELTALIX.Shop.Web.Manage.SYS_Template
             {
             }
             ds = bll.GetList(strWhere.ToString());
-            gridView.DataSource = ds;
+            if (txtKeyword.Text.Trim() != "")
+            {
+                ds.Tables[0].DefaultView.RowFilter = LikeFilter("T_PageTypeCN", txtKeyword.Text.Trim());
+            }
+            gridView.DataSource = ds.Tables[0].DefaultView;
             gridView.DataBind();
         }
 

@@ -31,13 +31,13 @@ namespace VELTALIX.Shop.Web.Manage.SYS_Template
 		VELTALIX.Shop.Model.SYS_Template model=bll.GetModel(T_ID);
 		this.lblT_ID.Text=model.T_ID.ToString();
 		this.lblT_PageType.Text=model.T_PageType.ToString();
-		this.lblT_PageTypeCN.Text=model.T_PageTypeCN;
-		this.lblT_Note.Text=model.T_Note;
+		this.lblT_PageTypeCN.Text=HttpUtility.HtmlEncode(model.T_PageTypeCN);
+		this.lblT_Note.Text=HttpUtility.HtmlEncode(model.T_Note);
 		this.lblT_PageNo.Text=model.T_PageNo.ToString();
-		this.lblT_Body.Text=model.T_Body;
-		this.lblCommMemo.Text=model.CommMemo;
+		this.lblT_Body.Text=HttpUtility.HtmlEncode(model.T_Body);
+		this.lblCommMemo.Text=HttpUtility.HtmlEncode(model.CommMemo);
 		this.lblCommFlag.Text=model.CommFlag.ToString();
-		this.lblCommVet.Text=model.CommVet;
+		this.lblCommVet.Text=HttpUtility.HtmlEncode(model.CommVet);
 	}
 
 

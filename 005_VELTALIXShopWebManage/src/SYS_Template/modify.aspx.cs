@@ -3,7 +3,7 @@ using System.Web.UI;
 
 namespace VELTALIX.Shop.Web.Manage.SYS_Template
 {
-    public class Modify : System.Web.UI.Page
+    public class Modify : ManagePage
     {
         protected System.Web.UI.WebControls.Label lblT_ID;
         protected System.Web.UI.WebControls.TextBox txtT_PageType;
@@ -50,6 +50,15 @@ namespace VELTALIX.Shop.Web.Manage.SYS_Template
         #region 按钮事件
         public void btnSave_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CheckPower("页面模板", "修改");
+            }
+            catch (Exception ex)
+            {
+                VELTALIX.Shop.Common.MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
+                return;
+            }
             string strErr = "";
 
             if (!VELTALIX.Shop.Common.PageValidate.IsNumber(txtT_PageType.Text))
