@@ -7,9 +7,9 @@ DB_PORT=${DB_PORT:-13306}
 DB_NAME=veltalix
 TDS_PORT=${TDS_PORT:-11433}
 # site folder, nginx port, fastcgi port
-SITES="006_WebShop 8081 9081
-005_VELTALIXShopWebManage 8082 9082
-002_VELTALIXShopAgentS 8083 9083"
+SITES="Web.Shop 8081 9081
+VELTALIX.Shop.Web.Manage 8082 9082
+VELTALIX.Shop.AgentS 8083 9083"
 # the 99bill stand-in (stubs/99bill) answers at the gateway address the seed's PayMethod KQ names, on this port
 KQ_PORT=8083
 

@@ -1,5 +1,5 @@
 SET NAMES utf8mb4;
--- Seed for the admin back office (005_VELTALIXShopWebManage): the account admin/admin with role 1 创造者
+-- Seed for the admin back office (VELTALIX.Shop.Web.Manage): the account admin/admin with role 1 创造者
 -- holding every privilege, the menu (Resource), the privilege library and a few reference rows.
 -- Resource children are named exactly as the pages' CheckPower(RName, OpName) strings; RUrl is relative
 -- to the admin site root. Id 1 is the first category (Role/Edit binds category 1 first); ids 7, 9, 10

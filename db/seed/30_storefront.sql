@@ -1,5 +1,5 @@
 -- Seed rows the storefront (006) shows on a fresh install: catalogue, menus, notices, help, areas and shops.
--- Product and shop pictures are blank placeholders under ImgHost, the back office (005_VELTALIXShopWebManage/src/images/p/);
+-- Product and shop pictures are blank placeholders under ImgHost, the back office (VELTALIX.Shop.Web.Manage/src/images/p/);
 -- the code cuts Pic_Path's first character off.
 SET NAMES utf8mb4;
 
