@@ -8,7 +8,7 @@ using Xunit;
 namespace VELTALIX.Shop.Tests
 {
     /// <summary>
-    /// The back office's catalogue (005) job by job, J10-J16, as the seeded admin on rows each test makes itself.
+    /// The back office's catalogue (VELTALIX.Shop.Web.Manage) job by job, J10-J16, as the seeded admin on rows each test makes itself.
     /// </summary>
     public class AdminCatalogueTests
     {

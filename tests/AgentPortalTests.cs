@@ -12,7 +12,7 @@ using Xunit;
 namespace VELTALIX.Shop.Tests
 {
     /// <summary>
-    /// The agents' portal (002) job by job, driven over HTTP on rows each test makes itself.
+    /// The agents' portal (VELTALIX.Shop.AgentS) job by job, driven over HTTP on rows each test makes itself.
     /// </summary>
     public class AgentPortalTests
     {

@@ -1,6 +1,6 @@
 -- 县/区级销售提成: sales of one district (Area.code, the region of Agent.District) on one day (sDate),
 -- SaleMoney = the sales total, Commission = the commission due to that region's agent,
--- opDate = when the row was recorded. Read by 005 ReturnOrders/DistrictTotals.aspx.
+-- opDate = when the row was recorded. Read by VELTALIX.Shop.Web.Manage ReturnOrders/DistrictTotals.aspx.
 CREATE TABLE DistrictTotal (
     ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
     DistrictCode int NULL,

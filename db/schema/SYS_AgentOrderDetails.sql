@@ -1,4 +1,4 @@
--- The line of an order an agent entered (002 salesentry inserts it in its own SQL); O_ID = SYS_Order.O_ID.
+-- The line of an order an agent entered (VELTALIX.Shop.AgentS salesentry inserts it in its own SQL); O_ID = SYS_Order.O_ID.
 CREATE TABLE SYS_AgentOrderDetails (
     ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
     O_ID varchar(50) NULL,

@@ -1,4 +1,4 @@
--- Seed rows the member centre (006 UserCenter/) shows for member1 (UID 1, member number 100001); ids 3000-3999.
+-- Seed rows the member centre (Web.Shop UserCenter/) shows for member1 (UID 1, member number 100001); ids 3000-3999.
 -- Dates run back from the day the database is loaded, so the 15-day and one/two-month views have rows.
 SET NAMES utf8mb4;
 

@@ -1,4 +1,4 @@
--- Seed for the back office's member, merchant and salesman pages (issue 13 ids: 4000-4999).
+-- Seed for the back office's member, merchant and salesman pages (ids 4000-4999).
 SET NAMES utf8mb4;
 
 -- A province with no provincial agent yet, so one can be added under 代理商管理 (Beijing has agent1)

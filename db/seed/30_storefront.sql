@@ -1,4 +1,4 @@
--- Seed rows the storefront (006) shows on a fresh install: catalogue, menus, notices, help, areas and shops.
+-- Seed rows the storefront (Web.Shop) shows on a fresh install: catalogue, menus, notices, help, areas and shops.
 -- Product and shop pictures are blank placeholders under ImgHost, the back office (VELTALIX.Shop.Web.Manage/src/images/p/);
 -- the code cuts Pic_Path's first character off.
 SET NAMES utf8mb4;
