@@ -54,9 +54,9 @@ namespace VELTALIX.Shop.BLL
         }
 
         /// <summary>角色是否拥有资源 Rname 上的操作 Oper（按资源名和操作名匹配）</summary>
-        public bool ChaeckPower(int roleid, string Rname, string Oper)
+        public bool CheckPower(int roleid, string Rname, string Oper)
         {
-            return dal.ChaeckPower(roleid, Rname, Oper);
+            return dal.CheckPower(roleid, Rname, Oper);
         }
     }
 }

@@ -14,6 +14,6 @@ namespace VELTALIX.Shop.IDAL
         DataSet GetList(string strWhere);
         int GetPowerRecordCount(string strWhere);
         DataSet GetPowerListByPage(string strWhere, string orderby, int startIndex, int endIndex);
-        bool ChaeckPower(int roleId, string resourceName, string operationName);
+        bool CheckPower(int roleId, string resourceName, string operationName);
     }
 }

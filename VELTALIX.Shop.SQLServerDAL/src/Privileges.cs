@@ -112,7 +112,7 @@ namespace VELTALIX.Shop.SQLServerDAL
         /// <summary>
         /// 角色是否拥有“资源名 + 操作名”这项权限
         /// </summary>
-        public bool ChaeckPower(int roleId, string resourceName, string operationName)
+        public bool CheckPower(int roleId, string resourceName, string operationName)
         {
             string strSql = "select count(1) from PowerToRoles P"
                 + " inner join Privileges V on V.ID=P.PowerID"

@@ -41,7 +41,7 @@ namespace VELTALIX.Shop.Web.Manage
                 {
                     Ent_admin = admin.GetModel(adminId);
                     int roleid = Ent_admin.RoleID;
-                    if (!BLL_privileges.ChaeckPower(roleid,Rname, Oper))
+                    if (!BLL_privileges.CheckPower(roleid,Rname, Oper))
                     {
                         throw new Exception("权限不足");
                     }
