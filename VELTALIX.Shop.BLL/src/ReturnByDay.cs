@@ -20,9 +20,9 @@ namespace VELTALIX.Shop.BLL
         }
 
         /// <summary>把已分配的分红记录标为已结算</summary>
-        public void UpStauts()
+        public void UpStatus()
         {
-            dal.UpStauts();
+            dal.UpStatus();
         }
 
         /// <summary>按会员累计分得的分红消耗其有效星数（RebatesByBonus.Stars）</summary>

@@ -8,7 +8,7 @@ namespace VELTALIX.Shop.IDAL
     public interface IReturnByDay
     {
         void UpDayMoney(decimal bonus, DateTime date);
-        void UpStauts();
+        void UpStatus();
         void UpStars();
     }
 }

@@ -39,7 +39,7 @@ namespace VELTALIX.Shop.SQLServerDAL
         /// <summary>
         /// 把已分配的分红记录标为已结算（Status 0 -> 1）
         /// </summary>
-        public void UpStauts()
+        public void UpStatus()
         {
             DbHelperSQL.ExecuteSql("update ReturnByDay set Status=1 where Status=0");
         }

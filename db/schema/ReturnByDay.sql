@@ -1,6 +1,6 @@
 -- 每日分红按会员的分配: one row per member per settled day, written by ReturnByDay.UpDayMoney.
 -- DayMoney = day's bonus * Stars / sum of Stars (RebatesByBonus.Stars > 0) on ReturnDate.
--- Status 0 = just allotted, 1 = settled (UpStauts). UpStars uses sum(DayMoney) per member.
+-- Status 0 = just allotted, 1 = settled (UpStatus). UpStars uses sum(DayMoney) per member.
 CREATE TABLE ReturnByDay (
     ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
     UserID int NULL,

@@ -42,7 +42,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnBonusOrders
                     if (isUp)
                     {
                         rbd.UpDayMoney(bonus, Date);
-                        rbd.UpStauts();
+                        rbd.UpStatus();
                         rbd.UpStars();
                         Response.Write("1");
                     }
