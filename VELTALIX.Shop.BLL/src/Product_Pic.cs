@@ -29,9 +29,9 @@ namespace VELTALIX.Shop.BLL
         /// <summary>
         /// 得到商品的图片记录，没有时返回 null
         /// </summary>
-        public Model.Product_Pic GetModelByProcdutID(int ProductID)
+        public Model.Product_Pic GetModelByProductID(int ProductID)
         {
-            return dal.GetModelByProcdutID(ProductID);
+            return dal.GetModelByProductID(ProductID);
         }
     }
 }

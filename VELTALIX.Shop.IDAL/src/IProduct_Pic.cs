@@ -7,6 +7,6 @@ namespace VELTALIX.Shop.IDAL
     {
         int Add(Model.Product_Pic model);
         bool Update(Model.Product_Pic model);
-        Model.Product_Pic GetModelByProcdutID(int ProductID);
+        Model.Product_Pic GetModelByProductID(int ProductID);
     }
 }

@@ -35,7 +35,7 @@ namespace VELTALIX.Shop.SQLServerDAL
         /// <summary>
         /// 得到商品的图片记录（Pic_ID 最小的一行），没有时返回 null
         /// </summary>
-        public Model.Product_Pic GetModelByProcdutID(int ProductID)
+        public Model.Product_Pic GetModelByProductID(int ProductID)
         {
             SqlParameter parameter = new SqlParameter("@Pic_CommID", SqlDbType.Int, 4);
             parameter.Value = ProductID;

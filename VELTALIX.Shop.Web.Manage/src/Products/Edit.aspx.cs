@@ -74,7 +74,7 @@ namespace VELTALIX.Shop.Web.Manage.Products
                 {
                     id = int.Parse(Request.QueryString["id"]);
                     mpd = pd.GetModel(id);
-                    Mpic = ppic.GetModelByProcdutID(id);
+                    Mpic = ppic.GetModelByProductID(id);
                     LabelNo.Visible = true;
                     LabelNoT.Visible = true;
                 }

@@ -111,7 +111,7 @@ namespace VELTALIX.Shop.Web.Manage.Products
 
         public string GetPicUrl(string id)
         {
-            Mpic = ppic.GetModelByProcdutID(int.Parse(id));
+            Mpic = ppic.GetModelByProductID(int.Parse(id));
             string str = Mpic.Pic_Path;
             string[] strs = str.Split('|');
             return strs[0];
