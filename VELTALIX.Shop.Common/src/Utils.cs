@@ -102,7 +102,7 @@ namespace VELTALIX.Shop.Common
         /// <summary>
         /// Makes sure the browser has a cart number, giving it a new one when it has none.
         /// </summary>
-        public static void SetShopCortCode()
+        public static void SetShopCartCode()
         {
             HttpContext context = HttpContext.Current;
             if (ReadShopCortCode(context).Length > 0)
@@ -119,7 +119,7 @@ namespace VELTALIX.Shop.Common
         /// </summary>
         public static string GetShopCortCode()
         {
-            SetShopCortCode();
+            SetShopCartCode();
             return ReadShopCortCode(HttpContext.Current);
         }
 

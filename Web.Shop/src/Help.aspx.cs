@@ -27,7 +27,7 @@ namespace Web.Shop
             if (!IsPostBack)
             {
                 PageLoad();
-                VELTALIX.Shop.Common.Utils.SetShopCortCode();
+                VELTALIX.Shop.Common.Utils.SetShopCartCode();
             }
         }
 

@@ -32,7 +32,7 @@ namespace Web.Shop
             if (!IsPostBack)
             {
                 //初始化店铺购物车列表
-                VELTALIX.Shop.Common.Utils.SetShopCortCode();
+                VELTALIX.Shop.Common.Utils.SetShopCartCode();
                 PageInit();
             }
             

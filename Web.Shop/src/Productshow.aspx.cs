@@ -38,7 +38,7 @@ namespace Web.Shop
             if (!IsPostBack)
             {
                 PageLoad();
-                Utils.SetShopCortCode();
+                Utils.SetShopCartCode();
             }
         }
 

@@ -29,7 +29,7 @@ namespace Web.Shop
             {
                 LoadData(oid, uType, bType);
                 //初始化店铺购物车列表
-                VELTALIX.Shop.Common.Utils.SetShopCortCode();
+                VELTALIX.Shop.Common.Utils.SetShopCartCode();
                 //强制清除Session....
                 Session.Clear();//1.
                 Session.Abandon();//3.

@@ -24,7 +24,7 @@ namespace Web.Shop.UserCenter
 
             if (!IsPostBack)
             {
-                VELTALIX.Shop.Common.Utils.SetShopCortCode();
+                VELTALIX.Shop.Common.Utils.SetShopCartCode();
                 this.GetUserInfo();
 
             }

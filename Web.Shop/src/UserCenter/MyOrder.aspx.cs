@@ -27,7 +27,7 @@ namespace Web.Shop.UserCenter
 
             if (!IsPostBack)
             {
-                VELTALIX.Shop.Common.Utils.SetShopCortCode();
+                VELTALIX.Shop.Common.Utils.SetShopCartCode();
                 GetOrderList();
             }
         }
