@@ -117,7 +117,7 @@ namespace VELTALIX.Shop.Common
         /// <summary>
         /// The browser's cart number (SYS_ShoppingCart.SC_Number), made first when it has none.
         /// </summary>
-        public static string GetShopCortCode()
+        public static string GetShopCartCode()
         {
             SetShopCartCode();
             return ReadShopCortCode(HttpContext.Current);

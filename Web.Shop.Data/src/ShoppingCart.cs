@@ -34,7 +34,7 @@ namespace Web.Shop.Data
         /// <returns></returns>
         public static string GetShopCartList(string uid)
         {
-            string m_CartCode = Utils.GetShopCortCode();
+            string m_CartCode = Utils.GetShopCartCode();
             StringBuilder m_Shtml = new StringBuilder();
             DataTable m_Dt = new DataTable();
             m_Dt = DbHelperSQL.Query("select SC_ProPrice,SC_Count,SC_ProID,UserID,SC_ID from SYS_ShoppingCart where SC_Number='" + (m_CartCode ?? string.Empty).Replace("'", "''") + "'  and UserID="+int.Parse(uid)+"").Tables[0];
@@ -103,7 +103,7 @@ namespace Web.Shop.Data
 
              decimal /*总原价*/Temtotal = 0,/*需要支付的总价*/total = 0,/*优惠券的额度*/yhjPrice=0;
              m_UserID = Utils.GetUserIdentity();
-            string cartCode = Utils.GetShopCortCode();
+            string cartCode = Utils.GetShopCartCode();
             total=GetShopCartTotal(cartCode);
             Temtotal = total;
             SpPriceHtml.Append("<div class=\"cart_count\">商品总价：<b>" + total + "</b> 元<br>");

@@ -161,7 +161,7 @@ namespace Web.Shop.UserControls
             decimal zkResult = 0;//折扣
             if (orders.Length == 2 && !string.IsNullOrEmpty(orders[0]) && !string.IsNullOrEmpty(orders[1]))
             {
-                string allPrice = GetShopCartTotal(Utils.GetShopCortCode()).ToString();
+                string allPrice = GetShopCartTotal(Utils.GetShopCartCode()).ToString();
                 if (orders[0] == "1")
                 {
                     sbResult.Append("<div>商品总价：<strong>" + allPrice + "</strong> 元<br />");
@@ -257,7 +257,7 @@ namespace Web.Shop.UserControls
             StringBuilder sbResult = new StringBuilder();
             sbResult.Append("<ul class=\"shoplist\">");
             DataTable dt = new DataTable();
-            string objShopCartNo = Utils.GetShopCortCode();
+            string objShopCartNo = Utils.GetShopCartCode();
             string proImg = string.Empty;//商品的索略图
             string proName = string.Empty;//商品的名称
             if (!string.IsNullOrEmpty(objShopCartNo))
@@ -305,7 +305,7 @@ namespace Web.Shop.UserControls
         //删除购物车
         private string DelShopCart(string objID)
         {
-            return DbHelperSQL.ExecuteSql("delete from  SYS_ShoppingCart where SC_ID=" + SqlNum(objID) + " and SC_Number=@SC_Number", new SqlParameter("@SC_Number", Utils.GetShopCortCode())).ToString();
+            return DbHelperSQL.ExecuteSql("delete from  SYS_ShoppingCart where SC_ID=" + SqlNum(objID) + " and SC_Number=@SC_Number", new SqlParameter("@SC_Number", Utils.GetShopCartCode())).ToString();
         }
         //递减购物车里的商品数量
         private string ReduceShopCart(string objID)
@@ -319,13 +319,13 @@ namespace Web.Shop.UserControls
             {
                 m_SqlParams = "update SYS_ShoppingCart set SC_Count=SC_Count-1 where SC_ID=" + SqlNum(objID);
             }
-            DbHelperSQL.ExecuteSql(m_SqlParams + " and SC_Number=@SC_Number", new SqlParameter("@SC_Number", Utils.GetShopCortCode()));
+            DbHelperSQL.ExecuteSql(m_SqlParams + " and SC_Number=@SC_Number", new SqlParameter("@SC_Number", Utils.GetShopCartCode()));
             return Web.Shop.Data.ShoppingCart.SetActPrice();
         }
         //增加购物车里的商品数量
         private string PlusShopCart(string objID)
         {
-            DbHelperSQL.ExecuteSql("update SYS_ShoppingCart set SC_Count=SC_Count+1 where SC_ID=" + SqlNum(objID) + " and SC_Number=@SC_Number", new SqlParameter("@SC_Number", Utils.GetShopCortCode()));
+            DbHelperSQL.ExecuteSql("update SYS_ShoppingCart set SC_Count=SC_Count+1 where SC_ID=" + SqlNum(objID) + " and SC_Number=@SC_Number", new SqlParameter("@SC_Number", Utils.GetShopCartCode()));
             return Web.Shop.Data.ShoppingCart.SetActPrice();
         }
         //直接设置购物车里的商品数量
@@ -334,7 +334,7 @@ namespace Web.Shop.UserControls
             string[] objIDs = objID.Split('r');
             if (objIDs.Length == 2 && PageValidate.IsNumber(objIDs[0]) && int.Parse(objIDs[0]) > 0)
             {
-                DbHelperSQL.ExecuteSql("update SYS_ShoppingCart set SC_Count=" + SqlNum(objIDs[0]) + " where SC_ID=" + SqlNum(objIDs[1]) + " and SC_Number=@SC_Number", new SqlParameter("@SC_Number", Utils.GetShopCortCode()));
+                DbHelperSQL.ExecuteSql("update SYS_ShoppingCart set SC_Count=" + SqlNum(objIDs[0]) + " where SC_ID=" + SqlNum(objIDs[1]) + " and SC_Number=@SC_Number", new SqlParameter("@SC_Number", Utils.GetShopCartCode()));
             }
             return Web.Shop.Data.ShoppingCart.SetActPrice();
         }
@@ -343,7 +343,7 @@ namespace Web.Shop.UserControls
         {
             string result = string.Empty;
             string[] param = objID.Split(',');
-            string objShopCartNo = Utils.GetShopCortCode();
+            string objShopCartNo = Utils.GetShopCartCode();
             m_UserID = Utils.GetUserIdentity();
             if (string.IsNullOrEmpty(m_UserID))
             {
@@ -386,7 +386,7 @@ namespace Web.Shop.UserControls
         private string AllPageAddOrder(string objID)
         {
             m_UserID = Utils.GetUserIdentity();
-            string ShopCartNo = Utils.GetShopCortCode();
+            string ShopCartNo = Utils.GetShopCartCode();
             string Result = string.Empty;
             try
             {
@@ -463,7 +463,7 @@ namespace Web.Shop.UserControls
         {
             string result = string.Empty;
             string[] param = objID.Split(',');
-            string objShopCartNo = Utils.GetShopCortCode();
+            string objShopCartNo = Utils.GetShopCartCode();
             m_UserID = Utils.GetUserIdentity();
             if (m_UserID == "" | m_UserID == null)
             {
