@@ -105,7 +105,7 @@ namespace VELTALIX.Shop.Common
         public static void SetShopCartCode()
         {
             HttpContext context = HttpContext.Current;
-            if (ReadShopCortCode(context).Length > 0)
+            if (ReadShopCartCode(context).Length > 0)
             {
                 return;
             }
@@ -120,7 +120,7 @@ namespace VELTALIX.Shop.Common
         public static string GetShopCartCode()
         {
             SetShopCartCode();
-            return ReadShopCortCode(HttpContext.Current);
+            return ReadShopCartCode(HttpContext.Current);
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace VELTALIX.Shop.Common
         /// The cart number made in this request or sent by the browser; "" when there is none.
         /// Only digits are accepted, since the number is put into SQL text.
         /// </summary>
-        private static string ReadShopCortCode(HttpContext context)
+        private static string ReadShopCartCode(HttpContext context)
         {
             string code = context.Items[CartCookieName] as string;
             if (code != null)
