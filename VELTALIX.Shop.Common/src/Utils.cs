@@ -102,10 +102,10 @@ namespace VELTALIX.Shop.Common
         /// <summary>
         /// Makes sure the browser has a cart number, giving it a new one when it has none.
         /// </summary>
-        public static void SetShopCortCode()
+        public static void SetShopCartCode()
         {
             HttpContext context = HttpContext.Current;
-            if (ReadShopCortCode(context).Length > 0)
+            if (ReadShopCartCode(context).Length > 0)
             {
                 return;
             }
@@ -117,10 +117,10 @@ namespace VELTALIX.Shop.Common
         /// <summary>
         /// The browser's cart number (SYS_ShoppingCart.SC_Number), made first when it has none.
         /// </summary>
-        public static string GetShopCortCode()
+        public static string GetShopCartCode()
         {
-            SetShopCortCode();
-            return ReadShopCortCode(HttpContext.Current);
+            SetShopCartCode();
+            return ReadShopCartCode(HttpContext.Current);
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace VELTALIX.Shop.Common
         /// The cart number made in this request or sent by the browser; "" when there is none.
         /// Only digits are accepted, since the number is put into SQL text.
         /// </summary>
-        private static string ReadShopCortCode(HttpContext context)
+        private static string ReadShopCartCode(HttpContext context)
         {
             string code = context.Items[CartCookieName] as string;
             if (code != null)
