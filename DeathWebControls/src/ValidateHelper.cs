@@ -35,7 +35,7 @@ namespace DeathWebControls
         /// Every pattern is anchored with ^ and $, so a successful Match means the whole input
         /// fits, not just part of it.
         /// </summary>
-        private static bool VaildateRegex(string pattern, string input)
+        private static bool ValidateRegex(string pattern, string input)
         {
             Regex r = new Regex(pattern);
             return r.Match(input).Success;
@@ -54,7 +54,7 @@ namespace DeathWebControls
             {
                 return false;
             }
-            return VaildateRegex(patternNumeric, input);
+            return ValidateRegex(patternNumeric, input);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace DeathWebControls
             {
                 return false;
             }
-            return VaildateRegex(patternDate, input);
+            return ValidateRegex(patternDate, input);
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace DeathWebControls
             {
                 return false;
             }
-            return VaildateRegex(patternShortDate, input);
+            return ValidateRegex(patternShortDate, input);
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace DeathWebControls
             {
                 return false;
             }
-            return VaildateRegex(patternTime, input);
+            return ValidateRegex(patternTime, input);
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace DeathWebControls
             {
                 return false;
             }
-            return VaildateRegex(patternEmail, input);
+            return ValidateRegex(patternEmail, input);
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace DeathWebControls
             {
                 return false;
             }
-            return VaildateRegex(patternLetters, input);
+            return ValidateRegex(patternLetters, input);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace DeathWebControls
             {
                 return false;
             }
-            return VaildateRegex(patternAlphanumeric, input);
+            return ValidateRegex(patternAlphanumeric, input);
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace DeathWebControls
             {
                 return false;
             }
-            return VaildateRegex(patternChinese, input);
+            return ValidateRegex(patternChinese, input);
         }
 
         /// <summary>
