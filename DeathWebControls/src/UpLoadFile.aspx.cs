@@ -61,8 +61,7 @@ namespace DeathWebControls
         //获得新的文件名
         private string GetFileName(string filename)
         {
-            string ret_name = DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + Path.GetExtension(filename);
-            return ret_name;
+            return DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + Path.GetExtension(filename);
         }
 
         private bool SaveAs(string fpath)
