@@ -71,18 +71,18 @@ namespace DeathWebControls
                 HttpPostedFile upfile = HttpContext.Current.Request.Files[0];//上传的文件
                 string[] exts = Request.QueryString["exts"].Split('|');//允许的文件格式
                 string currExtName = Path.GetExtension(upfile.FileName);//上传的文件的格式
-                bool isExists = true;
+                bool notAllowed = true;
 
                 foreach (string extName in exts)
                 {
                     if (extName == currExtName.ToLower() && Array.IndexOf(AllowedExts.Split('|'), extName) >= 0)
                     {
-                        isExists = false;
+                        notAllowed = false;
                         break;
                     }
                 }
 
-                if (isExists)
+                if (notAllowed)
                 {
                     return false;
                 }
