@@ -27,8 +27,7 @@ namespace VELTALIX.Shop.DALFactory
         {
             try
             {
-                object p = Assembly.Load(AssemblyPath).CreateInstance(classNamespace);
-                return p;
+                return Assembly.Load(AssemblyPath).CreateInstance(classNamespace);
             }
             catch
             {
