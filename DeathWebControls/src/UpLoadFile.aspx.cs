@@ -61,8 +61,7 @@ namespace DeathWebControls
         //获得新的文件名
         private string GetFileName(string filename)
         {
-            string ret_name = DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + Path.GetExtension(filename);
-            return ret_name;
+            return DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + Path.GetExtension(filename);
         }
 
         private bool SaveAs(string fpath)
@@ -72,18 +71,18 @@ namespace DeathWebControls
                 HttpPostedFile upfile = HttpContext.Current.Request.Files[0];//上传的文件
                 string[] exts = Request.QueryString["exts"].Split('|');//允许的文件格式
                 string currExtName = Path.GetExtension(upfile.FileName);//上传的文件的格式
-                bool isExists = true;
+                bool notAllowed = true;
 
                 foreach (string extName in exts)
                 {
                     if (extName == currExtName.ToLower() && Array.IndexOf(AllowedExts.Split('|'), extName) >= 0)
                     {
-                        isExists = false;
+                        notAllowed = false;
                         break;
                     }
                 }
 
-                if (isExists)
+                if (notAllowed)
                 {
                     return false;
                 }
