@@ -132,7 +132,7 @@ namespace Web.Shop.Data
             StringBuilder strBuilder = new StringBuilder();
             DataTable dt = new DataTable();
             DataTable dtp = new DataTable();
-            StringBuilder strPNmae = new StringBuilder();
+            StringBuilder strPName = new StringBuilder();
             dt = DbHelperSQL.Query("select * from SYS_Order where O_ID=@O_ID", new SqlParameter("@O_ID", oID ?? string.Empty)).Tables[0];
             if (dt.Rows.Count == 1)
             {
@@ -160,10 +160,10 @@ namespace Web.Shop.Data
                             strBuilder.Append("&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;");
                             strBuilder.Append(pName + "<a target=\"_blank\" href=\"/product/" + dtp.Rows[i]["OD_CommID"] + "." + m_FileExt + "\">详情</a><br />");
                         }
-                        strPNmae.Append(pName);
+                        strPName.Append(pName);
                         if (i != dtp.Rows.Count - 1)
                         {
-                            strPNmae.Append("，");
+                            strPName.Append("，");
                         }
                     }
                 }
@@ -189,7 +189,7 @@ namespace Web.Shop.Data
                     strBuilder.Append("<div class=\"pay_way02\"><div style=\"color:red\" id=\"msgBuy\"></div>");
                 }
                 //设置跳转url
-                strBuilder.Append("<a href=\"" + SetpayUrl(buyType, oID, strPNmae.ToString(), dt.Rows[0]["O_Note"].ToString(), dt.Rows[0]["O_UpdateTotal"].ToString()) + "\" target=\"_blank\"  id=\"aPayUrl\">");
+                strBuilder.Append("<a href=\"" + SetpayUrl(buyType, oID, strPName.ToString(), dt.Rows[0]["O_Note"].ToString(), dt.Rows[0]["O_UpdateTotal"].ToString()) + "\" target=\"_blank\"  id=\"aPayUrl\">");
                 strBuilder.Append("<img src=\"/images/shopping/cart_bg49.gif\" /></a>");
                 strBuilder.Append("<p><a href=\"/default.aspx\">继续购物</a> |");
                 strBuilder.Append("<a href=\"/Help.aspx\" target=_blank>在线帮助</a></p></div>");

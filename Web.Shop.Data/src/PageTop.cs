@@ -74,42 +74,42 @@ namespace Web.Shop.Data
         {
             DateTime sTime = Convert.ToDateTime(@"0:00:00");
             DateTime eTime = Convert.ToDateTime(DateTime.Now.ToString());
-            TimeSpan tSapn = new TimeSpan(eTime.Ticks - sTime.Ticks);
-            int HH = (int)tSapn.TotalHours;
-            string mgs = "";
+            TimeSpan tSpan = new TimeSpan(eTime.Ticks - sTime.Ticks);
+            int HH = (int)tSpan.TotalHours;
+            string msg = "";
 
             if (HH >= 23 || HH < 5)
             {
-                mgs = "凌晨好！";
+                msg = "凌晨好！";
             }
             else if (HH >= 5 && HH < 11)
             {
-                mgs = "上午好！";
+                msg = "上午好！";
             }
             else if (HH >= 11 && HH < 14)
             {
-                mgs = "中午好！";
+                msg = "中午好！";
             }
             else if (HH >= 14 && HH < 19)
             {
-                mgs = "下午好！";
+                msg = "下午好！";
             }
             else
             {
-                mgs = "晚上好！";
+                msg = "晚上好！";
             }
             string userID = Utils.GetUserIdentity();
             StringBuilder strBuilder = new StringBuilder();
             if (!string.IsNullOrEmpty(userID))
             {
                 strBuilder.Append("<li>");
-                strBuilder.Append(mgs+"<a href=\"/UserCenter/home.aspx\" target=\"_blank\" class=\"gray\">");
+                strBuilder.Append(msg+"<a href=\"/UserCenter/home.aspx\" target=\"_blank\" class=\"gray\">");
                 strBuilder.Append(User_BaseInfo.User_BaseInfo_GetUserAcc(userID) + "</a>");
                 strBuilder.Append("<a href=\"/UserCenter/Logout.aspx?action=logout\">[退出]</a></li>");
             }
             else
             {
-                strBuilder.Append("<li>"+mgs+"！欢迎光优品汇购物商城！");
+                strBuilder.Append("<li>"+msg+"！欢迎光优品汇购物商城！");
                 strBuilder.Append("<a  onclick=\"userLogin();\" style=\"cursor:pointer\" target=\"_blank\">登录</a>&nbsp;&nbsp;");
                 strBuilder.Append("<a onclick=\"userRegister();\" style=\"cursor:pointer\" target=\"_blank\">注册</a>");
                 strBuilder.Append("</li>");

@@ -314,11 +314,11 @@ namespace Web.Shop.Data
         /// <summary>
         /// 获取产品图片列表
         /// </summary>
-        /// <param name="numer"></param>
+        /// <param name="number"></param>
         /// <returns></returns>
-        public DataTable Cms_Docs_Table(string numer)
+        public DataTable Cms_Docs_Table(string number)
         {
-            return DbHelperSQL.Query("select * from Product_Pic where Pic_Number=@Pic_Number", new SqlParameter("@Pic_Number", numer ?? "")).Tables[0];
+            return DbHelperSQL.Query("select * from Product_Pic where Pic_Number=@Pic_Number", new SqlParameter("@Pic_Number", number ?? "")).Tables[0];
         }
         /// <summary>
         /// 后台删除文件
