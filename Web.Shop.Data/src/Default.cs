@@ -119,8 +119,8 @@ namespace Web.Shop.Data
                 codes[n] = int.Parse(codes[n].Trim()).ToString();
             m_Sqlparams = string.Format("select top 10 ID,MarketPrice,ShopPrice,[Name],KeyWord,Thumbnail from Products where Substring(State,11,1)=1 and cid in(select id from productclass where fatherid in({0})) order by CreateTime desc", string.Join(",", codes));
             m_Dt = DbHelperSQL.Query(m_Sqlparams).Tables[0];
-            int num = m_Dt.Rows.Count;
-            for (int i = 0; i < num; i++)
+            int count = m_Dt.Rows.Count;
+            for (int i = 0; i < count; i++)
             {
                 m_NavUrl = "/Productshow.aspx?d=" + m_Dt.Rows[i]["ID"];
                 m_Path = new Products().GetCms_DocsPath(m_Dt.Rows[i]["ID"].ToString());
@@ -133,7 +133,7 @@ namespace Web.Shop.Data
                     m_Path = img_host + SetMicroImages.SetImages(140, 140, m_Path.Split('|')[0].Remove(0, 1), "l");
                 }
 
-                if (i == (num-1))
+                if (i == (count-1))
                     m_Shtml.Append("<div class=\"index_item_box index_item_end\">");
                 else
                 m_Shtml.Append("<div class=\"index_item_box\">");

@@ -39,13 +39,13 @@ namespace Web.Shop.Data
             DataTable m_Dt = new DataTable();
             m_Dt = DbHelperSQL.Query("select SC_ProPrice,SC_Count,SC_ProID,UserID,SC_ID from SYS_ShoppingCart where SC_Number='" + (m_CartCode ?? string.Empty).Replace("'", "''") + "'  and UserID="+int.Parse(uid)+"").Tables[0];
             /*从购物车表里获取数据*/
-            int num = m_Dt.Rows.Count;
+            int count = m_Dt.Rows.Count;
             decimal Total = 0;
             string pic = string.Empty;
             if (m_Dt.Rows.Count > 0)
             {
                 DataTable m_Dt_Pro = new DataTable();
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < count; i++)
                 {
                     /*根据ID查询商品*/
                     m_Dt_Pro = DbHelperSQL.Query("select ID,[Name],ShopPrice from Products where ID=" + m_Dt.Rows[i]["sc_proid"]).Tables[0];
