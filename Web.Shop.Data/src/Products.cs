@@ -402,7 +402,7 @@ namespace Web.Shop.Data
             string strPath=obj.ToString();
             if (strPath.Split('|').Length > 0)
             {
-                strProPic=strPath.Split('|')[0].ToString().Remove(0,1);
+                strProPic=strPath.Split('|')[0].Remove(0,1);
                 if (string.IsNullOrEmpty(strProPic))
                 {
                     strProPic = "/images/pNull.jpg";
