@@ -215,7 +215,7 @@ namespace Web.Shop.Data
         /// <param name="Score"></param>
         /// <param name="UserID"></param>
         /// <returns></returns>
-        public int SavePayScuess(long Score, int UserID,decimal money,int payType,string spreader,int type)
+        public int SavePaySuccess(long Score, int UserID,decimal money,int payType,string spreader,int type)
         {
             SqlParameter[] Parms = {
                                         DbHelperSQL.MakeInParam("@UserID", SqlDbType.Int, 0, UserID),

@@ -1,5 +1,5 @@
 -- GSP_GP_SaveAfterPaySucess: bookkeeping after an order is paid.
--- Called by Web.Shop.Data.UserCenter.SavePayScuess (storefront payment callbacks, admin agent orders)
+-- Called by Web.Shop.Data.UserCenter.SavePaySuccess (storefront payment callbacks, admin agent orders)
 -- with the SqlParameters @UserID, @Score, @Money, @PayType, @SpreadID, @sType, @result OUT, in that order.
 --   UserID   the paying member (Members.UID)
 --   Score    stars the purchase earns; also the spreader's commission in percent of Money (callers pass 10)

@@ -111,7 +111,7 @@ namespace VELTALIX.Shop.Web.Manage.Orders
                         mag = ag.GetModel( Mod.CommFlag );
                         UserCenter u = new UserCenter();
 
-                        if (u.SavePayScuess(10, Mod.O_UserID, decimal.Parse(Mod.O_Total.ToString()), Mod.O_BuyType, Mod.CommFlag.ToString(), mag.RmType) == 0)
+                        if (u.SavePaySuccess(10, Mod.O_UserID, decimal.Parse(Mod.O_Total.ToString()), Mod.O_BuyType, Mod.CommFlag.ToString(), mag.RmType) == 0)
                         {
                             Mod.O_Status = 6;
                             od.Update(Mod);

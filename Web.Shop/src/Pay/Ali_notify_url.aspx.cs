@@ -52,7 +52,7 @@ namespace Web.Shop.Pay
                             Web.Shop.Data.UserCenter ucData = new Web.Shop.Data.UserCenter();
                             long returnValue = 10;
                             //保存支付成功操作
-                            if (ucData.SavePayScuess(returnValue, int.Parse(Puserid), decimal.Parse(total), int.Parse(orderType), Xfzid, 3) == 0)
+                            if (ucData.SavePaySuccess(returnValue, int.Parse(Puserid), decimal.Parse(total), int.Parse(orderType), Xfzid, 3) == 0)
                             {
                                 CodeList.Add("update SYS_Order set O_Status=6 where O_ID='" + safeTradeNo + "'");
                             }

@@ -89,7 +89,7 @@ namespace Web.Shop.PaymentKQpay
                             string sparan = (new Members().GetSpreader(int.Parse(uID)));
                             Web.Shop.Data.UserCenter us = new Web.Shop.Data.UserCenter();
                             long ltype = 10; //佣金金额是加法运算
-                            if (us.SavePayScuess(ltype, int.Parse(uID), Decimal.Parse(setprice), int.Parse(stype), sparan, 3) == 0)
+                            if (us.SavePaySuccess(ltype, int.Parse(uID), Decimal.Parse(setprice), int.Parse(stype), sparan, 3) == 0)
                             {
                                 SQLStringList.Add("update SYS_Order set O_Status=6 where O_ID='" + safeOrderId + "'");
                             }
