@@ -16,10 +16,10 @@ namespace Web.Shop.Data
         /// </summary>
         public static string GetShopList()
         {
-            string ShopCortCode = Utils.GetShopCartCode();
+            string ShopCartCode = Utils.GetShopCartCode();
             StringBuilder strBuilder = new StringBuilder();
             DataTable dt = new DataTable();
-            dt = DbHelperSQL.Query("select SC_ProPrice,SC_Count,SC_ProID,UserID,SC_ID from SYS_ShoppingCart where SC_Number=@SC_Number", new SqlParameter("@SC_Number", ShopCortCode ?? string.Empty)).Tables[0];
+            dt = DbHelperSQL.Query("select SC_ProPrice,SC_Count,SC_ProID,UserID,SC_ID from SYS_ShoppingCart where SC_Number=@SC_Number", new SqlParameter("@SC_Number", ShopCartCode ?? string.Empty)).Tables[0];
             int count = dt.Rows.Count;
             decimal t = 0;
             DataTable dtPro = new DataTable();
