@@ -81,7 +81,7 @@ function GetProDelivery(price) {
     document.getElementById('proFreight').innerHTML = price;
 }
 
-// ---- cart, checkout and payment (issue 11) ----
+// ---- cart, checkout and payment ----
 // the product page's line "id,price,count,options": 1.2.6 adds it to the cart, 1.3.8 buys it now
 function CartLine() {
     return Val('txtPro') + ',' + Val('txtProPrice') + ',' + Val('txtBuyCount') + ',' + Val('txtProParam0');
