@@ -5,7 +5,7 @@
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <meta name="description" content="<%= m_MetaDescription %>" />
     <meta name="keywords" content="<%= m_Metakeywords %>" />
-    <title><%= m_MemtTitle %></title>
+    <title><%= m_MetaTitle %></title>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -23,7 +23,7 @@ namespace Web.Shop
         protected string m_ProID;
 
         protected string m_MetaDescription;
-        protected string m_MemtTitle;
+        protected string m_MetaTitle;
         protected string m_Metakeywords;
         private DataTable m_Dt;
         protected void Page_Load(object sender, EventArgs e)
@@ -51,7 +51,7 @@ namespace Web.Shop
             proModel = bll.GetModel(Int32.Parse(m_ProID));
             if (proModel != null)
             {
-                m_MemtTitle = VELTALIX.Shop.Common.PageValidate.GetTrim(proModel.MetaTitle);
+                m_MetaTitle = VELTALIX.Shop.Common.PageValidate.GetTrim(proModel.MetaTitle);
                 m_MetaDescription = VELTALIX.Shop.Common.PageValidate.GetTrim(proModel.MetaDescription);
                 m_Metakeywords = VELTALIX.Shop.Common.PageValidate.GetTrim(proModel.MetaKeywords);
 

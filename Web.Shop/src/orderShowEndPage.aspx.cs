@@ -39,13 +39,13 @@ namespace Web.Shop
             }
         }
         //初始化订单信息
-        void LoadData(string oid, string ut, string buyTupe)
+        void LoadData(string oid, string ut, string buyType)
         {
             try
             {
                 oid = DESEncrypt.Decrypt(oid);
                 ut = DESEncrypt.Decrypt(ut);
-                LiteralOrderByInfo.Text = Web.Shop.Data.Order.GetOrderInfo(oid, ut, buyTupe);
+                LiteralOrderByInfo.Text = Web.Shop.Data.Order.GetOrderInfo(oid, ut, buyType);
             }
             catch { Server.Transfer("/errors.aspx"); }
         }
