@@ -49,16 +49,16 @@ namespace Web.Shop
             }
             else
             {
-                string[] strArray1 = spmode.ImageUrl.Split('|');
+                string[] imageUrls = spmode.ImageUrl.Split('|');
                 s = spmode.ImageUrl.Split('|')[0].ToString().Remove(0, 1);
                 smallProImgUrl = img_host + SetMicroImages.SetImages(400, 400, s, "Large");
                 LiteralProductLargePic.Text = "<img src=\"" + smallProImgUrl + "\">";
 
-                if (strArray1.Length > 0)
+                if (imageUrls.Length > 0)
                 {
-                    for (int i = 0; i < strArray1.Length; i++)
+                    for (int i = 0; i < imageUrls.Length; i++)
                     {
-                        smallProImgUrl = img_host + SetMicroImages.SetImages(400, 400, strArray1[i].Remove(0, 1), "Large");
+                        smallProImgUrl = img_host + SetMicroImages.SetImages(400, 400, imageUrls[i].Remove(0, 1), "Large");
                         otherImgsb.Append("<img src=\"" + smallProImgUrl + "\">");
                     }
                 }
