@@ -33,12 +33,12 @@ namespace Web.Shop
             //初始条件....
             string _swhere = "";
 
-            string selectFileds = "";
+            string orderBy = "";
             int recordStart = (Pager.CurrentPageIndex - 1) * Pager.PageSize + 1;
-            int recordCount = Pager.CurrentPageIndex * Pager.PageSize;
+            int recordEnd = Pager.CurrentPageIndex * Pager.PageSize;
 
             Pager.RecordCount = pbll.GetRecordCount(_swhere);
-            rptProList.DataSource = pbll.GetListByPage(_swhere, selectFileds, recordStart, recordCount);
+            rptProList.DataSource = pbll.GetListByPage(_swhere, orderBy, recordStart, recordEnd);
             rptProList.DataBind();
 
             if (rptProList.Items.Count == 0)

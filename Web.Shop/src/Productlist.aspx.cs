@@ -148,12 +148,12 @@ namespace Web.Shop
             _swhere += " 1=1";
          
             this.ViewState[vsKey] = _swhere;
-            string selectFileds = "SaleNum desc";
+            string orderBy = "SaleNum desc";
             int recordStart = (Pager.CurrentPageIndex - 1) * Pager.PageSize + 1;
-            int recordCount = Pager.CurrentPageIndex * Pager.PageSize;
+            int recordEnd = Pager.CurrentPageIndex * Pager.PageSize;
 
             Pager.RecordCount = pbll.GetRecordCount(_swhere);
-            rptProList.DataSource = pbll.GetListByPage(_swhere,selectFileds,recordStart,recordCount);
+            rptProList.DataSource = pbll.GetListByPage(_swhere,orderBy,recordStart,recordEnd);
 
             rptProList.DataBind();
 

@@ -50,9 +50,9 @@ namespace Web.Shop.Pay
                             string Puserid = dt.Rows[0]["O_UserID"].ToString();
                             string Xfzid = new VELTALIX.Shop.BLL.Members().GetSpreader(int.Parse(Puserid));
                             Web.Shop.Data.UserCenter ucData = new Web.Shop.Data.UserCenter();
-                            long returnValue = 10;
+                            long score = 10;
                             //保存支付成功操作
-                            if (ucData.SavePayScuess(returnValue, int.Parse(Puserid), decimal.Parse(total), int.Parse(orderType), Xfzid, 3) == 0)
+                            if (ucData.SavePayScuess(score, int.Parse(Puserid), decimal.Parse(total), int.Parse(orderType), Xfzid, 3) == 0)
                             {
                                 CodeList.Add("update SYS_Order set O_Status=6 where O_ID='" + safeTradeNo + "'");
                             }

@@ -64,7 +64,7 @@ namespace Web.Shop.UserCenter
                 else
                 {
                     // 设为默认地址
-                    IsDefault(m_DaID);
+                    SetDefault(m_DaID);
                 }
             }
             #endregion 默认地址
@@ -232,7 +232,7 @@ namespace Web.Shop.UserCenter
             dt.Dispose();
         }
 
-        private void IsDefault(string daID)
+        private void SetDefault(string daID)
         {
             uc.User_DeliveryAddress_Default(m_UserID, daID);
             Response.Write("<script language='javascript'>alert('设置成功');window.location.href='/UserCenter/DeliveryAddress.aspx';</script>");

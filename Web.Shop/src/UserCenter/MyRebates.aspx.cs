@@ -68,7 +68,7 @@ namespace Web.Shop.UserCenter
         //验证用户登录
         private void AuthenticateUser()
         {
-            bool useridIsBlank = false;
+            bool isLogin = false;
             if (Request.Browser.Cookies)
             {
                 HttpCookie aCookie = Request.Cookies["dravivan"];
@@ -76,7 +76,7 @@ namespace Web.Shop.UserCenter
                 {
                     if (!string.IsNullOrEmpty(aCookie.Values["UserID"].ToString()))
                     {
-                        useridIsBlank = true;
+                        isLogin = true;
                         m_UserID = aCookie.Values["UserID"].ToString();
                     }
                 }
@@ -85,11 +85,11 @@ namespace Web.Shop.UserCenter
             {
                 if (Session["dravivanUserID"] != null && !string.IsNullOrEmpty(Session["dravivanUserID"].ToString()))
                 {
-                    useridIsBlank = true;
+                    isLogin = true;
                     m_UserID = Session["dravivanUserID"].ToString();
                 }
             }
-            if (!useridIsBlank)
+            if (!isLogin)
             {
                 Response.Write("<script language='javascript'>alert('登陆超时，请重新登陆');window.location.href='login.aspx?returl=/userCenter/home.aspx';</script>");
                 Response.End();
