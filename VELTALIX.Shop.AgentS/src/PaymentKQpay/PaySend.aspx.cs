@@ -26,15 +26,15 @@ namespace VELTALIX.Shop.AgentS.PaymentKQpay
             pro = VELTALIX.Shop.DBUtility.DESEncrypt.Decrypt(pro);
             string note = Request.QueryString["note"];
             note = VELTALIX.Shop.DBUtility.DESEncrypt.Decrypt(note);
-            string monry = Request.QueryString["money"];
-            monry = VELTALIX.Shop.DBUtility.DESEncrypt.Decrypt(monry);
+            string money = Request.QueryString["money"];
+            money = VELTALIX.Shop.DBUtility.DESEncrypt.Decrypt(money);
             string Bank = Request.QueryString["bank"];
 
             VELTALIX.Shop.BLL.Bank thebank = new VELTALIX.Shop.BLL.Bank();
             VELTALIX.Shop.Model.Bank theMbank = new VELTALIX.Shop.Model.Bank();
             this.lblbank.Text = thebank.GetModel(Bank).BankName;
             this.Lab_orderId.Text = HttpUtility.HtmlEncode(orderid);
-            this.Lab_orderAmount.Text = monry;
+            this.Lab_orderAmount.Text = money;
             this.Lab_payerName.Text = Session["AgentName"].ToString();
 
             //参数值初始化，构造出签名所需的原始加密串myChainStr
@@ -59,7 +59,7 @@ namespace VELTALIX.Shop.AgentS.PaymentKQpay
             payerContactType.Value = "1";
             payerContact.Value = "";
             orderId.Value = orderid;
-            orderAmount.Value = ((Convert.ToDouble(monry)) * 100).ToString();
+            orderAmount.Value = ((Convert.ToDouble(money)) * 100).ToString();
             orderTime.Value = nowTime.ToString("yyyyMMddHHmmss");
             productName.Value = "";
             productNum.Value = "1";
