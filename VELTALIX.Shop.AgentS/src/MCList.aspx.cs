@@ -45,11 +45,11 @@ namespace VELTALIX.Shop.Agents
             }
             if (!IsPostBack)
             {
-                ProductBrand(vsKey);
+                BindMerchant(vsKey);
             }
         }
 
-        private void ProductBrand(string where)
+        private void BindMerchant(string where)
         {
             where += str;
             string sltOrder = "sortNum desc";//排序字段字段,务必记住加desc进行倒序
@@ -85,7 +85,7 @@ namespace VELTALIX.Shop.Agents
             {
                 if (ag.DeleteList(daname))
                 {
-                    ProductBrand(vsKey);
+                    BindMerchant(vsKey);
                 }
                 else
                 {
@@ -97,7 +97,7 @@ namespace VELTALIX.Shop.Agents
         }
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            ProductBrand(this.ViewState[vsKey] == null ? vsKey : (string)this.ViewState[vsKey]);
+            BindMerchant(this.ViewState[vsKey] == null ? vsKey : (string)this.ViewState[vsKey]);
         }
 
         public string GetCityName(string code)
