@@ -31,7 +31,7 @@ namespace VELTALIX.Shop.Agents
             }
             if (!string.IsNullOrEmpty(Request.QueryString["id"]))
             {
-                id = int.Parse(Request.QueryString["id"].ToString());
+                id = int.Parse(Request.QueryString["id"]);
                 if (!AgentHelper.IsOwnAgent(id, int.Parse(Session["AgentID"].ToString())))
                 {
                     id = 0;
@@ -78,7 +78,7 @@ namespace VELTALIX.Shop.Agents
         }
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            this.BindOrder((string)ViewState[vsKey] == null ? vsKey : (string)ViewState[vsKey]);
+            this.BindOrder(ViewState[vsKey] == null ? vsKey : (string)ViewState[vsKey]);
         }
 
         /// <summary>

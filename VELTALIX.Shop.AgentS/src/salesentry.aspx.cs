@@ -33,7 +33,7 @@ namespace VELTALIX.Shop.Agents
             }
             if (!string.IsNullOrEmpty(Request.QueryString["id"]))
             {
-                id = int.Parse(Request.QueryString["id"].ToString());
+                id = int.Parse(Request.QueryString["id"]);
                 mod = od.GetModel(id);
                 if (mod == null || !AgentHelper.IsOwnAgent(mod.CommFlag, int.Parse(Session["AgentID"].ToString())))
                 {
