@@ -49,92 +49,92 @@ namespace VELTALIX.Shop.Web.Manage.Deliver
                 MessageBox.ShowAndRedirect(this, ex.Message, "list.aspx");
                 return;
             }
-            string str = "";
+            string strErr = "";
             if (this.txtname.Text.Trim().Length == 0)
             {
-                str = str + "name不能为空！\\n";
+                strErr = strErr + "name不能为空！\\n";
             }
             if (!PageValidate.IsDecimal(this.txtinceptprice.Text))
             {
-                str = str + "inceptprice格式错误！\\n";
+                strErr = strErr + "inceptprice格式错误！\\n";
             }
             if (!PageValidate.IsDecimal(this.txtinceptweight.Text))
             {
-                str = str + "inceptweight格式错误！\\n";
+                strErr = strErr + "inceptweight格式错误！\\n";
             }
             if (!PageValidate.IsNumber(this.txtarrivepay.Text))
             {
-                str = str + "arrivepay格式错误！\\n";
+                strErr = strErr + "arrivepay格式错误！\\n";
             }
             if (this.txtdescription.Text.Trim().Length == 0)
             {
-                str = str + "description不能为空！\\n";
+                strErr = strErr + "description不能为空！\\n";
             }
             if (!PageValidate.IsDecimal(this.txtaddpriceladder.Text))
             {
-                str = str + "addpriceladder格式错误！\\n";
+                strErr = strErr + "addpriceladder格式错误！\\n";
             }
             if (!PageValidate.IsDecimal(this.txtaddweightladder.Text))
             {
-                str = str + "addweightladder格式错误！\\n";
+                strErr = strErr + "addweightladder格式错误！\\n";
             }
             if (this.txtboundprice.Text.Trim().Length == 0)
             {
-                str = str + "boundprice不能为空！\\n";
+                strErr = strErr + "boundprice不能为空！\\n";
             }
             if (!PageValidate.IsNumber(this.txtisspecial.Text))
             {
-                str = str + "isspecial格式错误！\\n";
+                strErr = strErr + "isspecial格式错误！\\n";
             }
             if (!PageValidate.IsNumber(this.txtisused.Text))
             {
-                str = str + "isused格式错误！\\n";
+                strErr = strErr + "isused格式错误！\\n";
             }
             if (!PageValidate.IsNumber(this.txtputoutid.Text))
             {
-                str = str + "putoutid格式错误！\\n";
+                strErr = strErr + "putoutid格式错误！\\n";
             }
             if (!PageValidate.IsNumber(this.txtputouttyid.Text))
             {
-                str = str + "putouttyid格式错误！\\n";
+                strErr = strErr + "putouttyid格式错误！\\n";
             }
             if (!PageValidate.IsNumber(this.txtsort.Text))
             {
-                str = str + "sort格式错误！\\n";
+                strErr = strErr + "sort格式错误！\\n";
             }
-            if (str != "")
+            if (strErr != "")
             {
-                MessageBox.Show(this, str);
+                MessageBox.Show(this, strErr);
             }
             else
             {
-                string str2 = this.txtname.Text;
-                decimal num = decimal.Parse(this.txtinceptprice.Text);
-                decimal num2 = decimal.Parse(this.txtinceptweight.Text);
-                int num3 = int.Parse(this.txtarrivepay.Text);
-                string str3 = this.txtdescription.Text;
-                decimal num4 = decimal.Parse(this.txtaddpriceladder.Text);
-                decimal num5 = decimal.Parse(this.txtaddweightladder.Text);
-                string str4 = this.txtboundprice.Text;
-                int num6 = int.Parse(this.txtisspecial.Text);
-                int num7 = int.Parse(this.txtisused.Text);
-                int num8 = int.Parse(this.txtputoutid.Text);
-                int num9 = int.Parse(this.txtputouttyid.Text);
-                int num10 = int.Parse(this.txtsort.Text);
+                string name = this.txtname.Text;
+                decimal inceptprice = decimal.Parse(this.txtinceptprice.Text);
+                decimal inceptweight = decimal.Parse(this.txtinceptweight.Text);
+                int arrivepay = int.Parse(this.txtarrivepay.Text);
+                string description = this.txtdescription.Text;
+                decimal addpriceladder = decimal.Parse(this.txtaddpriceladder.Text);
+                decimal addweightladder = decimal.Parse(this.txtaddweightladder.Text);
+                string boundprice = this.txtboundprice.Text;
+                int isspecial = int.Parse(this.txtisspecial.Text);
+                int isused = int.Parse(this.txtisused.Text);
+                int putoutid = int.Parse(this.txtputoutid.Text);
+                int putouttyid = int.Parse(this.txtputouttyid.Text);
+                int sort = int.Parse(this.txtsort.Text);
                 VELTALIX.Shop.Model.Deliver model = new VELTALIX.Shop.Model.Deliver();
-                model.name = str2;
-                model.inceptprice = new decimal?(num);
-                model.inceptweight = new decimal?(num2);
-                model.arrivepay = num3;
-                model.description = str3;
-                model.addpriceladder =new  decimal?(num4);
-                model.addweightladder = new decimal?(num5);
-                model.boundprice = str4;
-                model.isspecial = num6;
-                model.isused = num7;
-                model.putoutid = num8;
-                model.putouttyid = num9;
-                model.sort = num10;
+                model.name = name;
+                model.inceptprice = inceptprice;
+                model.inceptweight = inceptweight;
+                model.arrivepay = arrivepay;
+                model.description = description;
+                model.addpriceladder = addpriceladder;
+                model.addweightladder = addweightladder;
+                model.boundprice = boundprice;
+                model.isspecial = isspecial;
+                model.isused = isused;
+                model.putoutid = putoutid;
+                model.putouttyid = putouttyid;
+                model.sort = sort;
                 new VELTALIX.Shop.BLL.Deliver().Add(model);
                 MessageBox.ShowAndRedirect(this, "保存成功！", "add.aspx");
             }
