@@ -33,7 +33,7 @@ namespace VELTALIX.Shop.Web.Manage.Admin
 
                 if (!string.IsNullOrEmpty(Request.QueryString["id"]))
                 {
-                    userid = int.Parse(Request.QueryString["Id"].ToString());
+                    userid = int.Parse(Request.QueryString["Id"]);
                     Ent_admin = admin.GetModel(userid);
                     CheckEditable();
                 }

@@ -36,7 +36,7 @@ namespace VELTALIX.Shop.Web.Manage.Article
                 if (!string.IsNullOrEmpty(Request.QueryString["id"]))
                 {
                     Ent_admin = admin.GetModel(int.Parse(Session["AdminId"].ToString()));
-                    NewsId = int.Parse(Request.QueryString["Id"].ToString());
+                    NewsId = int.Parse(Request.QueryString["Id"]);
                     Ent_Arc = Arc.GetModel(NewsId);
                 }
                 txtCreatTime.Text = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");

@@ -24,7 +24,7 @@ namespace VELTALIX.Shop.Web.Manage.Bank
 
                 if (!string.IsNullOrEmpty(Request.QueryString["id"]))
                 {
-                    Ent_bank = bank.GetModel(int.Parse(Request.QueryString["Id"].ToString()));
+                    Ent_bank = bank.GetModel(int.Parse(Request.QueryString["Id"]));
                 }
                 if (!Page.IsPostBack)
                 {

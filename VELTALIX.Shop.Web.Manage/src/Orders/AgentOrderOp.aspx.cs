@@ -47,7 +47,7 @@ namespace VELTALIX.Shop.Web.Manage.Orders
             
             if (!String.IsNullOrEmpty(this.Request.QueryString["oid"]))
             {
-                oid = int.Parse(this.Request.QueryString["oId"].ToString());
+                oid = int.Parse(this.Request.QueryString["oId"]);
                 Mod = od.GetModel(oid);
             }
             if (!this.Page.IsPostBack)

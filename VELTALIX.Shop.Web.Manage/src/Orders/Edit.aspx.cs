@@ -23,7 +23,7 @@ namespace VELTALIX.Shop.Web.Manage.Orders
 
             if (!string.IsNullOrEmpty(Request.QueryString["oid"]))
             {
-                oid = int.Parse(Request.QueryString["oId"].ToString());
+                oid = int.Parse(Request.QueryString["oId"]);
                 Mod = od.GetModel(oid);
             }
             if (!Page.IsPostBack)

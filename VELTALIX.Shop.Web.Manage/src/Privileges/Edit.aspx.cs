@@ -24,7 +24,7 @@ namespace VELTALIX.Shop.Web.Manage.Privileges
                 if (!string.IsNullOrEmpty(Request.QueryString["id"]))
                 {
                     string id=Request.QueryString["id"];
-                    Ent_Privileges = Privileges.GetModel(int.Parse(id.ToString()));
+                    Ent_Privileges = Privileges.GetModel(int.Parse(id));
                     Ent_Re = re.GetModel(Ent_Privileges.ResourceID);
                 }
                 if (!Page.IsPostBack)
