@@ -36,7 +36,6 @@ namespace VELTALIX.Shop.Web.Manage
                 Model.Admin Ent_admin = new Model.Admin();
 
                 BLL.Privileges BLL_privileges = new BLL.Privileges();
-                Model.Privileges Ent_privileges = new Model.Privileges();
                 if (Ent_admin != null)
                 {
                     Ent_admin = admin.GetModel(adminId);

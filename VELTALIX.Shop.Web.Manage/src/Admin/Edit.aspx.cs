@@ -114,8 +114,6 @@ namespace VELTALIX.Shop.Web.Manage.Admin
                     }
                     Ent_admin.RoleID = role; 
 
-                    bool ok = false;
-
                     if (Ent_admin.ID > 0)
                     {
                         CheckPower("后台用户管理", "修改");

@@ -33,9 +33,7 @@ namespace VELTALIX.Shop.Web.Manage.Orders
             string where2 = where + " and O_Type=1";
             int m_startIndex = (pager.CurrentPageIndex - 1) * pager.PageSize + 1;
             int m_endIndex = pager.CurrentPageIndex * pager.PageSize;
-            int P_TotalCount;
-            P_TotalCount = od.GetRecordCount(where2);
-            pager.RecordCount = P_TotalCount;
+            pager.RecordCount = od.GetRecordCount(where2);
             rptOrders.DataSource = od.GetListByPage(where2, Orderby, m_startIndex, m_endIndex);
             rptOrders.DataBind();
 
