@@ -33,7 +33,7 @@ namespace VELTALIX.Shop.Web.Manage.Admin
 
                 if (!string.IsNullOrEmpty(Request.QueryString["id"]))
                 {
-                    userid = int.Parse(Request.QueryString["Id"].ToString());
+                    userid = int.Parse(Request.QueryString["Id"]);
                     Ent_admin = admin.GetModel(userid);
                     CheckEditable();
                 }
@@ -113,8 +113,6 @@ namespace VELTALIX.Shop.Web.Manage.Admin
                         Ent_admin.PassWord = Common.DEncrypt.DEncrypt.StringToMD5Hash(pass);
                     }
                     Ent_admin.RoleID = role; 
-
-                    bool ok = false;
 
                     if (Ent_admin.ID > 0)
                     {
