@@ -32,11 +32,11 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
         {
             @where = ((@where + " and fatherid=" + this.id));
             string strOrder = "sort asc";
-            int pageSize2 = this.pager.CurrentPageIndex;
+            int pageIndex = this.pager.CurrentPageIndex;
             int pageSize = this.pager.PageSize;
             int endIndex = (this.pager.CurrentPageIndex * this.pager.PageSize);
             this.pager.RecordCount = this.pc.GetRecordCount(where);
-            this.rptptype.DataSource = this.pc.GetListByPage(where, strOrder, ((pageSize2 - 1) * pageSize + 1), endIndex);
+            this.rptptype.DataSource = this.pc.GetListByPage(where, strOrder, ((pageIndex - 1) * pageSize + 1), endIndex);
             this.rptptype.DataBind();
         }
 

@@ -48,10 +48,10 @@ namespace VELTALIX.Shop.Web.Manage.Products
         {
             string whereStr = where;
             string orderby = "ID desc";
-            int i1 = (pager.CurrentPageIndex - 1) * pager.PageSize + 1;
-            int i2 = pager.CurrentPageIndex * pager.PageSize;
+            int startIndex = (pager.CurrentPageIndex - 1) * pager.PageSize + 1;
+            int endIndex = pager.CurrentPageIndex * pager.PageSize;
             pager.RecordCount = pd.GetRecordCount(whereStr);
-            rptProducts.DataSource = pd.GetListByPage(whereStr, orderby, i1, i2);
+            rptProducts.DataSource = pd.GetListByPage(whereStr, orderby, startIndex, endIndex);
             rptProducts.DataBind();
         }
 

@@ -40,10 +40,10 @@ namespace VELTALIX.Shop.Web.Manage.ReturnBonusOrders
         {
             string whereStr = where;
             string orderby = "AddTime desc";
-            int i1 = (pager.CurrentPageIndex - 1) * pager.PageSize + 1;
-            int i2 = pager.CurrentPageIndex * pager.PageSize;
+            int startIndex = (pager.CurrentPageIndex - 1) * pager.PageSize + 1;
+            int endIndex = pager.CurrentPageIndex * pager.PageSize;
             pager.RecordCount = dd.GetRecordCount(whereStr);
-            rptBonus.DataSource = dd.GetListByPage(whereStr, orderby, i1, i2);
+            rptBonus.DataSource = dd.GetListByPage(whereStr, orderby, startIndex, endIndex);
             rptBonus.DataBind();
         }
 
