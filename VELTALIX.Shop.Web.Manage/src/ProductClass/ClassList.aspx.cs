@@ -38,7 +38,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
                 CheckPower("商品分类", "浏览");
                 if (!IsPostBack)
                 {
-                    this.ProductBrand(vsKey);
+                    this.BindProductClass(vsKey);
                 }
             }
             catch (Exception ex)
@@ -48,7 +48,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
         }
         #endregion 
 
-        private void ProductBrand(string where)
+        private void BindProductClass(string where)
         {
 
             string strWhere = where + " and fatherid in (select id from dbo.ProductClass where fatherid=0)";
@@ -97,7 +97,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
                 {
                     MessageBox.Show(this, "删除成功！");
 
-                    this.ProductBrand(vsKey);
+                    this.BindProductClass(vsKey);
                 }
                 else
                 {
@@ -111,7 +111,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
         }
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            this.ProductBrand(this.ViewState[vsKey] == null ? vsKey : (string)this.ViewState[vsKey]);
+            this.BindProductClass(this.ViewState[vsKey] == null ? vsKey : (string)this.ViewState[vsKey]);
         }
 
         protected void btnSearch_Click(object sender, EventArgs e)
@@ -122,7 +122,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
                 strWhere = strWhere + "and name like '%" + this.txKeyword.Text.Trim().Replace("'", "''") + "%'";
             }
             this.ViewState[vsKey] = strWhere;
-            this.ProductBrand(strWhere);
+            this.BindProductClass(strWhere);
         }
     }
 }

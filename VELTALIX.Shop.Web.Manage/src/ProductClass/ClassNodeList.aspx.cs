@@ -25,10 +25,10 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
                 where = ("1=1 and name like \'%" + this.txKeyword.Text.Trim().Replace("'", "''") + "%\'");
             }
             this.ViewState.Add("1=1", where);
-            this.ProductBrand(where);
+            this.BindProductClass(where);
         }
 
-        private void ProductBrand(string @where)
+        private void BindProductClass(string @where)
         {
             @where = ((@where + " and fatherid=" + this.id));
             string strOrder = "sort asc";
@@ -66,7 +66,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
                 if (this.pc.DeleteList(strCategoryID))
                 {
                     MessageBox.Show(this, "删除成功！");
-                    this.ProductBrand("1=1");
+                    this.BindProductClass("1=1");
                     return;
                 }
                 MessageBox.Show(this, "删除失败！");
@@ -88,7 +88,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
                 }
                 if (!this.IsPostBack)
                 {
-                    this.ProductBrand("1=1");
+                    this.BindProductClass("1=1");
                 }
             }
             catch (Exception excep)
@@ -99,7 +99,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
 
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            this.ProductBrand((((this.ViewState[("1=1")] == null)) ? "1=1" : ((string)(this.ViewState[("1=1")]))));
+            this.BindProductClass((((this.ViewState[("1=1")] == null)) ? "1=1" : ((string)(this.ViewState[("1=1")]))));
         }
     }
 }

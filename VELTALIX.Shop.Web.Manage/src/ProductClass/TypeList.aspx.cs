@@ -27,7 +27,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
                 CheckPower("商品类型", "浏览");
                 if (!IsPostBack)
                 {
-                    ProductBrand(vsKey);
+                    BindProductType(vsKey);
                 }
             }
             catch (Exception ex)
@@ -35,7 +35,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
                 MessageBox.ShowAndRedirect(this, ex.Message, "../AdminMain.aspx");
             }
         }
-        private void ProductBrand(string where)
+        private void BindProductType(string where)
         {
             string _where = where + " and fatherid=0";
             string orderby = "sort asc";
@@ -70,7 +70,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
                 //批量删除
                 if (pc.DeleteList(strId))
                 {
-                    ProductBrand(vsKey);
+                    BindProductType(vsKey);
                 }
                 else
                 {
@@ -84,7 +84,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
         }
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            ProductBrand((string)ViewState[vsKey] == null ? vsKey : (string)ViewState[vsKey]);
+            BindProductType((string)ViewState[vsKey] == null ? vsKey : (string)ViewState[vsKey]);
         }
         protected void btnSearch_Click(object sender, EventArgs e)
         {
@@ -94,7 +94,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
                 where = where + "and name like " + "'%" + txKeyword.Text.Trim().Replace("'", "''") + "%'";
             }
             ViewState[vsKey] = where;
-            ProductBrand(where);
+            BindProductType(where);
         }
     }
 }

@@ -63,7 +63,7 @@ namespace VELTALIX.Shop.Web.Manage.merchant
 
                 if (!IsPostBack)
                 {
-                    this.ProductBrand(vsKey);
+                    this.BindMerchant(vsKey);
                 }
             }
             catch (Exception ex)
@@ -76,7 +76,7 @@ namespace VELTALIX.Shop.Web.Manage.merchant
         /// 绑定商家列表
         /// </summary>
         /// <param name="where">查询条件</param>
-        private void ProductBrand(string where)
+        private void BindMerchant(string where)
         {
             string strWhere = where + strdls;
 
@@ -138,7 +138,7 @@ namespace VELTALIX.Shop.Web.Manage.merchant
 
                 if (ag.DeleteList(ids))
                 {
-                    this.ProductBrand(vsKey);
+                    this.BindMerchant(vsKey);
 
                 }
                 else
@@ -159,7 +159,7 @@ namespace VELTALIX.Shop.Web.Manage.merchant
         /// <param name="e">无</param>
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            this.ProductBrand(this.ViewState[vsKey] == null ? vsKey : (string)this.ViewState[vsKey]);
+            this.BindMerchant(this.ViewState[vsKey] == null ? vsKey : (string)this.ViewState[vsKey]);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace VELTALIX.Shop.Web.Manage.merchant
                 strWhere = strWhere + "and McName like '%" + this.txKeyword.Text.Trim().Replace("'", "''") + "%'";
             }
             this.ViewState[vsKey] = strWhere;
-            this.ProductBrand(strWhere);
+            this.BindMerchant(strWhere);
         }
 
         /// <summary>
