@@ -83,7 +83,7 @@ namespace VELTALIX.Shop.Web.Manage.Products
 
                     BindDrpClass(ddlClass);
 
-                    bindUntil();
+                    bindUnit();
                     ddlpp.Items.Add(new ListItem("请先选择产品分类", "0"));
                     bindpd();
                 }
@@ -147,7 +147,7 @@ namespace VELTALIX.Shop.Web.Manage.Products
         protected void btnSave_Click(object sender, EventArgs e)
         {
             string name = txName.Text.Trim();
-            string until = ddlutil.SelectedItem.Text.Trim();//计量单位类型
+            string unit = ddlutil.SelectedItem.Text.Trim();//计量单位类型
             string cid = ddlClass.SelectedValue.Trim();//分类选择
             string pid = ddlpp.SelectedValue.Trim();    //品牌大类
             string scprice = txscPrice.Text.Trim();     //市场价
@@ -190,7 +190,7 @@ namespace VELTALIX.Shop.Web.Manage.Products
             if (Mpic == null) Mpic = new Model.Product_Pic();
             Mpic.Pic_Path = picPath;
             mpd.Name = name;
-            mpd.Unit = until;
+            mpd.Unit = unit;
             mpd.cid = cid;
             if (pid != "")
             {
@@ -314,7 +314,7 @@ namespace VELTALIX.Shop.Web.Manage.Products
                 ddlpp.Items.Add(new ListItem("该分类无关联品牌", "0"));
             }
         }
-        void bindUntil()
+        void bindUnit()
         {
             ddlutil.DataSource = pu.GetAllList();
             ddlutil.DataTextField = "name";
@@ -366,9 +366,9 @@ namespace VELTALIX.Shop.Web.Manage.Products
                 return;
             }
             string pname = TextBox1.Text.Trim();
-            string pvasluse=TextBox2.Text.Trim();
+            string pvalue=TextBox2.Text.Trim();
             string pnum=TextBox3.Text.Trim();
-            if (pname == "" || pvasluse == "" || pnum == "")
+            if (pname == "" || pvalue == "" || pnum == "")
             {
                 MessageBox.Show(this, "请正确填写相关数据");
                 return;
@@ -381,7 +381,7 @@ namespace VELTALIX.Shop.Web.Manage.Products
 
             mparam.PID = id;
             mparam.ParamName = pname;
-            mparam.ParamValue = pvasluse;
+            mparam.ParamValue = pvalue;
             mparam.Nums = int.Parse(pnum);
             if (param.Add(mparam) > 0)
             {
