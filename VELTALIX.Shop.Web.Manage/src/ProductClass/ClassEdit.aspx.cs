@@ -40,13 +40,13 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
 
         protected void btnSave_Click(object sender, EventArgs e)
         {
-            string BrandName = this.txtName.Text.Trim();
-            string Recommend = this.txtContent.Text.Trim();
+            string name = this.txtName.Text.Trim();
+            string content = this.txtContent.Text.Trim();
             string IsEnable = this.rblIsEnable.SelectedValue.Trim();
             string strSortNum = this.txtSortNum.Text.Trim();
             string fatherid = this.ddlType.SelectedValue;
 
-            if ((BrandName == ""))
+            if ((name == ""))
             {
                 MessageBox.Show(this, "请正确填写信息");
             }
@@ -56,12 +56,12 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
                     MessageBox.Show(this, "排序数值只能为数字");
                 else
                 {
-                    this.mpc.name = BrandName;
+                    this.mpc.name = name;
                     this.mpc.isrecommend = int.Parse(IsEnable);
                     this.mpc.sort = int.Parse(strSortNum);
                     this.mpc.fatherid = int.Parse(fatherid);
                     this.mpc.parentpath = ("0," + fatherid);
-                    this.mpc.description = Recommend;
+                    this.mpc.description = content;
 
                     if ((this.mpc.ID > 0))
                     {

@@ -173,21 +173,21 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
                             outPutPath = Server.MapPath(".") + "\\test1.xls";
                             ExcelHelper eh = new ExcelHelper(tempPath, outPutPath, false);
                             DataSet ds = rs.GetOrderList(where);
-                            string[] rows = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P" };
+                            string[] columns = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P" };
                             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                             {
                                 for (int j = 0; j < ds.Tables[0].Columns.Count; j++)
                                 {
                                     if (ds.Tables[0].Columns[j].ColumnName == "UserID")
                                     {
-                                        eh.SetCells((i + 2).ToString(), rows[j], GetUserName(int.Parse(Convert.ToString(ds.Tables[0].Rows[i][j])), Convert.ToInt32(ds.Tables[0].Rows[i]["sType"])));
+                                        eh.SetCells((i + 2).ToString(), columns[j], GetUserName(int.Parse(Convert.ToString(ds.Tables[0].Rows[i][j])), Convert.ToInt32(ds.Tables[0].Rows[i]["sType"])));
                                     }
                                     else if(ds.Tables[0].Columns[j].ColumnName == "Status")
                                     {
-                                        eh.SetCells((i + 2).ToString(), rows[j], Convert.ToString(ds.Tables[0].Rows[i][j]) == "2" ? "已处理" : "未处理");
+                                        eh.SetCells((i + 2).ToString(), columns[j], Convert.ToString(ds.Tables[0].Rows[i][j]) == "2" ? "已处理" : "未处理");
                                     }
                                     else
-                                        eh.SetCells((i + 2).ToString(), rows[j], Convert.ToString(ds.Tables[0].Rows[i][j]));
+                                        eh.SetCells((i + 2).ToString(), columns[j], Convert.ToString(ds.Tables[0].Rows[i][j]));
                                 }
                             }
 

@@ -97,12 +97,12 @@ namespace VELTALIX.Shop.Web.Manage.Role
 
         private void BindSelectedPrivileges()
         {
-            DataTable dt_UserInfor = ptr.GetList("ResourceId=" + (radlist.SelectedValue) + " and RolesID=" + RoleId + "").Tables[0];
-            for (int i = 0; i < dt_UserInfor.Rows.Count; i++)
+            DataTable dt_PowerToRoles = ptr.GetList("ResourceId=" + (radlist.SelectedValue) + " and RolesID=" + RoleId + "").Tables[0];
+            for (int i = 0; i < dt_PowerToRoles.Rows.Count; i++)
             {
                 for (int j = 0; j < CbkPowerList.Items.Count; j++)
                 {
-                    if (dt_UserInfor.Rows[i]["PowerID"].ToString() == CbkPowerList.Items[j].Value)
+                    if (dt_PowerToRoles.Rows[i]["PowerID"].ToString() == CbkPowerList.Items[j].Value)
                     {
                         CbkPowerList.Items[j].Selected = true;
                     }
