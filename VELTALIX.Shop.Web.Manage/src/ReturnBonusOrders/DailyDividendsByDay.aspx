@@ -26,7 +26,7 @@
                 <ItemTemplate>
                     <tr>
                         <td><%# Eval("ID") %></td>
-                        <td><%# GetAcctoun(Convert.ToString(Eval("UserID"))) %></td>
+                        <td><%# GetAccount(Convert.ToString(Eval("UserID"))) %></td>
                         <td><%# Eval("RebatesByDay") %></td>
                         <td><%# Eval("UpdateTime", "{0:yyyy-MM-dd}") %></td>
                     </tr>

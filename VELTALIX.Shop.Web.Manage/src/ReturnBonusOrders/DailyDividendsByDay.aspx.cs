@@ -58,7 +58,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnBonusOrders
             BindRecord(ViewState[vsKey] == null ? vsKey : (string)ViewState[vsKey]);
         }
 
-        public string GetAcctoun(string id)
+        public string GetAccount(string id)
         {
             return mb.GetModel(int.Parse(id)).Account;
         }
