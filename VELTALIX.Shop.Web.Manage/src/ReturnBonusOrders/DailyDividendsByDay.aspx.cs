@@ -42,7 +42,6 @@ namespace VELTALIX.Shop.Web.Manage.ReturnBonusOrders
 
         private void BindRecord(string where)
         {
-            string cWhere = where;
             string cOrderBy = "ID desc";
 
             int startIndex = (pager.CurrentPageIndex - 1) * pager.PageSize + 1;

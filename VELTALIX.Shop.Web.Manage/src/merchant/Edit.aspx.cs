@@ -188,7 +188,6 @@ namespace VELTALIX.Shop.Web.Manage.merchant
             string City = ddlCity.SelectedValue;
             string District = ddlDistrict.SelectedValue;
             string Address = txtAddress.Text.Trim();
-            string Levle = ddlMcType.SelectedValue;
             string intro = Textarea1.Value;
             int IsEnable = chkIsEnable.Checked ? 1 : 0;
             int IsEnLm = ChkIsLm.Checked ? 1 : 0;
