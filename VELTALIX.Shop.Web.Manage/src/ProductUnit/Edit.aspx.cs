@@ -26,7 +26,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductUnit
                 CheckPower("商品单位", "浏览");
                 if (!string.IsNullOrEmpty(Request.QueryString["id"]))
                 {
-                    id = int.Parse(Request.QueryString["Id"].ToString());
+                    id = int.Parse(Request.QueryString["Id"]);
                     mpu = pu.GetModel(id);
                 }
                 if (!Page.IsPostBack)

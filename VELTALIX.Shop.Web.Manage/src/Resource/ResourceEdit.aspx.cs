@@ -26,7 +26,7 @@ namespace VELTALIX.Shop.Web.Manage.Resource
                 if (!string.IsNullOrEmpty(Request.QueryString["id"]))
                 {
                     string id = Request.QueryString["id"];
-                    mre = re.GetModel(int.Parse(id.ToString()));
+                    mre = re.GetModel(int.Parse(id));
                 }
                 if (!string.IsNullOrEmpty(Request.QueryString["Type"]))
                 {

@@ -25,7 +25,7 @@ namespace VELTALIX.Shop.Web.Manage.Resource
                if (! string.IsNullOrEmpty(Request.QueryString["id"]))
                {
                    var id = Request.QueryString["id"];
-                   mre = re.GetModel(int.Parse(id.ToString()));
+                   mre = re.GetModel(int.Parse(id));
                }
                 if (!Page.IsPostBack)
                 {

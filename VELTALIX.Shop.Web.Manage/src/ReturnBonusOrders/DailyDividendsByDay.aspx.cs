@@ -25,7 +25,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnBonusOrders
 
                 if (!string.IsNullOrEmpty(Request.QueryString["date"]))
                 {
-                    string time = Request.QueryString["date"].ToString();
+                    string time = Request.QueryString["date"];
                     this.time = DateTime.Parse(time).ToString("yyy/MM/dd");
                     Label1.Text = time;
                 }

@@ -33,7 +33,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
                 CheckPower("销售提成", "浏览");
                 if (!string.IsNullOrEmpty(Request.QueryString["pc"]))
                 {
-                    pc = int.Parse(Request.QueryString["pc"].ToString());
+                    pc = int.Parse(Request.QueryString["pc"]);
                 }
                 else
                 {

@@ -23,7 +23,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
                 CheckPower("销售提成", "浏览");
                if(!string.IsNullOrEmpty(Request.QueryString["cc"]))
                {
-                   cc = int.Parse(Request.QueryString["cc"].ToString());
+                   cc = int.Parse(Request.QueryString["cc"]);
                }
                else
                {

@@ -32,7 +32,7 @@ namespace VELTALIX.Shop.Web.Manage.Role
                 CheckPower("角色管理", "浏览");
                 if (!string.IsNullOrEmpty(Request.QueryString["RoleId"]))
                 {
-                    RoleId = int.Parse(Request.QueryString["RoleId"].ToString());
+                    RoleId = int.Parse(Request.QueryString["RoleId"]);
                     Ent_role = role.GetModel(RoleId);
                     txName.Text = Ent_role.RName;
                     if (!IsPostBack)

@@ -31,7 +31,7 @@ namespace VELTALIX.Shop.Web.Manage.Salesman
                 CheckPower("业务员管理", "浏览");
                 if (!string.IsNullOrEmpty(Request.QueryString["id"]))
                 {
-                    userid = int.Parse(Request.QueryString["Id"].ToString());
+                    userid = int.Parse(Request.QueryString["Id"]);
                     mSalesman = Salesman.GetModel(userid);
                     mub = ub.GetModelByUserIDAndType(userid, 2) ?? new Model.UserToBank { UserID = userid, UserType = 2 };
                 }

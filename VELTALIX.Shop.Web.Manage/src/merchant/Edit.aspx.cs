@@ -66,7 +66,7 @@ namespace VELTALIX.Shop.Web.Manage.merchant
                 }
                 if (!string.IsNullOrEmpty(Request.QueryString["id"]))
                 {
-                    id = Int32.Parse(Request.QueryString["id"].ToString());
+                    id = Int32.Parse(Request.QueryString["id"]);
                     mag = ag.GetModel(id);
                 }
                 if (!IsPostBack)

@@ -25,7 +25,7 @@ namespace VELTALIX.Shop.Web.Manage.merchant
                 CheckPower("代理商管理", "浏览");
                 if (!string.IsNullOrEmpty(Request.QueryString["id"]))
                 {
-                    id = int.Parse(Request.QueryString["id"].ToString());
+                    id = int.Parse(Request.QueryString["id"]);
                     mag = ag.GetModel(id);
                 }
                 else
