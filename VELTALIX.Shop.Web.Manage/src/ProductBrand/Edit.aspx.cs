@@ -112,7 +112,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductBrand
                 string image = this.txtImageUrl.Text.Trim();
                 string description = this.Textarea1.Value.Trim();
                 string sort = this.txtSortNum.Text.Trim();
-                int isconmmend = int.Parse(this.rblIsCommend.SelectedValue);
+                int isrecommend = int.Parse(this.rblIsCommend.SelectedValue);
                 string cid = ",";
                 for (int i = 0; i < this.cblType.Items.Count; i++)
                 {
@@ -139,7 +139,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductBrand
                     this.mpb.description = description;
                     this.mpb.sort = int.Parse(sort);
                     this.mpb.CID = cid;
-                    this.mpb.isrecommend = isconmmend;
+                    this.mpb.isrecommend = isrecommend;
                 }
 
                 if (this.mpb.ID > 0)
