@@ -262,12 +262,12 @@ namespace VELTALIX.Shop.Web.Manage.Products
             DataRow[] rArray = dt.Select("fatherid= " + 0);
             foreach (DataRow row in rArray)
             {
-                string NewsClassID = row["ID"].ToString();
-                string NewsClassName = row["Name"].ToString();
-                NewsClassName = "╋" + NewsClassName;
-                dropDownList.Items.Add(new ListItem(NewsClassName, NewsClassID));
+                string ClassID = row["ID"].ToString();
+                string ClassName = row["Name"].ToString();
+                ClassName = "╋" + ClassName;
+                dropDownList.Items.Add(new ListItem(ClassName, ClassID));
 
-                int ParentID = int.Parse(NewsClassID);
+                int ParentID = int.Parse(ClassID);
                 string blank = "├";
                 BindNode(ParentID, dt, blank, dropDownList);
             }
@@ -280,12 +280,12 @@ namespace VELTALIX.Shop.Web.Manage.Products
             DataRow[] rArray = dt.Select("fatherid= " + parentid);
             foreach (DataRow row in rArray)
             {
-                string NewsClassID = row["id"].ToString();
-                string NewsClassName = row["Name"].ToString();
-                NewsClassName = blank + NewsClassName;
-                dropDownList.Items.Add(new ListItem(NewsClassName, NewsClassID));
+                string ClassID = row["id"].ToString();
+                string ClassName = row["Name"].ToString();
+                ClassName = blank + ClassName;
+                dropDownList.Items.Add(new ListItem(ClassName, ClassID));
 
-                int ParentID = int.Parse(NewsClassID);
+                int ParentID = int.Parse(ClassID);
                 string blank2 = blank + "─";
                 BindNode(ParentID, dt, blank2, dropDownList);
             }
