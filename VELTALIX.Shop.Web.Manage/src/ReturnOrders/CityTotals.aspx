@@ -36,7 +36,7 @@
                         <td><asp:Label ID="Label1" runat="server" Text='<%# Eval("ID") %>' /></td>
                         <td><%# GetProvinceName(Convert.ToInt32(Eval("CityCode"))) %></td>
                         <td><%# GetCityName(Convert.ToInt32(Eval("CityCode"))) %></td>
-                        <td><%# GetProvinceAgent(Convert.ToInt32(Eval("CityCode"))) %></td>
+                        <td><%# GetCityAgent(Convert.ToInt32(Eval("CityCode"))) %></td>
                         <td><%# Eval("SaleMoney") %></td>
                         <td><%# Eval("Commission") %></td>
                         <td><%# Eval("sDate", "{0:yyyy-MM-dd}") %></td>

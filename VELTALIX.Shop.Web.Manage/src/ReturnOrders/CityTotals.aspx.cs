@@ -127,7 +127,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
             return  area.GetModel(code).AreaName;
         }
 
-        public string GetProvinceAgent(int code)
+        public string GetCityAgent(int code)
         {
             string s = "";
             DataTable dt = ag.GetList("City=" + code + " and AgentLevel=2").Tables[0];

@@ -37,7 +37,7 @@
                         <td><%# GetProvinceName(Convert.ToInt32(Eval("DistrictCode"))) %></td>
                         <td><%# GetCityName(Convert.ToInt32(Eval("DistrictCode"))) %></td>
                         <td><%# GetDistrictName(Convert.ToInt32(Eval("DistrictCode"))) %></td>
-                        <td><%# GetProvinceAgent(Convert.ToInt32(Eval("DistrictCode"))) %></td>
+                        <td><%# GetDistrictAgent(Convert.ToInt32(Eval("DistrictCode"))) %></td>
                         <td><%# Eval("SaleMoney") %></td>
                         <td><%# Eval("Commission") %></td>
                         <td><%# Eval("sDate", "{0:yyyy-MM-dd}") %></td>

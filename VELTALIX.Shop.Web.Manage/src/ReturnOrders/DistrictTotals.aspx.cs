@@ -133,7 +133,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
             return this.area.GetModel(code).AreaName;
         }
 
-        public string GetProvinceAgent(int code)
+        public string GetDistrictAgent(int code)
         {
             string str_Agent = "";
             DataTable tAgent = ag.GetList("District=" + code + " and AgentLevel=3").Tables[0];
