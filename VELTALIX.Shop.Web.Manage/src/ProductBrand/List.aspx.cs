@@ -95,7 +95,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductBrand
         /// <param name="e"></param>
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            this.ProductBrand((String)this.ViewState[vsKey] == null ? vsKey : (String)this.ViewState[vsKey]);
+            this.ProductBrand(this.ViewState[vsKey] == null ? vsKey : (String)this.ViewState[vsKey]);
         }
         #endregion
 

@@ -84,7 +84,7 @@ namespace VELTALIX.Shop.Web.Manage.ProductClass
         }
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            BindProductType((string)ViewState[vsKey] == null ? vsKey : (string)ViewState[vsKey]);
+            BindProductType(ViewState[vsKey] == null ? vsKey : (string)ViewState[vsKey]);
         }
         protected void btnSearch_Click(object sender, EventArgs e)
         {

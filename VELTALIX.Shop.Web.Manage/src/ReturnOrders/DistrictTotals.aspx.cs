@@ -59,7 +59,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
         
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            this.BinSpread((String)this.ViewState[vsKey] == null ? vsKey : (String)this.ViewState[vsKey]);
+            this.BinSpread(this.ViewState[vsKey] == null ? vsKey : (String)this.ViewState[vsKey]);
         }
 
         protected void btnDeleteSelecteds_Click(object sender, EventArgs e)

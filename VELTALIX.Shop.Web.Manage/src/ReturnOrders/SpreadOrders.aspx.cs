@@ -66,7 +66,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
 
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            BindRecord((string)ViewState[vsKey] == null ? vsKey : (string)ViewState[vsKey]);
+            BindRecord(ViewState[vsKey] == null ? vsKey : (string)ViewState[vsKey]);
         }
 
         /// <summary>
