@@ -25,7 +25,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnBonusOrders
 
                 if (!string.IsNullOrEmpty(Request.QueryString["date"]))
                 {
-                    string time = Request.QueryString["date"].ToString();
+                    string time = Request.QueryString["date"];
                     this.time = DateTime.Parse(time).ToString("yyy/MM/dd");
                     Label1.Text = time;
                 }
@@ -42,7 +42,6 @@ namespace VELTALIX.Shop.Web.Manage.ReturnBonusOrders
 
         private void BindRecord(string where)
         {
-            string cWhere = where;
             string cOrderBy = "ID desc";
 
             int startIndex = (pager.CurrentPageIndex - 1) * pager.PageSize + 1;
@@ -58,7 +57,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnBonusOrders
             BindRecord(ViewState[vsKey] == null ? vsKey : (string)ViewState[vsKey]);
         }
 
-        public string GetAcctoun(string id)
+        public string GetAccount(string id)
         {
             return mb.GetModel(int.Parse(id)).Account;
         }

@@ -23,7 +23,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
                 CheckPower("销售提成", "浏览");
                if(!string.IsNullOrEmpty(Request.QueryString["cc"]))
                {
-                   cc = int.Parse(Request.QueryString["cc"].ToString());
+                   cc = int.Parse(Request.QueryString["cc"]);
                }
                else
                {
@@ -59,7 +59,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
         
         protected void pager_PageChanged(object sender, EventArgs e)
         {
-            this.BinSpread((String)this.ViewState[vsKey] == null ? vsKey : (String)this.ViewState[vsKey]);
+            this.BinSpread(this.ViewState[vsKey] == null ? vsKey : (String)this.ViewState[vsKey]);
         }
 
         protected void btnDeleteSelecteds_Click(object sender, EventArgs e)
@@ -133,7 +133,7 @@ namespace VELTALIX.Shop.Web.Manage.ReturnOrders
             return this.area.GetModel(code).AreaName;
         }
 
-        public string GetProvinceAgent(int code)
+        public string GetDistrictAgent(int code)
         {
             string str_Agent = "";
             DataTable tAgent = ag.GetList("District=" + code + " and AgentLevel=3").Tables[0];
